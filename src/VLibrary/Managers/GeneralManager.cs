@@ -1,0 +1,386 @@
+using RalbeRex.SQLManager;
+using RalbeRex.Utilities;
+using RalbeRex.VLibrary.TransactionModel;
+using Newtonsoft.Json.Linq;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace RalbeRex.VLibrary.Managers {
+
+    /// <summary>
+    /// Static helpers that send one request each to the master or server service and report the
+    /// outcome as a bool. Failures never throw to the caller; the status message or exception text
+    /// is written to the VLibrary exception log instead.
+    /// </summary>
+    public class GeneralManager {
+
+        /// <summary>
+        /// Sends a cancel for the given request id to whichever level issued it. Returns true only
+        /// when the service reports success.
+        /// </summary>
+        public static bool CancelRequest(string request_id_to_cancel, bool is_master_level)
+        {
+            try
+            {
+                List<KeyValuePair<string, object>> pairs = new List<KeyValuePair<string, object>>()
+                {
+                    new KeyValuePair<string, object>("request_id", request_id_to_cancel)
+                };
+
+                // The library level and the base URL must agree, so both are chosen from the same
+                // flag.
+                String library_level = is_master_level ? GenericRequestModel.LIB_LEVEL_MASTER : GenericRequestModel.LIB_LEVEL_SERVER;
+                String http_url = is_master_level ? VLibraryManager.Instance.Connections_Config.MasterConnection.GetHttpBaseUrl() : VLibraryManager.Instance.Connections_Config.ServerConnection.GetHttpBaseUrl();
+
+                GenericRequestModel new_request_model = new GenericRequestModel(
+                    library_type: GenericRequestModel.LIB_TYPE_PROGRAM,
+                    library_level: library_level,
+                    request_body: WebRequestManager.CreateNewJsonObject(pairs),
+                    use_memory_cache: true);
+
+                // Blocks on the task through Result, so this call holds the calling thread until
+                // the request completes or times out.
+                REQSTATUS this_status = WebRequestManager.Instance.EXECUTE_REQUEST(
+                    http_base_url: http_url,
+                    function_name: "/general/all/cancel_request/",
+                    request_model: new_request_model,
+                    timeout: WebRequestManager.Default_Timeout,
+                    use_gzip: true).Result;
+
+                if (this_status.status == RequestStatusCode.Success)
+                {
+                    return true;
+                }
+                else
+                {
+                    GeneralLog.WriteVLibraryExceptionLog(this_status.message);
+                    return false;
+                }
+            }
+            catch (Exception e)
+            {
+                GeneralLog.WriteVLibraryExceptionLog(e.ToString());
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// Reads every row of the email subscribers table from the server. The out list is never
+        /// null: it starts empty and is replaced only on success.
+        /// </summary>
+        public static bool GetEmailSubscribers(out List<EmailTransactionModel> emails)
+        {
+            emails = new List<EmailTransactionModel>();
+            try
+            {
+                // EMPTY filter mode with an empty value asks for the whole table; the column name
+                // is carried along but no value is matched.
+                GenericFilterModel new_filter_model = new GenericFilterModel(
+                    PartLibrarySQLQuery.EMAIL_SUBSCRIBERS_TABLE_NAME,
+                    DBColumnType.empty,
+                    FilterMode.EMPTY,
+                    ColumnName: "email_address",
+                    StringValues: String.Empty);
+
+                GenericRequestModel new_request_model = new GenericRequestModel(
+                    library_type: GenericRequestModel.LIB_TYPE_PROGRAM,
+                    library_level: GenericRequestModel.LIB_LEVEL_SERVER,
+                    request_body: new_filter_model, 
+                    use_memory_cache: true);
+
+                REQSTATUSCONTENT<EmailTransactionModel> this_status = WebRequestManager.Instance.EXECUTE_REQUEST<EmailTransactionModel>(
+                    http_base_url: VLibraryManager.Instance.Connections_Config.ServerConnection.GetHttpBaseUrl(),
+                    function_name: "/general/all/get_data/",
+                    request_model: new_request_model,
+                    timeout: WebRequestManager.Default_Timeout,
+                    use_gzip: true).Result;
+
+                if (this_status.status == RequestStatusCode.Success)
+                {
+                    emails = this_status.data;
+                    return true;
+                }
+                else
+                {
+                    GeneralLog.WriteVLibraryExceptionLog(this_status.message);
+                    return false;
+                }
+            }
+            catch (Exception e)
+            {
+                GeneralLog.WriteVLibraryExceptionLog(e.ToString());
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// Sends the full subscriber list to the server in one request.
+        /// </summary>
+        public static bool UpdateNotificationSubscriber(List<EmailTransactionModel> emails)
+        {
+            try
+            {
+                // The memory cache is turned off for this write, unlike the reads and most other
+                // updates here.
+                GenericRequestModel new_request_model = new GenericRequestModel(
+                    library_type: GenericRequestModel.LIB_TYPE_PROGRAM,
+                    library_level: GenericRequestModel.LIB_LEVEL_SERVER,
+                    request_body: emails,
+                    use_memory_cache: false);
+
+                REQSTATUS this_status = WebRequestManager.Instance.EXECUTE_REQUEST(
+                    http_base_url: VLibraryManager.Instance.Connections_Config.ServerConnection.GetHttpBaseUrl(),
+                    function_name: "/general/server/update_notification_subscriber/",
+                    request_model: new_request_model,
+                    timeout: WebRequestManager.Default_Timeout,
+                    use_gzip: true).Result;
+
+                if (this_status.status == RequestStatusCode.Success)
+                {
+                    return true;
+                }
+                else
+                {
+                    GeneralLog.WriteVLibraryExceptionLog(this_status.message);
+                    return false;
+                }
+            }
+            catch (Exception e)
+            {
+                GeneralLog.WriteVLibraryExceptionLog(e.ToString());
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// Reads the single cloud settings row whose id is "VLibraryService". On failure the out
+        /// value stays a fresh default object, not null.
+        /// </summary>
+        public static bool RetrieveCloudGeneralSetting(out CloudGeneralSettings cloud_general_settings)
+        {
+            cloud_general_settings = new CloudGeneralSettings();
+            try
+            {
+                GenericFilterModel new_filter_model = new GenericFilterModel(
+                    PartLibrarySQLQuery.CLOUD_GENERAL_SETTINGS_TABLE_NAME,
+                    DBColumnType.empty,
+                    FilterMode.EQUALS,
+                    ColumnName: "id",
+                    StringValues: "VLibraryService");
+
+                GenericRequestModel new_request_model = new GenericRequestModel(
+                    library_type: GenericRequestModel.LIB_TYPE_PROGRAM,
+                    library_level: GenericRequestModel.LIB_LEVEL_SERVER,
+                    request_body: new_filter_model,
+                    use_memory_cache: true);
+
+                REQSTATUSCONTENT<CloudGeneralSettingsTransactionModel> this_status = WebRequestManager.Instance.EXECUTE_REQUEST<CloudGeneralSettingsTransactionModel>(
+                    http_base_url: VLibraryManager.Instance.Connections_Config.ServerConnection.GetHttpBaseUrl(),
+                    function_name: "/general/all/get_data/",
+                    request_model: new_request_model,
+                    timeout: WebRequestManager.Default_Timeout,
+                    use_gzip: true).Result;
+
+                // A successful reply with no rows counts as failure; if several rows come back,
+                // only the first is used.
+                if (this_status.status == RequestStatusCode.Success && this_status.data.Count > 0)
+                {
+                    cloud_general_settings = this_status.data.First().settings;
+                    return true;
+                }
+                else
+                {
+                    // This branch also runs when the request succeeded but returned no rows, so a
+                    // success status message can end up in the exception log.
+                    GeneralLog.WriteVLibraryExceptionLog(this_status.message);
+                    return false;
+                }
+            }
+            catch (Exception e)
+            {
+                GeneralLog.WriteVLibraryExceptionLog(e.ToString());
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// Sends the cloud settings to the server as a map from setting name to on/off value.
+        /// </summary>
+        public static bool UpdateCloudGeneralSettings(Dictionary<String, bool> general_settings)
+        {
+            try
+            {
+                GenericRequestModel new_request_model = new GenericRequestModel(
+                    library_type: GenericRequestModel.LIB_TYPE_PROGRAM,
+                    library_level: GenericRequestModel.LIB_LEVEL_SERVER,
+                    request_body: general_settings,
+                    use_memory_cache: true);
+
+                REQSTATUS this_status = WebRequestManager.Instance.EXECUTE_REQUEST(
+                    http_base_url: VLibraryManager.Instance.Connections_Config.ServerConnection.GetHttpBaseUrl(),
+                    function_name: "/general/server/update_general_setting/",
+                    request_model: new_request_model,
+                    timeout: WebRequestManager.Default_Timeout,
+                    use_gzip: true).Result;
+
+                if (this_status.status == RequestStatusCode.Success)
+                {
+                    return true;
+                }
+                else
+                {
+                    GeneralLog.WriteVLibraryExceptionLog(this_status.message);
+                    return false;
+                }
+            }
+            catch (Exception e)
+            {
+                GeneralLog.WriteVLibraryExceptionLog(e.ToString());
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// Reads this machine's settings from the master, keyed by the machine UUID. Unlike the
+        /// cloud variant, the out value stays null when nothing is found.
+        /// </summary>
+        public static bool RetrieveGeneralSettings(out GeneralSettings general_settings)
+        {
+            general_settings = null;
+            try
+            {
+                GenericFilterModel new_filter_model = new GenericFilterModel(
+                    PartLibrarySQLQuery.GENERAL_SETTINGS_TABLE_NAME,
+                    DBColumnType.column_string,
+                    FilterMode.EQUALS,
+                    ColumnName: "machine_uuid",
+                    StringValues: VLibraryManager.Instance.Machine_UUID);
+
+                GenericRequestModel new_request_model = new GenericRequestModel(
+                    library_type: GenericRequestModel.LIB_TYPE_PROGRAM,
+                    library_level: GenericRequestModel.LIB_LEVEL_MASTER,
+                    request_body: new_filter_model,
+                    use_memory_cache: true);
+
+                REQSTATUSCONTENT<GeneralSettingsTransactionModel> this_status = WebRequestManager.Instance.EXECUTE_REQUEST<GeneralSettingsTransactionModel>(
+                    http_base_url: VLibraryManager.Instance.Connections_Config.MasterConnection.GetHttpBaseUrl(),
+                    function_name: "/general/all/get_data/",
+                    request_model: new_request_model,
+                    timeout: WebRequestManager.Default_Timeout,
+                    use_gzip: true).Result;
+
+                if (this_status.status == RequestStatusCode.Success && this_status.data.Count > 0)
+                {
+                    general_settings = this_status.data.First().settings;
+                    return true;
+                }
+                else
+                {
+                    // No row for this machine is an expected case, so only a failed request is
+                    // logged.
+                    if (this_status.status != RequestStatusCode.Success)
+                        GeneralLog.WriteVLibraryExceptionLog(this_status.message);
+                    return false;
+                }
+            }
+            catch (Exception e)
+            {
+                GeneralLog.WriteVLibraryExceptionLog(e.ToString());
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// Writes this machine's settings to the master.
+        /// </summary>
+        public static bool UpdateGeneralSettings(GeneralSettings general_settings)
+        {
+            try
+            {
+                GenericRequestModel new_request_model = new GenericRequestModel(
+                    library_type: GenericRequestModel.LIB_TYPE_PROGRAM,
+                    library_level: GenericRequestModel.LIB_LEVEL_MASTER,
+                    request_body: general_settings,
+                    use_memory_cache: true);
+
+                REQSTATUS this_status = WebRequestManager.Instance.EXECUTE_REQUEST(
+                    http_base_url: VLibraryManager.Instance.Connections_Config.MasterConnection.GetHttpBaseUrl(),
+                    function_name: "/general/master/update_general_settings/",
+                    request_model: new_request_model,
+                    timeout: WebRequestManager.Default_Timeout,
+                    use_gzip: true).Result;
+
+                if (this_status.status == RequestStatusCode.Success)
+                {
+                    return true;
+                }
+                else
+                {
+                    GeneralLog.WriteVLibraryExceptionLog(this_status.message);
+                    return false;
+                }
+            }
+            catch (Exception e)
+            {
+                GeneralLog.WriteVLibraryExceptionLog(e.ToString());
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// Builds a parenthesised, comma-separated list of single-quoted values for a filter query.
+        /// For example, ["a", "O'Neil"] becomes ('a', 'O''Neil'), and a null or empty list gives
+        /// ().
+        /// </summary>
+        public static String GenerateMappingRequestString(List<String> filter_list)
+        {
+            String modified_mapping_str = "(";
+            if (filter_list != null && filter_list.Count > 0)
+            {
+                for (int i = 0; i < filter_list.Count; i++)
+                {
+                    if (i > 0)
+                    {
+                        modified_mapping_str += ", ";
+                    }
+                    // Embedded single quotes are doubled so a value cannot close its quoted
+                    // literal early; a null entry becomes ''.
+                    modified_mapping_str += "'" + (filter_list[i] ?? String.Empty).Replace("'", "''") + "'";
+                }
+            }
+            modified_mapping_str += ")";
+            return modified_mapping_str;
+        }
+
+        /// <summary>
+        /// Adds more quoted values inside a list built by GenerateMappingRequestString. For
+        /// example, ('a') with ["b"] becomes ('a', 'b'). Input that does not end with ")" comes
+        /// back unchanged.
+        /// </summary>
+        public static String AppendMappingRequestString(String existing_mapping_str, List<String> filter_list)
+        {
+            String modified_mapping_str = existing_mapping_str;
+
+            // Both arguments must be non-null; this check and the loop below would throw on null.
+            if (existing_mapping_str.EndsWith(")"))
+            {
+                // The leading separator assumes the existing list already holds at least one
+                // value. Appending to "()" gives "(, 'b')".
+                String appended_mapping_str = ", ";
+                for (int i = 0; i < filter_list.Count; i++)
+                {
+                    if (i > 0)
+                    {
+                        appended_mapping_str += ", ";
+                    }
+                    appended_mapping_str += "'" + (filter_list[i] ?? String.Empty).Replace("'", "''") + "'";
+                }
+                // The new values go just before the closing parenthesis, so that parenthesis stays
+                // at the end.
+                modified_mapping_str = existing_mapping_str.Insert(existing_mapping_str.Length - 1, appended_mapping_str);
+            }
+            return modified_mapping_str;
+        }
+    }
+}

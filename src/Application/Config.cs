@@ -1,6 +1,6 @@
 using Newtonsoft.Json;
 using System;
-using RalbeRex.Resources.ResourceManager;
+using static RalbeRex.Resources.ResourceManager;
 using RalbeRex.Application;
 
 namespace RalbeRex.Application

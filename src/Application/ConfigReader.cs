@@ -522,21 +522,21 @@ namespace RalbeRex.Application
                             switch (tokens[0].ToLower())
                             {
                                 case "s":
-                                    arr = new int[Enum.GetNames(typeof(SParamaters)).Length];
+                                    arr = new int[System.Enum.GetNames(typeof(SParamaters)).Length];
                                     break;
 
                                 case "u":
-                                    arr = new int[Enum.GetNames(typeof(UParamaters)).Length];
+                                    arr = new int[System.Enum.GetNames(typeof(UParamaters)).Length];
                                     break;
 
                                 case "b":
-                                    arr = new int[Enum.GetNames(typeof(CRBParamaters)).Length];
+                                    arr = new int[System.Enum.GetNames(typeof(CRBParamaters)).Length];
                                     break;
 
                                 // "c", "r" and any unknown key all share the CRB layout, so an
                                 // unknown key is still accepted and stored under its own name.
                                 default:
-                                    arr = new int[Enum.GetNames(typeof(CRBParamaters)).Length];
+                                    arr = new int[System.Enum.GetNames(typeof(CRBParamaters)).Length];
                                     break;
                             }
 

@@ -1,0 +1,35 @@
+using System;
+using RalbeRex.JPEvent;
+using Xunit;
+
+namespace RalbeRex.Tests.JPEvent
+{
+    public class JPEventManagerTests
+    {
+        [Fact]
+        public void SubscribedHandlerRunsByName_UnknownNameReturnsMinusOne()
+        {
+            var manager = new JPEventManager();
+            EventArgs received = null;
+            manager.SubscribeEventObject("ImageReady", (sender, e) => received = e);
+
+            var args = new EventArgs();
+            Assert.Equal(0, manager.ImplementEventObject("ImageReady", args));
+            Assert.Same(args, received);
+            Assert.Equal(-1, manager.ImplementEventObject("NoSuchEvent", args));
+        }
+
+        [Fact]
+        public void EventWithoutHandlersReturnsMinusOne_AndChildPointsBackToParent()
+        {
+            var parent = new JPEventManager();
+            var child = new JPEventManager();
+            parent.AddChildrenEventManager("Camera", child);
+            Assert.Same(parent, parent.GetChildrenEventManager("Camera").Parent);
+
+            Assert.Equal(0, child.AddEventObject("Grab"));
+            Assert.Equal(-1, child.AddEventObject("Grab"));
+            Assert.Equal(-1, child.ImplementEventObject("Grab", EventArgs.Empty));
+        }
+    }
+}

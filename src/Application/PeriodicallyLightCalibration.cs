@@ -1,5 +1,4 @@
 using RalbeRex.Application.Matrix;
-using JPCore;
 using RalbeRex.Application;
 
 namespace RalbeRex.Application

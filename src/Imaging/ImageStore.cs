@@ -2,13 +2,9 @@ using System;
 using System.Windows;
 using System.Runtime.InteropServices;
 using JPCore.Imaging;
-using V500;
 using RalbeRex.Utilities;
 using RalbeRex.Application;
-using RalbeRex.VisionAlgo;
 using RalbeRex.Application.Enum;
-using RalbeRex.Application.ModelClass;
-using JPBusinessLayer;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
 

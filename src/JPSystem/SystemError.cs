@@ -6,9 +6,6 @@ using Microsoft.Win32;
 
 using System.Windows;
 
-using JPCore;
-using JPDataLayer;
-using JPBusinessLayer;
 using System.IO;
 using System.Diagnostics;
 

@@ -1,8 +1,5 @@
 using System;
 using System.Windows;
-using JPCore;
-using JPDataLayer;
-using JPBusinessLayer;
 
 namespace JPSystem
 {

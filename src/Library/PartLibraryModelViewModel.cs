@@ -1,12 +1,6 @@
 using RalbeRex.Algorithm;
 using RalbeRex.Algorithm.JsonLibrary;
 using RalbeRex.Application.Enum;
-using RalbeRex.Teach;
-using JPDataLayerM.DataLayer;
-using JPDataLayerM.DataModel;
-using JPDataLayerM.DataModel.MarkOff;
-using JPDataLayerM.EventModel.TeachDataEvent;
-using JPDataLayerM.PlxParser;
 using JsonDiffPatchDotNet;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;

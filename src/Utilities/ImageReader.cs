@@ -1,8 +1,6 @@
 using RalbeRex.AOI_CEventSet;
-using RalbeRex.Business;
 using RalbeRex.Imaging;
 using JPCore.Imaging;
-using JPCore.Windows;
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using Microsoft.Win32;
-using JPBusinessLayer;
 
 namespace RalbeRex.Utilities
 {

@@ -14,7 +14,6 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
 using RalbeRex;
-using RalbeRex.Exceptions;
 using RalbeRex.VLibrary.TransactionModel;
 using RalbeRex.JsonManager;
 

@@ -1,4 +1,3 @@
-using first_dll;
 using RalbeRex.JPEvent;
 
 namespace RalbeRex.VLibrary

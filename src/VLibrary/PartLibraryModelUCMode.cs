@@ -1,4 +1,3 @@
-using first_dll;
 
 namespace RalbeRex.VLibrary
 {

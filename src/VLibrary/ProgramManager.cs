@@ -5,7 +5,6 @@ using System.IO;
 using System.Linq;
 using RalbeRex.Application;
 using RalbeRex.Application.Enum;
-using RalbeRex.DataLayer.EntityAdapter;
 using RalbeRex.Utilities;
 using RalbeRex.V510;
 

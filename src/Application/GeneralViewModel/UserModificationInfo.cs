@@ -1,5 +1,4 @@
 using System;
-using JPDataLayer.DataModel.Model;
 
 namespace RalbeRex.Application.GeneralViewModel
 {

@@ -1,6 +1,4 @@
 using RalbeRex.ConflictManager;
-using RalbeRex.DatabaseManager.JPTables;
-using RalbeRex.Platform;
 using RalbeRex.Utilities;
 using System;
 

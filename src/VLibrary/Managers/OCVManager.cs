@@ -3,7 +3,6 @@ using RalbeRex.SQLManager;
 using RalbeRex.Utilities;
 using RalbeRex.VLibrary.TransactionModel;
 using RalbeRex.Library;
-using JPDataLayerM.WSApiModel;
 using JPGui.CustomUC.ProgramLibrary;
 using Newtonsoft.Json.Linq;
 using System;
@@ -14,7 +13,6 @@ using System.Windows;
 using RalbeRex.VLibrary.TrackerModel;
 using System.Data;
 using System.IO;
-using JPDataLayerM.VLibrary.TrackerModel;
 
 namespace RalbeRex.VLibrary.Managers
 {

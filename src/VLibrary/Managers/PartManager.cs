@@ -1,12 +1,7 @@
 using RalbeRex.Algorithm.JsonLibrary;
-using RalbeRex.Algorithm.Model;
-using RalbeRex.CloudModel;
-using RalbeRex.CloudModel.Clean;
 using RalbeRex.Library;
 using RalbeRex.SQLManager;
 using RalbeRex.Utilities;
-using RalbeRex.VLibrary.Manager;
-using RalbeRex.VLibrary.PackageControl;
 using RalbeRex.VLibrary.TrackerModel;
 using RalbeRex.VLibrary.TransactionModel;
 using Newtonsoft.Json;

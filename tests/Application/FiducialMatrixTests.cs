@@ -1,0 +1,84 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows;
+using RalbeRex.AOI_CEventSet;
+using RalbeRex.Application;
+using RalbeRex.Application.Enum;
+using Xunit;
+
+namespace RalbeRex.Tests.Application
+{
+    public class FiducialMatrixTests
+    {
+        private static FiducialMatrix Board(int boardId, double shift)
+        {
+            var m = new FiducialMatrix { BoardId = boardId };
+            m.FidTransformMatrix.CalculateAffineMatrix(new Point(0, 0), new Point(10, 0), new Point(shift, 5), new Point(shift, 15));
+            m.InvertFidTransformMatrix_x8.CalculateAffineMatrix(new Point(0, 0), new Point(1, 0), new Point(0, 1),
+                new Point(shift, 1), new Point(shift + 2, 1), new Point(shift, 4));
+            return m;
+        }
+
+        [Fact]
+        public void SavedBoardsAndMatricesReadBackTheSame()
+        {
+            string path = Path.GetTempFileName();
+            try
+            {
+                var boards = new List<FiducialMatrix> { Board(1, 3.25), Board(7, -40) };
+                Assert.True(FiducialMatrix.SaveFiducialsMatrix(boards, path));
+
+                Dictionary<int, FiducialMatrix> read = FiducialMatrix.ReadFiducialsMatrix(path);
+
+                Assert.Equal(new[] { 1, 7 }, read.Keys);
+                foreach (var board in boards)
+                {
+                    Assert.Equal(board.Serialize(), read[board.BoardId].Serialize());
+                }
+                Assert.Equal(new Point(3.25, 10), read[1].FidTransformMatrix.Transform(new Point(5, 0)));
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
+        [Fact]
+        public void CutOffGroupIsRefusedAndMissingFileGivesNothing()
+        {
+            string path = Path.GetTempFileName();
+            try
+            {
+                string[] lines = Board(2, 1).Serialize().Split(new[] { Environment.NewLine }, StringSplitOptions.None);
+                // Version line, then the group's first 20 lines (not four whole matrices of ten) and its closing tag.
+                File.WriteAllLines(path, new[] { "1.0.0.0" }.Concat(lines.Take(20)).Concat(new[] { "</Fiducial>" }));
+
+                Assert.Throws<ArgumentOutOfRangeException>(() => FiducialMatrix.ReadFiducialsMatrix(path));
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+            Assert.Empty(FiducialMatrix.ReadFiducialsMatrix(path));
+        }
+
+        [Fact]
+        public void FailedSaveIsReportedAsWarningMessage()
+        {
+            var received = new List<EvJPGeneralMessageEventArg>();
+            CEventSetManager.Subscribe((CEventSetManager.EvJPGeneralMessageEventHandler)(e => { lock (received) received.Add(e); }));
+            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString(), "x.matx");
+
+            Assert.False(FiducialMatrix.SaveFiducialsMatrix(new List<FiducialMatrix>(), path));
+            Assert.False(FiducialMatrix.SaveFiducialsMatrix(new List<FiducialMatrix> { Board(1, 0) }, path));
+
+            lock (received)
+            {
+                var warning = Assert.Single(received, e => e.Message.Contains(path));
+                Assert.Equal(MessageIndicator.Warning, warning.ErrorType);
+            }
+        }
+    }
+}

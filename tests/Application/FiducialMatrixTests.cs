@@ -80,5 +80,22 @@ namespace RalbeRex.Tests.Application
                 Assert.Equal(MessageIndicator.Warning, warning.ErrorType);
             }
         }
+            [Fact]
+        public void FiducialBufferGivesValidPanelsByTheirOwnNumber()
+        {
+            var points = new List<int>
+            {
+                1, 2, 3, 4, 5, 6, 0, 1, 5, -1,   // panel record 0: numbered 5
+                0, 0, 0, 0, 0, 0, 0, 0, 6, -1,   // all fiducials at 0,0: left out
+                7, 8, 9, 1, 2, 3, 1, 0, 9, -1,   // numbered 9
+                4, 4, 4, 4, 4, 4, 0, 0,          // cut off: reading stops
+            };
+
+            Dictionary<int, FiducialPos> panels = FiducialMatrix.ConvertToFiducialPos(points, 4, 10);
+
+            Assert.Equal(new[] { 5, 9 }, panels.Keys);
+            Assert.Equal(3, panels[5].f2px);
+            Assert.Equal(1, panels[9].same_1_2);
+        }
     }
 }

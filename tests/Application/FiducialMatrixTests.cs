@@ -80,7 +80,8 @@ namespace RalbeRex.Tests.Application
                 Assert.Equal(MessageIndicator.Warning, warning.ErrorType);
             }
         }
-            [Fact]
+
+        [Fact]
         public void FiducialBufferGivesValidPanelsByTheirOwnNumber()
         {
             var points = new List<int>

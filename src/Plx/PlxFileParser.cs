@@ -16,7 +16,6 @@ using System.Text.RegularExpressions;
 using RalbeRex.Core;
 using RalbeRex.Algorithm.Enum;
 using System.Collections.ObjectModel;
-using V510Com.Report;
 using V510Com.Common;
 using RalbeRex.Algorithm.JsonLibrary;
 using RalbeRex.Plz;

@@ -1,4 +1,5 @@
 using RalbeRex.Application.Enum;
+using RalbeRex.InspectionManger;
 using RalbeRex.Resources;
 using RalbeRex.Utilities;
 using System;

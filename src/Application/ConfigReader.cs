@@ -292,12 +292,12 @@ namespace RalbeRex.Application
                 // failure before that point keeps it for the next start.
                 if (File.Exists(csOldFacFile) && !File.Exists(_feature_file_path))
                 {
-                    XmlSerializer serializer_1 = new XmlSerializer(typeof(RalbeRex.Library.FeaturesConfig));
+                    XmlSerializer serializer_1 = new XmlSerializer(typeof(RalbeRex.Application.FeaturesConfig));
                     using (FileStream fs = new FileStream(csOldFacFile, FileMode.Open, System.IO.FileAccess.ReadWrite))
                     {
                         using (XmlReader reader = new XmlTextReader(fs) { XmlResolver = null })
                         {
-                            this._feature_config = (RalbeRex.Library.FeaturesConfig)serializer_1.Deserialize(reader);
+                            this._feature_config = (RalbeRex.Application.FeaturesConfig)serializer_1.Deserialize(reader);
                         }
                     }
                 }
@@ -309,19 +309,19 @@ namespace RalbeRex.Application
                     {
                         string sPath = Path.GetDirectoryName(_feature_file_path);
                         System.IO.Directory.CreateDirectory(sPath);
-                        XmlSerializer serializer_1 = new XmlSerializer(typeof(RalbeRex.Library.FeaturesConfig));
+                        XmlSerializer serializer_1 = new XmlSerializer(typeof(RalbeRex.Application.FeaturesConfig));
                         using (TextWriter writer = new StreamWriter(_feature_file_path))
                         {
                             serializer_1.Serialize(writer, this._feature_config);
                         }
                     }
                     {
-                        XmlSerializer serializer_1 = new XmlSerializer(typeof(RalbeRex.Library.FeaturesConfig));
+                        XmlSerializer serializer_1 = new XmlSerializer(typeof(RalbeRex.Application.FeaturesConfig));
                         using (FileStream fs = new FileStream(_feature_file_path, FileMode.Open, System.IO.FileAccess.ReadWrite))
                         {
                             using (XmlReader reader = new XmlTextReader(fs) { XmlResolver = null })
                             {
-                                this._feature_config = (RalbeRex.Library.FeaturesConfig)serializer_1.Deserialize(reader);
+                                this._feature_config = (RalbeRex.Application.FeaturesConfig)serializer_1.Deserialize(reader);
                             }
                         }
                     }
@@ -331,7 +331,7 @@ namespace RalbeRex.Application
                     //create a config and save it
                     string sPath = Path.GetDirectoryName(_feature_file_path);
                     System.IO.Directory.CreateDirectory(sPath);
-                    XmlSerializer serializer_1 = new XmlSerializer(typeof(RalbeRex.Library.FeaturesConfig));
+                    XmlSerializer serializer_1 = new XmlSerializer(typeof(RalbeRex.Application.FeaturesConfig));
                     using (TextWriter writer = new StreamWriter(_feature_file_path))
                     {
                         serializer_1.Serialize(writer, this._feature_config);
@@ -625,7 +625,7 @@ namespace RalbeRex.Application
             {
                 string sPath = Path.GetDirectoryName(_feature_file_path);
                 System.IO.Directory.CreateDirectory(sPath);
-                XmlSerializer serializer_1 = new XmlSerializer(typeof(RalbeRex.Library.FeaturesConfig));
+                XmlSerializer serializer_1 = new XmlSerializer(typeof(RalbeRex.Application.FeaturesConfig));
                 using (TextWriter writer = new StreamWriter(_feature_file_path))
                 {
                     serializer_1.Serialize(writer, this._feature_config);

@@ -1,5 +1,4 @@
 using AOInEngine;
-using RalbeRex.Properties;
 using System;
 using System.Linq;
 using System.Threading;

@@ -2,7 +2,6 @@ using System;
 using System.Runtime.InteropServices;
 
 using JPCore;
-using RalbeRex.Application.View;
 using RalbeRex.Application.Enum;
 
 namespace RalbeRex.AOI_CEventSet

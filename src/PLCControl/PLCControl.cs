@@ -1,6 +1,4 @@
-using RalbeRex.Interface;
 using RalbeRex.Library;
-using RalbeRex.PLCGeneric;
 using RalbeRex.Utilities;
 using System;
 using System.Collections.Generic;

@@ -32,9 +32,9 @@ namespace RalbeRex {
             /// </summary>
             B,
             /// <summary>
-            /// PA
+            /// P
             /// </summary>
-            PA,
+            P,
             /// <summary>
             /// D
             /// </summary>
@@ -71,6 +71,10 @@ namespace RalbeRex {
             /// OCV
             /// </summary>
             OCV,
+            /// <summary>
+            /// O
+            /// </summary>
+            O,
         }
         
         /// <summary>

@@ -12,7 +12,6 @@ using RalbeRex.Utilities;
 using RalbeRex.Plx;
 using RalbeRex.Algorithm.Data;
 
-using EvtaRix.DataLayer;
 
 namespace RalbeRex.Algorithm
 {

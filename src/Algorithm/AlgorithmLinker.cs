@@ -1,4 +1,3 @@
-using EvtaRix.DataLayer;
 using RalbeRex.Library;
 using RalbeRex.Plx;
 using System.Collections.Generic;

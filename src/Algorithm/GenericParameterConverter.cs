@@ -207,7 +207,7 @@ namespace RalbeRex.Algorithm
         /// </summary>
         static void _AddJsonObject<T>(ControlNode control_node, JObject jparams, T default_val)
         {
-            if (control_node.json_type == EnumAlgorithm.JsonType.JSON)
+            if (control_node.json_type == EnumAlgorithm.JsonType.JObject)
             {
                 JObject param = (JObject)ParseToken(jparams, control_node.parent_node_name);
                 if (param == null)

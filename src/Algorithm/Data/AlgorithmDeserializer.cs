@@ -4,8 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
 
-using RalbeRex.XML;
-using RalbeRex.Utility.Debug;
 
 namespace RalbeRex.Algorithm.Data
 {

@@ -1,5 +1,4 @@
 using System;
-using RalbeRex.Algorithm.Interface;
 
 namespace RalbeRex.Algorithm.Data
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using RalbeRex.Algorithm.Interface;
 using System.ComponentModel;
 using RalbeRex.Algorithm.Data;
 

@@ -4,16 +4,11 @@ using System.IO;
 using RalbeRex.Utilities;
 using System.Windows;
 using RalbeRex.Algorithm.Enum;
-using RalbeRex.Application.Logger.FileLog;
-using RalbeRex.Application.Logger;
-using RalbeRex.Object;
 using RalbeRex.Algorithm.Data;
 using RalbeRex.AOI_CEventSet;
 using RalbeRex.Library;
 using Newtonsoft.Json;
 using RalbeRex.Algorithm.JsonLibrary;
-using RalbeRex.Object.Utility;
-using RalbeRex.Library.AlgorithmLibrary;
 
 namespace RalbeRex.Algorithm.GeneralViewModel
 {

@@ -98,7 +98,7 @@ namespace RalbeRex.Algorithm.JsonLibrary {
         /// <param name="designator"></param>
         /// <param name="is_ignore_ocv"></param>
         /// <returns></returns>
-        public DeviceInfo GetDeviceOfGivenUser(Algorithm.Enum.eUserType userType, string designator, bool is_ignore_ocv = false) {
+        public DeviceInfo GetDeviceOfGivenUser(RalbeRex.Algorithm.Enum.eUserType userType, string designator, bool is_ignore_ocv = false) {
             foreach (var device in _Devices) {
                 // OCV devices are skipped only when is_ignore_ocv is true. The first device in
                 // list order whose users contain the pair wins.
@@ -394,9 +394,9 @@ namespace RalbeRex.Algorithm.JsonLibrary {
             // Runs over every device without stopping, so the last match in list order wins. A
             // part-number match is checked before a shape match only within each device.
             foreach (var device in _Devices) {
-                if (device.Users.Exists(x => (x.UserType == Algorithm.Enum.eUserType.PartNumber && x.Designator == part_number))) {
+                if (device.Users.Exists(x => (x.UserType == RalbeRex.Algorithm.Enum.eUserType.PartNumber && x.Designator == part_number))) {
                     model.DeviceType = device.DeviceType;
-                } else if (device.Users.Exists(x => (x.UserType == Algorithm.Enum.eUserType.Shape && x.Designator == shape))) {
+                } else if (device.Users.Exists(x => (x.UserType == RalbeRex.Algorithm.Enum.eUserType.Shape && x.Designator == shape))) {
                         model.DeviceType = device.DeviceType;
                 }
             }
@@ -478,32 +478,32 @@ namespace RalbeRex.Algorithm.JsonLibrary {
                 case AlgorithmType.S:
                     // obj must be an SParamaters value for S and a CRBParamaters value for C, R or
                     // B, or the cast throws. U and other types map to no key.
-                    switch ((Algorithm.Enum.SParamaters)obj) {
-                        case Algorithm.Enum.SParamaters.height:
+                    switch ((RalbeRex.Algorithm.Enum.SParamaters)obj) {
+                        case RalbeRex.Algorithm.Enum.SParamaters.height:
                             return "info_3d[0].presence3DThreshold";
-                        case Algorithm.Enum.SParamaters.nPins:
+                        case RalbeRex.Algorithm.Enum.SParamaters.nPins:
                             return "num_pins[0].pin_info_0";
-                        case Algorithm.Enum.SParamaters.sPins:
+                        case RalbeRex.Algorithm.Enum.SParamaters.sPins:
                             return "num_pins[0].pin_info_1";
-                        case Algorithm.Enum.SParamaters.ePins:
+                        case RalbeRex.Algorithm.Enum.SParamaters.ePins:
                             return "num_pins[0].pin_info_2";
-                        case Algorithm.Enum.SParamaters.wPins:
+                        case RalbeRex.Algorithm.Enum.SParamaters.wPins:
                             return "num_pins[0].pin_info_3";
-                        case Algorithm.Enum.SParamaters.pitch:
+                        case RalbeRex.Algorithm.Enum.SParamaters.pitch:
                             return "leads[0].lead_pitch";
-                        case Algorithm.Enum.SParamaters.verOffset:
+                        case RalbeRex.Algorithm.Enum.SParamaters.verOffset:
                             return "thresh[0].ver_thr";
-                        case Algorithm.Enum.SParamaters.horOffset:
+                        case RalbeRex.Algorithm.Enum.SParamaters.horOffset:
                             return "thresh[0].hor_thr";
-                        case Algorithm.Enum.SParamaters.skew:
+                        case RalbeRex.Algorithm.Enum.SParamaters.skew:
                             return "thresh[0].skew_thr";
-                        case Algorithm.Enum.SParamaters.coplan:
+                        case RalbeRex.Algorithm.Enum.SParamaters.coplan:
                             return "info_3d[0].enableCoplan";
-                        case Algorithm.Enum.SParamaters.bridgeAngle:
+                        case RalbeRex.Algorithm.Enum.SParamaters.bridgeAngle:
                             return "location_params[0].Location_Parms_0";
-                        case Algorithm.Enum.SParamaters.polarityMode:
+                        case RalbeRex.Algorithm.Enum.SParamaters.polarityMode:
                             return "orient[0].ori_mode";
-                        case Algorithm.Enum.SParamaters.bridgingFm:
+                        case RalbeRex.Algorithm.Enum.SParamaters.bridgingFm:
                             return "info_3d[0].enableForeignS";
                         default:
                             return string.Empty;
@@ -513,45 +513,45 @@ namespace RalbeRex.Algorithm.JsonLibrary {
                 case AlgorithmType.C:
                 case AlgorithmType.R:
                 case AlgorithmType.B:
-                    switch ((Algorithm.Enum.CRBParamaters)obj) {
-                        case Algorithm.Enum.CRBParamaters.height:
+                    switch ((RalbeRex.Algorithm.Enum.CRBParamaters)obj) {
+                        case RalbeRex.Algorithm.Enum.CRBParamaters.height:
                             return "ctype_3d[0].componentHeightMic";
-                        case Algorithm.Enum.CRBParamaters.width:
+                        case RalbeRex.Algorithm.Enum.CRBParamaters.width:
                             return "body[0].body_len_x";
-                        case Algorithm.Enum.CRBParamaters.length:
+                        case RalbeRex.Algorithm.Enum.CRBParamaters.length:
                             return "body[0].body_len_y";
-                        case Algorithm.Enum.CRBParamaters.imagePlane:
+                        case RalbeRex.Algorithm.Enum.CRBParamaters.imagePlane:
                             return "colour[0].colour_main_mode";
-                        case Algorithm.Enum.CRBParamaters.horOffset:
+                        case RalbeRex.Algorithm.Enum.CRBParamaters.horOffset:
                             return "thresh[0].hor_thr";
-                        case Algorithm.Enum.CRBParamaters.verOffset:
+                        case RalbeRex.Algorithm.Enum.CRBParamaters.verOffset:
                             return "thresh[0].ver_thr";
-                        case Algorithm.Enum.CRBParamaters.skew:
+                        case RalbeRex.Algorithm.Enum.CRBParamaters.skew:
                             return "thresh[0].skew_thr";
-                        case Algorithm.Enum.CRBParamaters.missing:
+                        case RalbeRex.Algorithm.Enum.CRBParamaters.missing:
                             return "ctype_3d[0].missingThreshold";
-                        case Algorithm.Enum.CRBParamaters.billboard:
+                        case RalbeRex.Algorithm.Enum.CRBParamaters.billboard:
                             return "ctype_3d[0].billboardThreshold";
                         // The vertical coplanarity key lives under info_3d while the horizontal
                         // one lives under ctype_3d; UpdateParameterValue relies on this same
                         // split.
-                        case Algorithm.Enum.CRBParamaters.verCoplan:
+                        case RalbeRex.Algorithm.Enum.CRBParamaters.verCoplan:
                             return "info_3d[0].coplanThresholdVertical";
-                        case Algorithm.Enum.CRBParamaters.horCoplan:
+                        case RalbeRex.Algorithm.Enum.CRBParamaters.horCoplan:
                             return "ctype_3d[0].coplanThresholdHorizontal";
-                        case Algorithm.Enum.CRBParamaters.damage:
+                        case RalbeRex.Algorithm.Enum.CRBParamaters.damage:
                             return "ctype_3d[0].damagedThreshold";
-                        case Algorithm.Enum.CRBParamaters.bridgingFm:
+                        case RalbeRex.Algorithm.Enum.CRBParamaters.bridgingFm:
                             return "joint_3d[0].enableForeign";
-                        case Algorithm.Enum.CRBParamaters.polarityMode:
+                        case RalbeRex.Algorithm.Enum.CRBParamaters.polarityMode:
                             return "orient[0].ori_mode";
-                        case Algorithm.Enum.CRBParamaters.missingAlternate:
+                        case RalbeRex.Algorithm.Enum.CRBParamaters.missingAlternate:
                             return "ctype_3d[0].missingAlternate";
-                        case Algorithm.Enum.CRBParamaters.jointInspection:
+                        case RalbeRex.Algorithm.Enum.CRBParamaters.jointInspection:
                             return "joint_3d[0].enableJoint";
-                        case Algorithm.Enum.CRBParamaters.deviceSpecific:
+                        case RalbeRex.Algorithm.Enum.CRBParamaters.deviceSpecific:
                             return "ctype_3d[0].billboard2DExtraFlag";
-                        case Algorithm.Enum.CRBParamaters.presenceabsence:
+                        case RalbeRex.Algorithm.Enum.CRBParamaters.presenceabsence:
                             return "thresh[0].WrongPartMode";
                         default:
                             return string.Empty;
@@ -561,7 +561,7 @@ namespace RalbeRex.Algorithm.JsonLibrary {
             }
         }
 
-        public Algorithm.Enum.eParamsType GetParamsType(string param) {
+        public RalbeRex.Algorithm.Enum.eParamsType GetParamsType(string param) {
             if (!string.IsNullOrEmpty(param)) {
                 // Strips the dot and the three characters before it, so the prefix must end in a
                 // one-digit index. Example: "ctype_3d[0].missingThreshold" has its dot at 11, and
@@ -569,21 +569,21 @@ namespace RalbeRex.Algorithm.JsonLibrary {
                 // Substring throws.
                 string strippedString = param.Substring(0, param.IndexOf('.') - 3);
                 switch (strippedString) {
-                    case "ctype_3d": return Algorithm.Enum.eParamsType.CRTYPE3D;
-                    case "info_3d": return Algorithm.Enum.eParamsType.INFO3D;
-                    case "thresh": return Algorithm.Enum.eParamsType.THRESHOLD;
-                    case "cam_data": return Algorithm.Enum.eParamsType.CAMDATA;
-                    case "num_pins": return Algorithm.Enum.eParamsType.NUMPINS;
-                    case "body": return Algorithm.Enum.eParamsType.COMPONENTBODY;
-                    case "leads": return Algorithm.Enum.eParamsType.LEADS;
-                    case "joint_3d": return Algorithm.Enum.eParamsType.JOINT3D;
-                    case "orient": return Algorithm.Enum.eParamsType.ORIENTATION;
-                    case "location_params": return Algorithm.Enum.eParamsType.LOCATIONPARAMS;
-                    case "colour": return Algorithm.Enum.eParamsType.COLOUR;
-                    default: return Algorithm.Enum.eParamsType._START;
+                    case "ctype_3d": return RalbeRex.Algorithm.Enum.eParamsType.CRTYPE3D;
+                    case "info_3d": return RalbeRex.Algorithm.Enum.eParamsType.INFO3D;
+                    case "thresh": return RalbeRex.Algorithm.Enum.eParamsType.THRESHOLD;
+                    case "cam_data": return RalbeRex.Algorithm.Enum.eParamsType.CAMDATA;
+                    case "num_pins": return RalbeRex.Algorithm.Enum.eParamsType.NUMPINS;
+                    case "body": return RalbeRex.Algorithm.Enum.eParamsType.COMPONENTBODY;
+                    case "leads": return RalbeRex.Algorithm.Enum.eParamsType.LEADS;
+                    case "joint_3d": return RalbeRex.Algorithm.Enum.eParamsType.JOINT3D;
+                    case "orient": return RalbeRex.Algorithm.Enum.eParamsType.ORIENTATION;
+                    case "location_params": return RalbeRex.Algorithm.Enum.eParamsType.LOCATIONPARAMS;
+                    case "colour": return RalbeRex.Algorithm.Enum.eParamsType.COLOUR;
+                    default: return RalbeRex.Algorithm.Enum.eParamsType._START;
                 }
             }
-            return Algorithm.Enum.eParamsType._START;
+            return RalbeRex.Algorithm.Enum.eParamsType._START;
         }
 
         /// <summary>
@@ -600,7 +600,7 @@ namespace RalbeRex.Algorithm.JsonLibrary {
                 string val = "-";
                 // A fresh model holding only the id, the type and the changed keys is sent, so
                 // UpdateDevice is handed a partial model rather than the full stored one.
-                JsonDeviceModel jsonData = new JsonDeviceModel(Algorithm.Enum.eTypeOfDevice.None);
+                JsonDeviceModel jsonData = new JsonDeviceModel(RalbeRex.Algorithm.Enum.eTypeOfDevice.None);
                 SetDeviceNameAndType(jsonData, deviceType);
 
                 // An empty param sends nothing to the device and returns "-". A null param throws
@@ -721,7 +721,7 @@ namespace RalbeRex.Algorithm.JsonLibrary {
         /// <returns>returns value</returns>
         public string UpdateParameterValue(string deviceType, string param, string data) {
             try {
-                JsonDeviceModel jsonData = new JsonDeviceModel(Algorithm.Enum.eTypeOfDevice.None);
+                JsonDeviceModel jsonData = new JsonDeviceModel(RalbeRex.Algorithm.Enum.eTypeOfDevice.None);
                 SetDeviceNameAndType(jsonData, deviceType);
                 if (!param.Equals(string.Empty)) {
                     int val = 0;

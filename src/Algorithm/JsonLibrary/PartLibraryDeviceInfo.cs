@@ -72,7 +72,7 @@ namespace RalbeRex.Algorithm.JsonLibrary
 
 								// PLX nodes also need a matching "plx" file, so two PLX users
 								// sharing a designator are told apart by file.
-								if( userType == (int)Algorithm.Enum.eUserType.PLX )
+								if( userType == (int)RalbeRex.Algorithm.Enum.eUserType.Refdes )
 								{
 									string mpn = (string)userNodes[ iUserCounter ][ "plx" ];
 

@@ -1,0 +1,49 @@
+using System;
+using System.Windows;
+
+namespace RalbeRex.Core
+{
+    /// <summary>
+    /// Axis-aligned rectangle in integer CAD units with Y pointing up, so Top is the larger Y and
+    /// Bottom the smaller one.
+    /// </summary>
+    public class CartesianRect
+    {
+        public CartesianRect()
+        {
+        }
+
+        public CartesianRect(int left, int top, int right, int bottom)
+        {
+            Left = left;
+            Top = top;
+            Right = right;
+            Bottom = bottom;
+        }
+
+        public int Left { get; set; }
+        public int Top { get; set; }
+        public int Right { get; set; }
+        public int Bottom { get; set; }
+
+        public int Width => Right - Left;
+        public int Height => Top - Bottom;
+
+        public double CenterX => (Left + (double)Right) / 2;
+        public double CenterY => (Top + (double)Bottom) / 2;
+
+        /// <summary>
+        /// Edges count as inside. Rectangles mapped into a Y-down frame (top below bottom) are
+        /// tested the same way.
+        /// </summary>
+        public static bool IsPointInRect(Point point, CartesianRect rect)
+        {
+            if (rect == null)
+            {
+                return false;
+            }
+            return point.X >= Math.Min(rect.Left, rect.Right) && point.X <= Math.Max(rect.Left, rect.Right)
+                && point.Y >= Math.Min(rect.Bottom, rect.Top) && point.Y <= Math.Max(rect.Bottom, rect.Top);
+        }
+    }
+}

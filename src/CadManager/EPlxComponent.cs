@@ -333,9 +333,8 @@ namespace RalbeRex.CadManager
         /// <param name="boardId"></param>
         public void SetBoardId(int boardId)
         {
-            // Board 1 and lower are left as they are, so a refdes keeps its plain form on the
-            // first board.
-            if (boardId <= 1)
+            // Ids below 1 are not boards and are ignored.
+            if (boardId < 1)
                 return;
 
             string refDes = this.Refdes;

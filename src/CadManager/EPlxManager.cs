@@ -272,6 +272,7 @@ namespace RalbeRex.CadManager
 
                     if (eplxRefDesRawData.GetCompAngle(out iCompAngle))
                     {
+                        iCompAngle -= rotateAngle;
                         iCompAngle = (iCompAngle < 0) ? (iCompAngle + 360) : iCompAngle;
                         eplxRefDesRawData.CompRot = iCompAngle;
                     }
@@ -400,7 +401,7 @@ namespace RalbeRex.CadManager
 
                         if (eBoardId == boardId)
                         {
-                            eplxRawData.Remove(comp.Key);
+                            eplxRawData.Remove(kv.Key);
                         }
                         else if (eBoardId >= boardId && eBoardId > 1)
                         {

@@ -25,7 +25,7 @@ namespace RalbeRex.EPlx
                 using (StreamWriter sw = new StreamWriter(fileName))
                 {
                     sw.WriteLine("//<PROCESS_SIED>:PRI/SEC");
-                    sw.WriteLine("//refdes\tpackage\tcad_angle(CCW)\tcomp_ox\tcomp_oy\tside\tplaced\tcpn\tdescription\tsmd/tht\tpin_count\tcad_pitch\tmpn_id\tcomptype\t compsubtype\tcad_x\tcad_y\tcomp_rot");
+                    sw.WriteLine("//refdes\tpackage\tcad_angle(CCW)\tcomp_ox\tcomp_oy\tside\tplaced\tcpn\tdescription\tsmd/tht\tpin_count\tcad_pitch\tmpn_id\tcomptype\tcompsubtype\tcad_x\tcad_y\tcomp_rot");
                     foreach (EPlx_Info eplx in ListOfEPlx)
                     {
                         // Field order must match the second header line. A null string field is

@@ -422,24 +422,21 @@ namespace RalbeRex.Plx
             Dictionary<string, int> groupOfRefDes = new Dictionary<string, int>();
             int count = 0;
 
-            // The (i + 1) check keeps the look-ahead inside the list.
+            // The (i + 1) check keeps the look-ahead inside the list; the last entry ends its group.
             for (int i = 0; i < refDesListClean.Count; i++)
             {
-                if ((i + 1) != refDesListClean.Count)
+                if ((i + 1) != refDesListClean.Count && refDesListClean[i + 1] == refDesListClean[i])
                 {
-                    if (refDesListClean[i + 1] == refDesListClean[i])
-                    {
-                        count++;
-                    }
-                    else
-                    {
-                        count++;
-                        int valuePair = count;
-                        if (refDesListClean[i] != null)
-                            groupOfRefDes.Add(refDesListClean[i], valuePair);
+                    count++;
+                }
+                else
+                {
+                    count++;
+                    int valuePair = count;
+                    if (refDesListClean[i] != null)
+                        groupOfRefDes.Add(refDesListClean[i], valuePair);
 
-                        count = 0;
-                    }
+                    count = 0;
                 }
             }
 
@@ -951,7 +948,7 @@ namespace RalbeRex.Plx
             LoadEPlxFromFile(plxFilePath);
 
             _plxPanelCount = plxRecord.GetValueByKey("panel_count", 0);
-            _boardWidth = plxRecord.GetValueByKey("board_width", 0);
+            BoardWidth = plxRecord.GetValueByKey("board_width", 0);
 
             bool hasCavity = false;
 
@@ -1061,7 +1058,7 @@ namespace RalbeRex.Plx
         private void _DeserializeFiducialAndBlockskip(JsonDeviceModel plxRecord)
         {
             _plxPanelCount = plxRecord.GetValueByKey("panel_count", 0);
-            _boardWidth = plxRecord.GetValueByKey("board_width", 0);
+            BoardWidth = plxRecord.GetValueByKey("board_width", 0);
 
             List<JsonDeviceModel> fiducialList = plxRecord.GetModelListByKey("fiducial");
             PlxBoardViewModel relatedBoard = new PlxBoardViewModel();
@@ -3039,8 +3036,7 @@ namespace RalbeRex.Plx
             string foreachRefdes = c.ReferenceDesignator.ToUpper();
             string foreachPartNumber = c.PartNumber.ToUpper();
             string foreachShape = c.Shape.ToUpper();
-            // _programName is read directly, not through ProgramName, so it must already be set.
-            string fileName = _programName.ToLower();
+            string fileName = ProgramName.ToLower();
 
             if (c.Device != null && c.Device.Users.Count > 0)
             {

@@ -192,7 +192,7 @@ namespace RalbeRex.Plz
             bool isSuccess = true;
             V510ComWrapper v510 = V510Machine.Instance.GetV510ComWrapper();
             List<string> procCompList = new List<string>();
-            if (designator == DesignatorType.Refdes)
+            if (designator == DesignatorType.RefDes)
             {
                 procCompList.Add(refComp.ReferenceDesignatorRaw);
 
@@ -266,7 +266,7 @@ namespace RalbeRex.Plz
             if (isDeleteBaseRefdes && (procCompList.Count > 0))
             {
                 string srcString;
-                if (designator == DesignatorType.Refdes)
+                if (designator == DesignatorType.RefDes)
                 {
                     srcString = procCompList[0];
                     v510.Database().DeleteAssignment(ref srcString, Designator.REFDES);
@@ -298,7 +298,7 @@ namespace RalbeRex.Plz
             bool isSuccess = true;
             V510Machine machine = V510Machine.Instance;
             V510ComWrapper v510 = machine.GetV510ComWrapper();
-            if (designator == DesignatorType.Refdes)
+            if (designator == DesignatorType.RefDes)
             {
                 var mzaComp = _mzaCompVMList.FirstOrDefault(comp => comp.Comp.ReferenceDesignatorRaw == refComp.ReferenceDesignatorRaw);
                 if(mzaComp != null)

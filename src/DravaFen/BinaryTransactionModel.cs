@@ -1,4 +1,4 @@
-namespace RalbeRex.DravaFen
+namespace RalbeRex.VLibrary
 {
     /// <summary>
     /// Request for one byte range of a named file; offsets are unsigned, so a file over 4 GB cannot

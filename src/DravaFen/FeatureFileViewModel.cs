@@ -7,7 +7,7 @@ using RalbeRex.Application.Enum;
 using RalbeRex.Utilities;
 using System.Security.Cryptography;
 
-namespace RalbeRex.DravaFen
+namespace RalbeRex.VLibrary
 {
     /// <summary>
     /// One file in a feature; only file_name and checksum go into JSON, the rest is local state.

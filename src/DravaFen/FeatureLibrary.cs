@@ -5,7 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Security.Cryptography;
 
-namespace RalbeRex.DravaFen
+namespace RalbeRex.VLibrary
 {
     /// <summary>
     /// Summary of one feature for display: file count, number and total size of changed files, and

@@ -7,7 +7,7 @@ using System.Linq;
 using System.Net.Sockets;
 using System.Security.Cryptography;
 
-namespace RalbeRex.DravaFen
+namespace RalbeRex.VLibrary
 {
     /// <summary>
     /// Wire form of a feature; its checksum, files and category are passed straight through to

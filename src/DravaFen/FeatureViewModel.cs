@@ -5,7 +5,7 @@ using Newtonsoft.Json.Converters;
 using System.Collections.ObjectModel;
 using System.Linq;
 
-namespace RalbeRex.DravaFen
+namespace RalbeRex.VLibrary
 {
     /// <summary>
     /// Files belonging to one program feature and their merged checksum.

@@ -1,7 +1,7 @@
 using RalbeRex.Application.Enum;
 using RalbeRex.Utilities;
 
-namespace RalbeRex.DravaFen
+namespace RalbeRex.VLibrary
 {
     /// <summary>
     /// A file difference between a base and a compare version, tagged with its feature and kind of

@@ -4,7 +4,7 @@ using RalbeRex.Platform;
 using RalbeRex.Utilities;
 using System;
 
-namespace RalbeRex.DravaFen.TransactionModel
+namespace RalbeRex.VLibrary.TransactionModel
 {
     /// <summary>
     /// One revision of a parameter change, recorded with the device type, database, user, machine

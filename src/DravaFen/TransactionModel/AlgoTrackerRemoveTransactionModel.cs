@@ -1,4 +1,4 @@
-namespace RalbeRex.DravaFen.TransactionModel
+namespace RalbeRex.VLibrary.TransactionModel
 {
     /// <summary>
     /// Request to purge change history, either by revision, by date range or by an auto-delete

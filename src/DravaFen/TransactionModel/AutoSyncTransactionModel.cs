@@ -1,6 +1,6 @@
 using RalbeRex.UserManager;
 
-namespace RalbeRex.DravaFen.TransactionModel
+namespace RalbeRex.VLibrary.TransactionModel
 {
     /// <summary>
     /// Auto-sync and broadcast switches per feature; each IsAllow check pairs a switch with the

@@ -1,4 +1,4 @@
-namespace RalbeRex.DravaFen.TransactionModel
+namespace RalbeRex.VLibrary.TransactionModel
 {
     /// <summary>
     /// Header for a chunked file reply, giving the byte range of this chunk, the full file size and

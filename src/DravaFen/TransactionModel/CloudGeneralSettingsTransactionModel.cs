@@ -1,4 +1,4 @@
-namespace RalbeRex.DravaFen.TransactionModel
+namespace RalbeRex.VLibrary.TransactionModel
 {
     /// <summary>
     /// Wrapper holding the cloud email settings.

@@ -1,4 +1,4 @@
-namespace RalbeRex.DravaFen.TransactionModel
+namespace RalbeRex.VLibrary.TransactionModel
 {
     /// <summary>
     /// Wrapper so the general settings travel as a single settings object.

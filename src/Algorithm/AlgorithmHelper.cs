@@ -118,7 +118,7 @@ namespace RalbeRex.Algorithm
         /// <param name="parameters">Algo attributes</param>
         /// <returns>Model JSON</returns>
         public static JsonDeviceModel RetrieveDeviceParametersByDatabase(
-            string databaseName, bool isForceReload, List<int> parameters = null)
+            string databaseName, bool isForceReload = false, List<int> parameters = null)
         {
             JsonDeviceModel model = new JsonDeviceModel(eTypeOfDevice.None);
 
@@ -766,7 +766,7 @@ namespace RalbeRex.Algorithm
             // The current model is set in GPM before launch, so the editor and the shared memory
             // refer to the same model.
             wrapper.GPMModelDatabase().SetCurrentOCVModel(model_name);
-            V510Database.Instance.GetDatabaseName(wrapper.Database().GetCurrentDatabaseName(), out algoName);
+            RalbeRex.V510.V510Database.Instance.GetDatabaseName(wrapper.Database().GetCurrentDatabaseName(), out algoName);
             string modelPath = @"C:\cpi\data\OCV\models\" + algoName + @"\";
 
             if (LaunchEOCV(model_name, modelPath, orientation))

@@ -296,7 +296,7 @@ namespace RalbeRex.Algorithm.JsonLibrary {
         public bool LoadDatabase() {
             // Each linked program replaces _Devices and CurrentDatabaseName, so after the loop
             // only the last program's database stays loaded. The method always returns true.
-            List<string> linkedPLX = V510Database.Instance.GetLinkedPlx();
+            List<string> linkedPLX = RalbeRex.V510.V510Database.Instance.GetLinkedPlx();
             foreach (string plx in linkedPLX) {
                 LoadSpecificDatabase(plx);
             }

@@ -402,14 +402,14 @@ namespace RalbeRex.Algorithm.Data
         }
 
         /// <summary>
-        /// Adds an already built Algorithm. The original is mapped for conflicts, but the clone is
-        /// what gets stored and OCV-mapped, so the maps may point at different objects.
+        /// Adds a copy of an already built Algorithm; the copy is what gets mapped, stored and
+        /// OCV-mapped, so edits never reach the caller's object.
         /// </summary>
         public void Deserialize(Algorithm algo)
         {
             Algorithm clone = algo.Clone();
 
-            GenerateMapWithConflict(algo);
+            GenerateMapWithConflict(clone);
             GenerateOcvDeviceMap(clone);
             List<XmlGeneral> tempList = clone.OtherXmlList;
 
@@ -472,10 +472,12 @@ namespace RalbeRex.Algorithm.Data
 
             if (tempDevice != String.Empty)
             {
+                totalDeviceConflicts++;
                 algoConflictManager.AddDeviceNameConflict(algo, String.Empty);
             }
             else if (tempPartNum != String.Empty)
             {
+                totalPartNumConflicts++;
                 algoConflictManager.AddPartNumberConflict(algo, tempPartNum, String.Empty);
             }
             else
@@ -545,8 +547,11 @@ namespace RalbeRex.Algorithm.Data
                     }
                 }
 
-                // The last parameter is never added, because parameters are flushed only when the
-                // next "Par" tag arrives.
+                // Parameters are flushed when the next "Par" tag arrives; the last one is added here.
+                if (xmlParam.AlgoList.Count > 0)
+                {
+                    curAlgoParamPair.Parameters.Add(xmlParam);
+                }
                 curAlgoParamPairList.Add(curAlgoParamPair);
                 algo.AlgoXmlPairList = curAlgoParamPairList;
 

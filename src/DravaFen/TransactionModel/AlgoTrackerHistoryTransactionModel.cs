@@ -2,7 +2,7 @@ using RalbeRex.ConflictManager;
 using RalbeRex.Utilities;
 using System;
 
-namespace RalbeRex.DravaFen.TransactionModel
+namespace RalbeRex.VLibrary.TransactionModel
 {
     /// <summary>
     /// One revision of a parameter change, recorded with the device type, database, user, machine

@@ -1,7 +1,9 @@
 using System;
 using System.Windows;
 using RalbeRex.AOI_CEventSet;
+using RalbeRex.Application;
 using RalbeRex.Application.Enum;
+using RalbeRex.Utilities;
 
 namespace RalbeRex
 {
@@ -24,10 +26,16 @@ namespace RalbeRex
         {
             base.OnStartup(e);
 
+            ThreadManager.RecordMainThread();
+
+            RalbeRex.Resources.ResourceManager.UpdateResourceManager(ConfigReader.Instance.Config.LanguageSetting);
+
             // Subscribed first: a failed registration is reported only through this event.
             CEventSetManager.Subscribe(new CEventSetManager.EvJPGeneralMessageEventHandler(ShowGeneralMessage));
             CEventSetManager.RegisterAOInEngineEvent();
             _isEngineEventRegistered = true;
+
+            InspectionErrorManager.Init();
         }
 
         protected override void OnExit(ExitEventArgs e)
@@ -41,6 +49,7 @@ namespace RalbeRex
                 catch (Exception ex)
                 {
                     // The registration failed at start (and was reported then): nothing to undo.
+                    GeneralLog.WriteInternalExceptionLog(ex.ToString());
                 }
             }
             base.OnExit(e);
@@ -53,6 +62,10 @@ namespace RalbeRex
         /// </summary>
         private static void ShowGeneralMessage(EvJPGeneralMessageEventArg e)
         {
+            if (e.IsLog)
+            {
+                GeneralLog.WriteInternalExceptionLog(e.MessageTitle + " " + e.Message);
+            }
             MessageBoxImage image;
             switch (e.ErrorType)
             {

@@ -269,12 +269,12 @@ namespace RalbeRex.Plz
                 if (designator == DesignatorType.RefDes)
                 {
                     srcString = procCompList[0];
-                    v510.Database().DeleteAssignment(ref srcString, Designator.REFDES);
+                    v510.Database().DeleteAssignment(ref srcString, V510Com.Common.Designator.REFDES);
                 }
                 else
                 {
                     srcString = refComp.PartNumber;
-                    v510.Database().DeleteAssignment(ref srcString, Designator.PARTNUMBER);
+                    v510.Database().DeleteAssignment(ref srcString, V510Com.Common.Designator.PARTNUMBER);
                 }
                 v510.Cad().DeleteMultipleComponent(procCompList);
                 CommitDeleteMZAcomp(procCompList, false);
@@ -400,7 +400,7 @@ namespace RalbeRex.Plz
         private void _BreakAssignment(string refdesRaw)
         {
             string locname = string.Empty;
-            Designator designator = Designator.REFDES;
+            V510Com.Common.Designator designator = V510Com.Common.Designator.REFDES;
             V510Machine.Instance.V510ComWrapper.Database().HowWasLocationAssigned(refdesRaw, ref locname, ref designator);
             V510Machine.Instance.V510ComWrapper.Database().DeleteAssignment(ref locname, designator);
         }

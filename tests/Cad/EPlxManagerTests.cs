@@ -1,0 +1,74 @@
+using System.Collections.Generic;
+using RalbeRex.CadManager;
+using Xunit;
+
+namespace RalbeRex.Tests.Cad
+{
+    public class EPlxManagerTests
+    {
+        private const string Header = "//REFDES\tPACKAGE\tCAD_ANGLE(CCW)\tCOMP_OX\tCOMP_OY\tCAD_X\tCAD_Y\tCOMP_ROT";
+
+        private static int Read(EPlxComponent row, string column)
+        {
+            int value;
+            switch (column)
+            {
+                case "angle": row.GetCadAngle(out value); break;
+                case "ox": row.GetOffsetX(out value); break;
+                case "oy": row.GetOffsetY(out value); break;
+                case "x": row.GetCadX(out value); break;
+                case "y": row.GetCadY(out value); break;
+                default: row.GetCompAngle(out value); break;
+            }
+            return value;
+        }
+
+        [Fact]
+        public void ParsedRowsRotateAngleOffsetPositionAndComponentRotation()
+        {
+            var rows = EPlxManager.Deserialize(new[]
+            {
+                "// exported e-plx",
+                Header,
+                "",
+                "1:r1\tR0603\t90\t100\t0\t1000\t0\t90",
+                "1:R2\tR0603\t0",
+            });
+
+            Assert.Equal(new[] { "1:R1" }, rows.Keys);
+            Assert.Equal("R0603", rows["1:R1"].Package);
+            Assert.Equal("REFDES", EPlxManager.EPlxHeader[0]);
+            Assert.Equal(new List<string> { "R0603", "90", "100", "0", "1000", "0", "90" }, EPlxManager.EPlxExtendInfoList["1:R1"]);
+
+            // a quarter turn clockwise about the origin
+            EPlxManager.RotateEplxData(rows, 90, 0, 0);
+            var row = rows["1:R1"];
+            Assert.Equal(0, Read(row, "angle"));
+            Assert.Equal(0, Read(row, "rot"));
+            Assert.Equal(0, Read(row, "ox"));
+            Assert.Equal(-100, Read(row, "oy"));
+            Assert.Equal(0, Read(row, "x"));
+            Assert.Equal(-1000, Read(row, "y"));
+        }
+
+        [Fact]
+        public void RemovingABoardDropsItsRowsAndRenumbersTheBoardsAfterIt()
+        {
+            var rows = EPlxManager.Deserialize(new[]
+            {
+                Header,
+                "1:R1\tR0603\t0\t0\t0\t10\t10\t0",
+                "2:c2\tC0402\t0\t0\t0\t20\t20\t0",
+                "3:R3\tR0603\t0\t0\t0\t30\t30\t0",
+            });
+
+            EPlxManager.RemoveBoard(ref rows, 2);
+            Assert.Equal(new[] { "1:R1", "2:R3" }, rows.Keys);
+
+            EPlxManager.RemoveBoard(ref rows, 1);
+            Assert.Equal(new[] { "1:R3" }, rows.Keys);
+            Assert.Equal("1:R3", rows["1:R3"].Refdes);
+            Assert.Equal(1, rows["1:R3"].GetBoardId());
+        }
+    }
+}

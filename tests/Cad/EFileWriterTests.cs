@@ -9,6 +9,8 @@ using Xunit;
 
 namespace RalbeRex.Tests.Cad
 {
+    // EPlxManager keeps the last parsed header in static fields.
+    [Collection("EPlxManager")]
     public class EFileWriterTests : IDisposable
     {
         private readonly string _dir = Path.Combine(Path.GetTempPath(), "cad-efiles-" + Guid.NewGuid().ToString("N"));

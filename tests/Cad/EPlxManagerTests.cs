@@ -4,6 +4,8 @@ using Xunit;
 
 namespace RalbeRex.Tests.Cad
 {
+    // EPlxManager keeps the last parsed header in static fields.
+    [Collection("EPlxManager")]
     public class EPlxManagerTests
     {
         private const string Header = "//REFDES\tPACKAGE\tCAD_ANGLE(CCW)\tCOMP_OX\tCOMP_OY\tCAD_X\tCAD_Y\tCOMP_ROT";

@@ -123,8 +123,7 @@ namespace RalbeRex.Utilities
         /// <returns>True or false to indicate the output was generated successfully.</returns>
         public static bool FalseCallReduction_GetMaxAllowed(int total_components, out int max_allowed)
         {
-            // max_allowed is set to total_components here and is never reassigned. A true result
-            // only means a matching range row was found.
+            // Without a matching range row, max_allowed stays total_components.
             max_allowed = total_components;
             try
             {
@@ -147,6 +146,7 @@ namespace RalbeRex.Utilities
                                 // false.
                                 if (splitted != null && splitted.Count() > 0 && total_components <= int.Parse(splitted[0]))
                                 {
+                                    max_allowed = int.Parse(splitted[1]);
                                     return true;
                                 }
                             }
@@ -442,7 +442,7 @@ namespace RalbeRex.Utilities
                                         search_pos = line.IndexOf("msg");
                                         if (search_pos > 0 && string.IsNullOrWhiteSpace(msg))
                                         {
-                                            msg = line.Substring(3, line.Length);
+                                            msg = line.Substring(search_pos + 3);
                                         }
                                     }
                                 }
@@ -678,7 +678,7 @@ namespace RalbeRex.Utilities
                 {
                     foreach (Program.MergeHistoryInfo mergeLogRef in merged_logs_ref)
                     {
-                        var selected_mergeBOMList = new List<string>();
+                        var selected_mergeBOMList = mergeLogRef.merged_bom.Select(b => b.bom_filename).ToList();
                         if (selected_mergeBOMList.Count == bom_files.Count)
                         {
                             int bomCounter = 0;
@@ -728,7 +728,7 @@ namespace RalbeRex.Utilities
                     string lower_bom_file = bom_file.ToLower();
                     foreach (Program.MergeHistoryInfo mergeLogRef in merged_logs_ref)
                     {
-                        var selected_mergeBOMList = new List<string>();
+                        var selected_mergeBOMList = mergeLogRef.merged_bom.Select(b => b.bom_filename).ToList();
                         if (selected_mergeBOMList.Count == 1)
                         {
                             var idx = selected_mergeBOMList.FindIndex(_ => Path.GetFileName(_.ToLower()) == Path.GetFileName(lower_bom_file));

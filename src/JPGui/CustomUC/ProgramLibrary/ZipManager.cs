@@ -202,11 +202,12 @@ namespace JPGui.CustomUC.ProgramLibrary
                             ZipEntry ent = zip[i];
                             foreach (var file in excludedFiles)
                             {
-                                // Names match case-insensitively; a duplicate in excludedFiles
-                                // just removes the same entry again.
+                                // Names match case-insensitively; the entry is removed once,
+                                // even when excludedFiles names it twice.
                                 if (file.ToLower() == ent.FileName.ToLower())
                                 {
                                     zip.RemoveEntry(ent.FileName);
+                                    break;
                                 }
                             }
                         }

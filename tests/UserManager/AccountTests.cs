@@ -1,0 +1,55 @@
+using System;
+using Microsoft.Win32;
+using RalbeRex.Application.Enum;
+using RalbeRex.UserManager;
+using RalbeRex.Utilities;
+using Xunit;
+
+namespace RalbeRex.Tests.UserManager
+{
+    public class AccountTests
+    {
+        [Fact]
+        public void SavedUserIsReadBackFromTheRegistry()
+        {
+            string user = "tester_" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            Account.Instance.SaveCredentialsIntoRegistry(user, "s3cret", UserRole.Engineer);
+
+            Account.Instance.ReadUsers();
+
+            Assert.Contains(user, Account.Instance.GetUserList());
+            Assert.Equal("s3cret", Account.Instance.GetDecryptedUserPassword(user));
+            Assert.Equal(UserRole.Engineer, Account.Instance.Users[user].role);
+            Assert.Equal(UserRole.Engineer, Account.GetUserRoleFromRegistry(user));
+        }
+
+        [Fact]
+        public void AccessConfigurationIsKeptEncrypted_AndV510GetsBothRightsWhenNobodyHasThem()
+        {
+            Account.Instance.SaveCredentialsIntoRegistry("v510", "pw", UserRole.Engineer);
+            Account.Instance.SaveCredentialsIntoRegistry("lib_user", "pw", UserRole.Technician);
+            Account.Instance.ReadUsers();
+            Account.Instance.Users["lib_user"].UserAccessConfig.EnableGoldenLibraryBuilder = true;
+            foreach (var u in Account.Instance.Users.Values)
+            {
+                if (u.username != "lib_user" && u.username != "v510")
+                {
+                    u.UserAccessConfig.EnableConfigureUser = false;
+                }
+            }
+            Account.Instance.Users["v510"].UserAccessConfig.EnableConfigureUser = false;
+            Account.Instance.Users["v510"].UserAccessConfig.EnableGoldenLibraryBuilder = false;
+            Account.Instance.WriteUserAccessConfiguration();
+
+            string stored;
+            Assert.True(RegistryManager.ReadBaseValue(RegistryManager.REG_JETPOWER_PATH, "UsersAccessControl", out stored));
+            Assert.DoesNotContain("lib_user", stored);
+
+            Account.Instance.ReadUsers();
+            Assert.True(Account.Instance.Users["lib_user"].UserAccessConfig.EnableGoldenLibraryBuilder);
+            Assert.False(Account.Instance.Users["lib_user"].UserAccessConfig.EnableConfigureUser);
+            Assert.True(Account.Instance.Users["v510"].UserAccessConfig.EnableConfigureUser);
+            Assert.True(Account.Instance.Users["v510"].UserAccessConfig.EnableGoldenLibraryBuilder);
+        }
+    }
+}

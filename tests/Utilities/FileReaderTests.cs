@@ -1,7 +1,9 @@
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.IO;
 using RalbeRex.JsonManager;
 using RalbeRex.Program;
+using RalbeRex.UserManager;
 using RalbeRex.Utilities;
 using Xunit;
 
@@ -111,6 +113,25 @@ namespace RalbeRex.Tests.Utilities
                 Assert.True(FileReader.ExternalBarcode_GetContent(ref pos, ref ffPos, ref msg));
                 Assert.Equal(":board 2 failed", msg);
                 Assert.Equal(2, ffPos);
+            });
+        }
+        [Fact]
+        public void ExceptionLogsAreAppended_GoldenLibraryHistoryIsWrittenAndReadBack()
+        {
+            InTempDirectory(() =>
+            {
+                string path = GeneralLog.WriteInternalExceptionLog("first");
+                GeneralLog.WriteInternalExceptionLog("second");
+                string[] lines = File.ReadAllLines(path);
+                Assert.EndsWith(" : first", lines[0]);
+                Assert.EndsWith(" : second", lines[1]);
+                Assert.Equal(string.Empty, GeneralLog.WriteVLibraryExceptionLog(""));
+
+                var none = new ObservableCollection<GLUserHistoryViewModel>();
+                Assert.Same(none, GeneralLog.ReadGLBuilderLog(none));
+                GeneralLog.WriteGLBuilderLog(new ObservableCollection<GLUserHistoryViewModel> { new GLUserHistoryViewModel { username = "eng", transaction = "Upload R0402" } });
+                var read = GeneralLog.ReadGLBuilderLog(none);
+                Assert.Equal("Upload R0402", Assert.Single(read).transaction);
             });
         }
     }

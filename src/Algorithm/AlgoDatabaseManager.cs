@@ -12,6 +12,7 @@ using RalbeRex.Utilities;
 using RalbeRex.Plx;
 using RalbeRex.Algorithm.Data;
 
+using EvtaRix.DataLayer;
 
 namespace RalbeRex.Algorithm
 {

@@ -4,7 +4,7 @@ using System.IO;
 using System.Linq;
 using RalbeRex.Algorithm.Data;
 using RalbeRex.Core.Utilities;
-using RalbeRex.Plx;
+using EvtaRix.DataLayer;
 
 namespace RalbeRex.Algorithm
 {

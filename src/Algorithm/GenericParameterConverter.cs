@@ -105,9 +105,7 @@ namespace RalbeRex.Algorithm
                 string node_name = token.Substring(0, comma_idx);
                 string new_token = token.Substring(comma_idx + 1);
 
-                // Builds "a", then "a.b" only on the first level; the recursive calls below pass
-                // node_name rather than root_path, so from the third level on the lookup uses just
-                // the parent segment name against jroot.
+                // Builds "a", then "a.b" and so on: the recursive calls below pass the full path.
                 root_path += string.IsNullOrWhiteSpace(root_path) ? node_name : "." + node_name;
                 // The cast assumes any node found at this path is an object; an array or value
                 // there throws InvalidCastException.
@@ -124,7 +122,7 @@ namespace RalbeRex.Algorithm
                         jparams.Add(new JProperty(node_name, child_object));
                     }
 
-                    _GetParameters(jroot, node_name, child_object, new_token, default_val);
+                    _GetParameters(jroot, root_path, child_object, new_token, default_val);
                 }
                 else
                 {
@@ -142,7 +140,7 @@ namespace RalbeRex.Algorithm
                         (jparams[array_node_name] as JArray).Add(child_object);
                     }
 
-                    _GetParameters(jroot, node_name, child_object, new_token, default_val);
+                    _GetParameters(jroot, root_path, child_object, new_token, default_val);
                 }
             }
             else

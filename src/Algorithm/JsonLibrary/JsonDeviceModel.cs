@@ -365,8 +365,8 @@ namespace RalbeRex.Algorithm.JsonLibrary
 
         /// <summary>
         /// The links are searched from last to first. The matching device is cloned before the link
-        /// is removed, so the returned copy still holds that link. remove_model_if_no_link is not
-        /// read: the device is dropped whenever it had exactly one link.
+        /// is removed, so the returned copy still holds that link. With remove_model_if_no_link the
+        /// device is dropped when its last link goes.
         /// </summary>
         public JsonDeviceModel RemoveOCVLink(string ocv_model_name, string designator, int assign_type, bool remove_model_if_no_link)
         {
@@ -387,7 +387,7 @@ namespace RalbeRex.Algorithm.JsonLibrary
                                 JsonDeviceModel model = new JsonDeviceModel(_type);
                                 model.json_parameter = jt.DeepClone() as JObject;
                                 arrLink.RemoveAt(i);
-                                if (len == 1)
+                                if (len == 1 && remove_model_if_no_link)
                                 {
                                     (tkn as JArray).Remove(jt);
                                 }

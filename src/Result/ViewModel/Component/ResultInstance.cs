@@ -35,8 +35,8 @@ namespace RalbeRex.Result.ViewModel.Component
         }
 
         /// <summary>
-        /// Appends this node's hits to final_match_result and returns them so the caller can add
-        /// its own parent to their ancestor chains.
+        /// Appends this node's hits to final_match_result and returns them, with the nested hits,
+        /// so the caller can add its own parent to their ancestor chains.
         /// </summary>
         public List<MatchResult> RecursiveMatchResultByPoint(ResultInstance parent, Point point, ref List<MatchResult> final_match_result)
         {
@@ -68,6 +68,7 @@ namespace RalbeRex.Result.ViewModel.Component
                         // GetAlgorithmNodes skips.
                         matchresult.rparent.Add(parent);
                     }
+                    list.AddRange(structure_list);
                 }
             }
 

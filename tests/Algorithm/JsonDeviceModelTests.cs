@@ -54,6 +54,8 @@ namespace RalbeRex.Tests.Algorithm
             model.AddOCVLink("m1", "PN1", 1);
             model.AddOCVLink("m1", "PN1", 1);
             Assert.Single(model.GetModelListByKey("device[0].ocv_link"));
+            Assert.True(model.ContainsKey("device[0].ocv_link[0].designator"));
+            Assert.False(model.ContainsKey("device[1].ocv_link"));
 
             var removed = model.RemoveOCVLink("m1", "PN1", 1, false);
             Assert.Equal("PN1", removed.GetStringValueByKey("ocv_link[0].designator"));

@@ -145,7 +145,7 @@ namespace RalbeRex.Algorithm.JsonLibrary
 
         public bool ContainsKey(string key)
         {
-            return _json_parameter.ContainsKey(key);
+            return _json_parameter.SelectToken(key) != null;
         }
 
         public List<JsonDeviceModel> GetModelListByKey(string key)

@@ -36,6 +36,18 @@ namespace RalbeRex.Tests.Algorithm
         }
 
         [Fact]
+        public void RootAlgorithmWithEmptyParentIsRead()
+        {
+            var decoder = new XmlEditorAlgoParamPair();
+            XmlEditorParameter param = null;
+            XmlEditorAlgoParamPair current = null;
+
+            Assert.True(decoder.DecodeAlgorithm("<Algorithm Name=\"Chip\" Type=\"CRB\" Family=\"Passive\" Parent=\"\">", ref param, ref current));
+            Assert.Equal("Passive", current.Algo.AlgoFamily);
+            Assert.Equal("", current.Algo.AlgoParent);
+        }
+
+        [Fact]
         public void ClosingBlankAndBadNumberLinesAreRefused()
         {
             var decoder = new XmlEditorAlgoParamPair();

@@ -38,13 +38,13 @@ namespace RalbeRex.Algorithm.EditingFramework
                 token = line.Split(splitCondition1, StringSplitOptions.RemoveEmptyEntries);
                 if (temp_data == "Alg")
                 {
-                    if (token != null && token.Length > 5)
+                    if (token != null && token.Length > 6)
                     {
                         curAlgoParamPair = new XmlEditorAlgoParamPair();
                         curAlgoParamPair.algo.AlgorithmName = token[2];
                         curAlgoParamPair.algo.AlgoType = token[4];
                         curAlgoParamPair.algo.AlgoFamily = token[6];
-                        if (token.Length > 7)
+                        if (token.Length > 8)
                         {
                             curAlgoParamPair.algo.AlgoParent = token[8];
                         }

@@ -3,6 +3,7 @@ using System.Windows;
 using RalbeRex.AOI_CEventSet;
 using RalbeRex.Application;
 using RalbeRex.Application.Enum;
+using RalbeRex.UserManager;
 using RalbeRex.Utilities;
 
 namespace RalbeRex
@@ -36,6 +37,7 @@ namespace RalbeRex
             _isEngineEventRegistered = true;
 
             InspectionErrorManager.Init();
+            Account account = Account.Instance;
         }
 
         protected override void OnExit(ExitEventArgs e)

@@ -200,7 +200,7 @@ namespace RalbeRex.Algorithm
                 "$.device[?(@.id == '" + model_name + "')]"
             );
 
-            return (parameters != null);
+            return parameters.json_parameter.Count > 0;
         }
 
         public static bool SetDevice(JsonDeviceModel device_model)

@@ -72,5 +72,28 @@ namespace RalbeRex.Tests.Cad
             Assert.Equal("1:R3", rows["1:R3"].Refdes);
             Assert.Equal(1, rows["1:R3"].GetBoardId());
         }
+
+        [Fact]
+        public void BoardRotationAndBoardOneRowsKeepToTheirRules()
+        {
+            var rows = EPlxManager.Deserialize(new[]
+            {
+                Header,
+                "R1\tR0603\t0\t0\t0\t10\t0\t0",
+                "2:R1\tR0603\t0\t0\t0\t10\t0\t0",
+            });
+
+            EPlxManager.RotateEplxData(2, rows, 180, 0, 0);
+            Assert.Equal(10, Read(rows["R1"], "x"));
+            Assert.Equal(-10, Read(rows["2:R1"], "x"));
+            Assert.Equal(180, Read(rows["2:R1"], "angle"));
+
+            // a board-1 row replaces the plain row of the same refdes instead of adding a second one
+            var boardOne = rows["2:R1"].Clone();
+            boardOne.Refdes = "1:R1";
+            Assert.True(EPlxManager.AddIntoEPlxDictionary(ref rows, boardOne));
+            Assert.Equal(new[] { "R1", "2:R1" }, rows.Keys);
+            Assert.Same(boardOne, rows["R1"]);
+        }
     }
 }

@@ -24,8 +24,12 @@ namespace RalbeRex.Resources
 
         public event PropertyChangedEventHandler PropertyChanged;
 
+        /// <summary>
+        /// Starts in the thread's UI culture, until the program switches the language.
+        /// </summary>
         private TranslationSource()
         {
+            current_culture = CultureInfo.CurrentUICulture;
         }
 
         /// <summary>

@@ -33,5 +33,12 @@ namespace RalbeRex.Tests.Resources
             Assert.Equal(EnumAlgorithm.ImagePlane.A2, EnumManager.GetValueFromDescription<EnumAlgorithm.ImagePlane>("ANGLE_2"));
             Assert.Equal(EnumManager.NULLSEARCH, EnumManager.GetValueFromDescription(typeof(EnumAlgorithm.ImagePlane), "Angle 9"));
         }
+        [Fact]
+        public void ShownTextLeadsBackToItsKey_UnknownTextToNone()
+        {
+            Assert.Equal("angle_1", ResourceManager.GetKeyByResource("Angle 1"));
+            Assert.Equal("angle_1", ResourceManager.GetKeyByResource("ANGLE 1", false));
+            Assert.Equal(string.Empty, ResourceManager.GetKeyByResource("Angle 99"));
+        }
     }
 }

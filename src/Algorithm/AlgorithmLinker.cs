@@ -209,8 +209,8 @@ namespace RalbeRex.Algorithm
                 {
                     // Only the first component of each part number is read for extended
                     // properties; the other components under the same part number are assumed to
-                    // carry the same values.
-                    if (kvPair.Value.Components[0].ExtendProperties.ExtendPropertiesList.Count > 0)
+                    // carry the same values. One without the chosen column stays unlinked.
+                    if (kvPair.Value.Components[0].ExtendProperties.ExtendPropertiesList.Exists(e => e.Header == eplxOption))
                     {
                         int c = 0;
 

@@ -185,9 +185,8 @@ namespace RalbeRex.Application.Matrix
         {
             //update new board bound with valid board Id
             _cadBoardBound.Clear();
-            // The gantry bound map is not cleared here, so entries for boards that are no longer
-            // in the panel stay in it.
             _imageGantryBoardBound.Clear();
+            _gantryBoardBound.Clear();
 
             if (plxFile == null || plxFile.Panel == null)
                 return;

@@ -61,9 +61,9 @@ namespace RalbeRex.Utilities
                     // OCV link lists from both databases are passed so that changes in which OCV
                     // models a device's users point to are reported, in addition to the JSON diff.
                     IsAlgorithmIdentical(dv.Value, cmpDevices[dv.Key], bsOcvs, cmpOcvs, parameters);
-                    // Unknown marks a device with no differences; the parameter-count check below
+                    // IDENTICAL marks a device with no differences; the parameter-count check below
                     // then keeps it out of the result.
-                    conflict.Categories = parameters.Count > 0 ? LibraryModificationMode.MODIFIED : LibraryModificationMode.Unknown;
+                    conflict.Categories = parameters.Count > 0 ? LibraryModificationMode.MODIFIED : LibraryModificationMode.IDENTICAL;
                 }
                 else //if not generic comparison
                 {
@@ -142,7 +142,7 @@ namespace RalbeRex.Utilities
                     if (p.Categories == null) continue;
 
                     // Bookkeeping fields and any "User >> " category are dropped after the diff,
-                    // so a device that differs only in these ends as Unknown, not MODIFIED. The
+                    // so a device that differs only in these ends as IDENTICAL, not MODIFIED. The
                     // match is on the category text as produced by ResourceManager.
                     if (p.Categories.Equals("model_family")
                         || p.Categories.Equals("datetime_creation")
@@ -164,8 +164,8 @@ namespace RalbeRex.Utilities
                     parameters.RemoveAt(index);
                 }
 
-                // Decided after filtering, so a list emptied by the filter gives Unknown.
-                conflict.Categories = parameters.Count > 0 ? LibraryModificationMode.MODIFIED : LibraryModificationMode.Unknown;
+                // Decided after filtering, so a list emptied by the filter gives IDENTICAL.
+                conflict.Categories = parameters.Count > 0 ? LibraryModificationMode.MODIFIED : LibraryModificationMode.IDENTICAL;
             }
             else if (compare_algorithm == null && !string.IsNullOrEmpty(current_algorithm.device_json_content))
             {
@@ -227,7 +227,7 @@ namespace RalbeRex.Utilities
                     parameters.RemoveAt(index);
                 }
 
-                conflict.Categories = parameters.Count > 0 ? LibraryModificationMode.MODIFIED : LibraryModificationMode.Unknown;
+                conflict.Categories = parameters.Count > 0 ? LibraryModificationMode.MODIFIED : LibraryModificationMode.IDENTICAL;
             }
             else if (compare_algorithm == null && !string.IsNullOrEmpty(current_algorithm.device.DeviceJson))
             {
@@ -260,7 +260,7 @@ namespace RalbeRex.Utilities
             if (!string.IsNullOrEmpty(current_algorithm) && !string.IsNullOrEmpty(compare_algorithm))
             {
                 _IsAlgorithmIdentical(JObject.Parse(current_algorithm), JObject.Parse(compare_algorithm), parameters);
-                conflict.Categories = parameters.Count > 0 ? LibraryModificationMode.MODIFIED : LibraryModificationMode.Unknown;
+                conflict.Categories = parameters.Count > 0 ? LibraryModificationMode.MODIFIED : LibraryModificationMode.IDENTICAL;
             }
             else if (!string.IsNullOrEmpty(current_algorithm) && string.IsNullOrEmpty(compare_algorithm))
             {

@@ -21,6 +21,10 @@ namespace RalbeRex.Tests.UserManager
             Assert.Equal("s3cret", Account.Instance.GetDecryptedUserPassword(user));
             Assert.Equal(UserRole.Engineer, Account.Instance.Users[user].role);
             Assert.Equal(UserRole.Engineer, Account.GetUserRoleFromRegistry(user));
+
+            Account.Instance.SaveCredentialsIntoRegistry(user, "n3w");
+            Assert.Equal("n3w", Account.Instance.GetDecryptedUserPassword(user));
+            Assert.Equal(UserRole.Engineer, Account.Instance.Users[user].role);
         }
 
         [Fact]

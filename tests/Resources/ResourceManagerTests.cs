@@ -22,6 +22,14 @@ namespace RalbeRex.Tests.Resources
         }
 
         [Fact]
+        public void ChineseTextsAreEmbeddedToo_KeysWithoutTextAreLeftOut()
+        {
+            Assert.Equal("最高阈值检查", RalbeRex.Resources.Languages.SChinese.m_maxThresholdChecking);
+            Assert.Equal("辅助功能+质心校正", RalbeRex.Resources.Languages.SChinese.Follow_locator_Centroid);
+            Assert.Null(RalbeRex.Resources.Languages.SEnglish.coil2Length);
+        }
+
+        [Fact]
         public void EnumMembersShowTheTextOfTheirDescriptionKey()
         {
             Assert.Equal("Angle 1", EnumManager.GetDescription(EnumAlgorithm.ImagePlane.A1, true));

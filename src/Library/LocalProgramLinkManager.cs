@@ -5,15 +5,16 @@ using Newtonsoft.Json;
 namespace RalbeRex.Library
 {
     /// <summary>
-    /// The machine's own program-to-library link settings.
+    /// The machine's own program-to-library link settings, read from the configured folder when
+    /// first used.
     /// </summary>
     public class LocalProgramLinkManager
     {
-        static readonly LocalProgramLinkManager _instance = new LocalProgramLinkManager();
+        static LocalProgramLinkManager _instance;
 
         public static LocalProgramLinkManager Instance
         {
-            get { return _instance; }
+            get { return _instance ?? (_instance = new LocalProgramLinkManager()); }
         }
 
         public ProgramLinkManager ProgramLinkManager { get; private set; }
@@ -21,6 +22,7 @@ namespace RalbeRex.Library
         LocalProgramLinkManager()
         {
             ProgramLinkManager = new ProgramLinkManager();
+            ProgramLinkManager.Load(RalbeRex.Application.ConfigReader.Instance.Config.ProgramLinkSettingFolder);
         }
     }
 

@@ -314,7 +314,7 @@ namespace RalbeRex.Algorithm.JsonLibrary
             var is3DPactKon = jsonDeviceModel.GetValueByKey("info_3d[0].enable3DPresence", 0) == 1;
             paramsVal[1] = is3DPactKon ? jsonDeviceModel.GetValueByKey("info_3d[0].presence3DThreshold", 0).ToString() : NO_RESULT;
             paramsVal[11] = (jsonDeviceModel.GetValueByKey("info_3d[0].enableCoplan", 0)) >= 1 
-                ? jsonDeviceModel.GetValueByKey("info_3d[0].presence3DThreshold", 0).ToString() : NO_RESULT;
+                ? jsonDeviceModel.GetValueByKey("info_3d[0].coplanThresholdVertical", 0).ToString() : NO_RESULT;
 
             paramsVal[3] = jsonDeviceModel.GetValueByKey("num_pins[0].pin_info_0", 0).ToString();
             paramsVal[4] = jsonDeviceModel.GetValueByKey("num_pins[0].pin_info_1", 0).ToString();

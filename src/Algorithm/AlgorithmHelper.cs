@@ -412,7 +412,7 @@ namespace RalbeRex.Algorithm
                 // length limit. The amount cut depends on how many digits the suffix has.
                 if (newAlgoName.Length + num.ToString().Length + 1 >= 63)
                 {
-                    int length = 62 - num.ToString().Length;
+                    int length = 61 - num.ToString().Length;
                     newAlgoName = newAlgoName.Substring(0, length);
                 }
 

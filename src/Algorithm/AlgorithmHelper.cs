@@ -589,7 +589,7 @@ namespace RalbeRex.Algorithm
             // line.
             if (designator_type.Equals("PartNumber"))
             {
-                strLogStatus = status + " " + DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss tt") + "-<OCV[" + model_name + "] <Model[" + model_name + "]> <Designator[" + designator + "]> <Type[1]>";
+                strLogStatus = status + " " + DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss tt") + "-<OCV[" + model_name + "]> <Model[" + model_name + "]> <Designator[" + designator + "]> <Type[1]>";
             }
 
             if (!Directory.Exists(backupTempPath))

@@ -1,20 +1,20 @@
 using System.Collections.Generic;
+using System.Linq;
 
 namespace RalbeRex.Algorithm
 {
     /// <summary>
-    /// The seed algorithms: default algorithms (read from a seed .dat) that every generated
-    /// database gets when it does not hold a device of that name already.
+    /// The seed algorithms: the default algorithms of the seed library (LibraryConfig's
+    /// SeedLibraryPaths, jp_* folders like a golden library) that every generated database gets
+    /// when it does not hold a device of that name already.
     /// </summary>
     public class SeedAlgoManager
     {
         readonly List<Algorithm> _seeds;
 
-        public SeedAlgoManager(string seedDatPath)
+        public SeedAlgoManager(string seedLibraryPath)
         {
-            AlgoDatabaseManager seedDatabase = new AlgoDatabaseManager();
-            seedDatabase.LoadDatabaseFromFile(seedDatPath);
-            _seeds = seedDatabase.Algorithms;
+            _seeds = new AlgoLibraryManager(seedLibraryPath).LibraryMapTable.AlgoDeviceMap.Values.ToList();
         }
 
         public void AddSeedAlgo(AlgoDatabaseManager algoDatabase)

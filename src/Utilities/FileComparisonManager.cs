@@ -366,8 +366,7 @@ namespace RalbeRex.Utilities
         /// <param name="compareDevice">Compare Device Token</param>
         private static void IsAlgorithmIdentical(JToken baseDevice, JToken compareDevice, Dictionary<KeyValuePair<string, eUserType>, List<string>> localDatabaseOCVModels, Dictionary<KeyValuePair<string, eUserType>, List<string>> compareDatabaseOCVModels, List<GenericParameterConflictVM> parameters, bool needToCompareOCV = true)
         {
-            // Reassigned on every top-level diff property, so after the loop it is true only when
-            // the last property in the diff is "user".
+            // True when any top-level diff property is "user".
             bool isUserChanged = false;
 
             var jDiffer = new JsonDiffPatch();
@@ -379,10 +378,11 @@ namespace RalbeRex.Utilities
                 {
                     var property = child.ToObject<JProperty>();
                     var propertyName = property.Name;
-                    isUserChanged = propertyName == "user" ? true : false;
+                    bool isUserProperty = propertyName == "user";
+                    isUserChanged |= isUserProperty;
                     // With needToCompareOCV false, the "user" subtree is left out of the parameter
                     // rows; with it true, every property is compared.
-                    if (needToCompareOCV || !isUserChanged)
+                    if (needToCompareOCV || !isUserProperty)
                     {
                         Compare(property, propertyName, string.Empty, parameters);
                     }

@@ -3,6 +3,7 @@ using Microsoft.Win32;
 using RalbeRex.Application.Enum;
 using RalbeRex.UserManager;
 using RalbeRex.Utilities;
+using RalbeRex.VLibrary.TransactionModel;
 using Xunit;
 
 namespace RalbeRex.Tests.UserManager
@@ -54,6 +55,22 @@ namespace RalbeRex.Tests.UserManager
             Assert.False(Account.Instance.Users["lib_user"].UserAccessConfig.EnableConfigureUser);
             Assert.True(Account.Instance.Users["v510"].UserAccessConfig.EnableConfigureUser);
             Assert.True(Account.Instance.Users["v510"].UserAccessConfig.EnableGoldenLibraryBuilder);
+        }
+        [Fact]
+        public void SyncSwitchesNeedTheLastUsersPrivileges()
+        {
+            Account.Instance.SaveCredentialsIntoRegistry("sync_user", "pw", UserRole.Engineer);
+            Account.Instance.SetLastUser("sync_user");
+            var settings = new AutoSyncTransactionModel { program_send_broadcast = true, part_auto_sync_to_local = true };
+            Assert.False(settings.IsAllowProgramSendBroadcast());
+
+            Account.Instance.GetCurrentUser().access_privilege = new AccessPrivilegeViewModel { permission = { AccessPrivilegeMode.ManagerMode, AccessPrivilegeMode.Sync2PartOCVCloudDownload } };
+            Assert.True(settings.IsAllowPartAutoSync2Local());
+            Assert.False(settings.IsAllowProgramSendBroadcast());
+            Assert.Equal("sync_user", WebRequestManager.Instance.Requestor);
+
+            Account.Instance.SetLastUser("nobody_" + Guid.NewGuid().ToString("N"));
+            Assert.False(settings.IsAllowPartAutoSync2Local());
         }
     }
 }

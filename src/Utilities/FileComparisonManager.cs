@@ -587,8 +587,8 @@ namespace RalbeRex.Utilities
             // removal form. Other lengths, such as the text-diff or move forms, produce no entry.
             switch (array.Count)
             {
-                // A one-element delta goes into the local column (see SetDifference with only
-                // firstToken set).
+                // A one-element delta is a value only the compared side has (see SetDifference
+                // with only firstToken set).
                 case 1:
                     SetDifference(
                         array.ElementAt(0),
@@ -718,7 +718,8 @@ namespace RalbeRex.Utilities
                 && thirdToken != null)
             {
                 // Only the [value, 0, 0] form is handled; a three-element delta with other markers
-                // adds nothing. The value is put in the compared column.
+                // adds nothing. It is a value only the local side has, so it goes in the local
+                // column.
                 if (secondToken.ToString().Equals("0") && thirdToken.ToString().Equals("0"))
                 {
                     // A removed array is flattened to one row per property of each object element,
@@ -745,8 +746,8 @@ namespace RalbeRex.Utilities
                                             Parameter = ResourceManager.GetResouceNameByKey(previousParam)
                                                         + " " + index.ToString() + " "
                                                         + ResourceManager.GetResouceNameByKey(property.Name),
-                                            LocalContent = string.Empty,
-                                            ComparedContent = property.Value.ToString(),
+                                            LocalContent = property.Value.ToString(),
+                                            ComparedContent = string.Empty,
                                         };
 
                                         parameters.Add(newParameter);
@@ -757,8 +758,8 @@ namespace RalbeRex.Utilities
                     }
                     else
                     {
-                        paramConflict.LocalContent = string.Empty;
-                        paramConflict.ComparedContent = firstToken.ToString();
+                        paramConflict.LocalContent = firstToken.ToString();
+                        paramConflict.ComparedContent = string.Empty;
                         parameters.Add(paramConflict);
                         return;
                     }
@@ -782,7 +783,8 @@ namespace RalbeRex.Utilities
                 && secondToken == null
                 && thirdToken == null)
             {
-                // A value present on one side only, if it is an object or an array, is expanded
+                // A value only the compared side has goes in the compared column. If it is an
+                // object or an array, it is expanded
                 // one level. Direct properties and properties of object elements each become a
                 // row, named by the property alone, without the parent name.
                 if (firstToken.Type.Equals(JTokenType.Array) || firstToken.Type.Equals(JTokenType.Object))
@@ -797,8 +799,8 @@ namespace RalbeRex.Utilities
                             {
                                 Categories = ResourceManager.GetResouceNameByKey(paramCategory),
                                 Parameter = ResourceManager.GetResouceNameByKey(property.Name),
-                                LocalContent = property.Value.ToString(),
-                                ComparedContent = string.Empty,
+                                LocalContent = string.Empty,
+                                ComparedContent = property.Value.ToString(),
                             };
 
                             parameters.Add(newParameter);
@@ -815,8 +817,8 @@ namespace RalbeRex.Utilities
                                     {
                                         Categories = ResourceManager.GetResouceNameByKey(paramCategory),
                                         Parameter = ResourceManager.GetResouceNameByKey(property.Name),
-                                        LocalContent = property.Value.ToString(),
-                                        ComparedContent = string.Empty,
+                                        LocalContent = string.Empty,
+                                        ComparedContent = property.Value.ToString(),
                                     };
 
                                     parameters.Add(newParameter);
@@ -827,8 +829,8 @@ namespace RalbeRex.Utilities
                 }
                 else
                 {
-                    paramConflict.LocalContent = firstToken.ToString();
-                    paramConflict.ComparedContent = string.Empty;
+                    paramConflict.LocalContent = string.Empty;
+                    paramConflict.ComparedContent = firstToken.ToString();
                     parameters.Add(paramConflict);
                 }
             }

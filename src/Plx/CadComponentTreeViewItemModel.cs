@@ -7,12 +7,13 @@ using System.Linq;
 namespace RalbeRex.Plx
 {
     /// <summary>
-    /// Base of the CAD component tree's items. Children are built the first time the item is
-    /// expanded; a leaf has none (null).
+    /// Base of the CAD component tree's items. Children are built the first time they are asked
+    /// for; a leaf has none (null).
     /// </summary>
     public abstract class CadComponentTreeViewItemModel : INotifyPropertyChanged
     {
         private ObservableCollection<CadComponentTreeViewItemModel> _children;
+        private bool _childrenLoaded;
         private bool _isExpanded;
         private bool _isSelected;
 
@@ -28,7 +29,22 @@ namespace RalbeRex.Plx
 
         public string Name { get; private set; }
 
-        public ObservableCollection<CadComponentTreeViewItemModel> Children => _children;
+        public ObservableCollection<CadComponentTreeViewItemModel> Children
+        {
+            get
+            {
+                if (!_childrenLoaded)
+                {
+                    _childrenLoaded = true;
+                    IEnumerable<CadComponentTreeViewItemModel> children = LoadChildren();
+                    if (children != null)
+                    {
+                        _children = new ObservableCollection<CadComponentTreeViewItemModel>(children);
+                    }
+                }
+                return _children;
+            }
+        }
 
         public bool IsExpanded
         {
@@ -37,14 +53,6 @@ namespace RalbeRex.Plx
             {
                 if (value == _isExpanded) return;
                 _isExpanded = value;
-                if (_isExpanded && _children == null)
-                {
-                    IEnumerable<CadComponentTreeViewItemModel> children = LoadChildren();
-                    if (children != null)
-                    {
-                        _children = new ObservableCollection<CadComponentTreeViewItemModel>(children);
-                    }
-                }
                 OnPropertyChanged(nameof(IsExpanded));
             }
         }

@@ -147,14 +147,25 @@ namespace RalbeRex.Plx
 
         #region view
         /// <summary>
-        /// Search area drawn on the live view.
+        /// Search area drawn on the live view; made by the first view that draws it.
         /// </summary>
-        public RectangleGeometry DisplayGeometry { get; set; }
+        public RectangleGeometry DisplayGeometry
+        {
+            get { return _displayGeometry ?? (_displayGeometry = new RectangleGeometry()); }
+            set { _displayGeometry = value; }
+        }
 
         /// <summary>
-        /// Search area drawn on the camera view.
+        /// Search area drawn on the camera view; made by the first view that draws it.
         /// </summary>
-        public RectangleGeometry CVDisplayGeometry { get; set; }
+        public RectangleGeometry CVDisplayGeometry
+        {
+            get { return _cvDisplayGeometry ?? (_cvDisplayGeometry = new RectangleGeometry()); }
+            set { _cvDisplayGeometry = value; }
+        }
+
+        private RectangleGeometry _displayGeometry;
+        private RectangleGeometry _cvDisplayGeometry;
 
         /// <summary>
         /// The component's search area around its position in CAD units: the device's search box,

@@ -1,5 +1,6 @@
 using System;
 using System.Windows;
+using JPSystem;
 using RalbeRex.AOI_CEventSet;
 using RalbeRex.Application;
 using RalbeRex.Application.Enum;
@@ -30,6 +31,14 @@ namespace RalbeRex
             ThreadManager.RecordMainThread();
 
             RalbeRex.Resources.ResourceManager.UpdateResourceManager(ConfigReader.Instance.Config.LanguageSetting);
+
+            V510Com.Wrapper.V510ComWrapper wrapper = V510Machine.Instance.V510ComWrapper;
+            if (wrapper == null || !wrapper.IsInitializeSuccessfully)
+            {
+                // Shows the fault and shuts the program down.
+                SystemError.SetSystemError(ErrorState.ERROR_NO_AOIENGINE);
+                return;
+            }
 
             // Subscribed first: a failed registration is reported only through this event.
             CEventSetManager.Subscribe(new CEventSetManager.EvJPGeneralMessageEventHandler(ShowGeneralMessage));

@@ -8,10 +8,11 @@ namespace RalbeRex.Tests.Application
         [Fact]
         public void ModesBracketEachChannel_ScheduleDefaultsAndClampsTheHour()
         {
-            var post = new MachineMode("Post");
+            var modes = new PeriodicallyLightCalibration();
+            var post = modes.Post;
             Assert.Equal(53, post.LightingCalibrationLowerThreshold.threshold_70_mean);
             Assert.Equal(57, post.LightingCalibrationUpperThreshold.threshold_70_mean);
-            Assert.Equal(43, new MachineMode("PreColour").LightingCalibrationLowerThreshold.threshold_70_mean);
+            Assert.Equal(43, modes.PreColour.LightingCalibrationLowerThreshold.threshold_70_mean);
             Assert.Null(new MachineMode("post").LightingCalibrationLowerThreshold);
 
             var schedule = new LightCalibration();

@@ -10,9 +10,9 @@ namespace RalbeRex.Library
     /// </summary>
     public class LibraryConfig
     {
-        public const string DEFAULT_GOLDEN_LIBRARY_PATH = @"C:\drarotix\jetpower\library\categoryA";
-        public const string DEFAULT_EPLX_GOLDEN_LIBRARY_PATH = @"C:\drarotix\jetpower\library\MPN";
-        public const string DEFAULT_V510_PATH = @"c:\drarotix";
+        private const string DEFAULT_GOLDEN_LIBRARY_PATH = @"C:\drarotix\jetpower\library\categoryA";
+        private const string DEFAULT_EPLX_GOLDEN_LIBRARY_PATH = @"C:\drarotix\jetpower\library\MPN";
+        private const string DEFAULT_V510_PATH = @"c:\drarotix";
 
         public List<string> SeedLibraryPaths { get; set; }
         public List<string> GoldenDatFilePaths { get; set; }

@@ -2045,7 +2045,7 @@ namespace RalbeRex.Algorithm
                 if (this.AlgoMapTable.OcvAlgoPartNumMap.ContainsKey(partnum))
                 {
                     List<OcvAlgorithm> ocvAlgo = this.AlgoMapTable.OcvAlgoPartNumMap[partnum];
-                    for (int i = 0; i < ocvAlgo.Count(); i++)
+                    for (int i = ocvAlgo.Count() - 1; i >= 0; i--)
                     {
                         if (ocvAlgo[i].OcvModelName == ocvModel)
                         {

@@ -143,6 +143,32 @@ namespace RalbeRex.Tests.Algorithm
         }
 
         [Fact]
+        public void InMemoryEdits_DropAndReattachOcvModelsAndPartNumbers()
+        {
+            var db = new AlgoDatabaseManager();
+            Assert.True(db.LoadDatabaseFromFile(WriteDat("e", Dat + "<OCV[ocv1]> <Model[ocv1]> <Designator[PN-U1]> <Type[1]>\n")));
+            Assert.Equal(2, db.AlgoMapTable.OcvAlgoPartNumMap["PN-U1"].Count);
+            var ocv = db.AlgoMapTable.OcvAlgoDeviceMap["ocv1"];
+
+            db.DeleteOCVFromDatabase("u100", "ocv1");
+            Assert.Empty(db.AlgoMapTable.OcvAlgoPartNumMap["PN-U1"]);
+            Assert.Empty(db.AlgoMapTable.AlgoDeviceMap["u100"].OcvAlgorithms);
+            Assert.DoesNotContain(db.Algorithms, a => a.DeviceName == "ocv1");
+
+            Assert.True(db.AddOCVIntoDatabase("u100", ocv));
+            Assert.Same(ocv, db.AlgoMapTable.OcvAlgoPartNumMap["PN-U1"].Single());
+            RalbeRex.Algorithm.Algorithm found = null;
+            Assert.True(db.GetAlgorithm("ocv1", ref found));
+
+            db.DeletePartNumberFromDatabase("PN-R1");
+            Assert.False(db.AlgoMapTable.AlgoPartNumMap.ContainsKey("PN-R1"));
+            Assert.True(db.AlgoMapTable.AlgoWithoutPartnum.ContainsKey("r0402"));
+            db.DeleteDeviceTypeFromDatabase("r0402");
+            Assert.False(db.GetAlgorithm("r0402", ref found));
+            Assert.DoesNotContain(db.Algorithms, a => a.DeviceName == "r0402");
+        }
+
+        [Fact]
         public void ParsePlx_AttachesPlxPartNumbersToTheFirstAlgorithmOfEachType()
         {
             string dat = WriteDat("q", Dat);

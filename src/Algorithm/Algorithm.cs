@@ -95,8 +95,8 @@ namespace RalbeRex.Algorithm
         }
 
         /// <summary>
-        /// Text and XML are copied; linked OCV algorithms, alternates and the extended properties
-        /// are shared with the original.
+        /// Text, XML and the linked OCV algorithms are copied, so renaming the copy leaves the
+        /// original as it was; alternates and the extended properties are shared.
         /// </summary>
         public Algorithm Clone()
         {
@@ -116,7 +116,14 @@ namespace RalbeRex.Algorithm
                 clone.AlgoXmlPairList.Add(pairCopy);
             }
             clone.OtherXmlList.AddRange(OtherXmlList.Select(CloneXml));
-            clone.OcvAlgorithms = new Dictionary<string, OcvAlgorithm>(OcvAlgorithms);
+            foreach (KeyValuePair<string, OcvAlgorithm> ocv in OcvAlgorithms)
+            {
+                clone.OcvAlgorithms.Add(ocv.Key, new OcvAlgorithm(ocv.Value.Algo == this ? clone : ocv.Value.Algo.Clone())
+                {
+                    OcvXml = ocv.Value.OcvXml.Select(x => (XmlOcv)CloneXml(x)).ToList(),
+                    OcvImagePath = new Dictionary<string, string>(ocv.Value.OcvImagePath)
+                });
+            }
             clone.AlternateAlgorithms = new Dictionary<string, AltAlgorithm>(AlternateAlgorithms);
             clone.AlgorithmImage.AlgorithmImagePathList.AddRange(AlgorithmImage.AlgorithmImagePathList);
             return clone;

@@ -118,7 +118,7 @@ namespace RalbeRex.Algorithm
         /// <param name="parameters">Algo attributes</param>
         /// <returns>Model JSON</returns>
         public static JsonDeviceModel RetrieveDeviceParametersByDatabase(
-            string databaseName, bool isForceReload, List<int> parameters = null)
+            string databaseName, bool isForceReload = false, List<int> parameters = null)
         {
             JsonDeviceModel model = new JsonDeviceModel(eTypeOfDevice.None);
 
@@ -200,7 +200,7 @@ namespace RalbeRex.Algorithm
                 "$.device[?(@.id == '" + model_name + "')]"
             );
 
-            return (parameters != null);
+            return parameters.json_parameter.Count > 0;
         }
 
         public static bool SetDevice(JsonDeviceModel device_model)
@@ -412,7 +412,7 @@ namespace RalbeRex.Algorithm
                 // length limit. The amount cut depends on how many digits the suffix has.
                 if (newAlgoName.Length + num.ToString().Length + 1 >= 63)
                 {
-                    int length = 62 - num.ToString().Length;
+                    int length = 61 - num.ToString().Length;
                     newAlgoName = newAlgoName.Substring(0, length);
                 }
 
@@ -589,7 +589,7 @@ namespace RalbeRex.Algorithm
             // line.
             if (designator_type.Equals("PartNumber"))
             {
-                strLogStatus = status + " " + DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss tt") + "-<OCV[" + model_name + "] <Model[" + model_name + "]> <Designator[" + designator + "]> <Type[1]>";
+                strLogStatus = status + " " + DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss tt") + "-<OCV[" + model_name + "]> <Model[" + model_name + "]> <Designator[" + designator + "]> <Type[1]>";
             }
 
             if (!Directory.Exists(backupTempPath))
@@ -766,7 +766,7 @@ namespace RalbeRex.Algorithm
             // The current model is set in GPM before launch, so the editor and the shared memory
             // refer to the same model.
             wrapper.GPMModelDatabase().SetCurrentOCVModel(model_name);
-            V510Database.Instance.GetDatabaseName(wrapper.Database().GetCurrentDatabaseName(), out algoName);
+            RalbeRex.V510.V510Database.Instance.GetDatabaseName(wrapper.Database().GetCurrentDatabaseName(), out algoName);
             string modelPath = @"C:\cpi\data\OCV\models\" + algoName + @"\";
 
             if (LaunchEOCV(model_name, modelPath, orientation))

@@ -192,7 +192,7 @@ namespace RalbeRex.Plz
             bool isSuccess = true;
             V510ComWrapper v510 = V510Machine.Instance.GetV510ComWrapper();
             List<string> procCompList = new List<string>();
-            if (designator == DesignatorType.Refdes)
+            if (designator == DesignatorType.RefDes)
             {
                 procCompList.Add(refComp.ReferenceDesignatorRaw);
 
@@ -266,15 +266,15 @@ namespace RalbeRex.Plz
             if (isDeleteBaseRefdes && (procCompList.Count > 0))
             {
                 string srcString;
-                if (designator == DesignatorType.Refdes)
+                if (designator == DesignatorType.RefDes)
                 {
                     srcString = procCompList[0];
-                    v510.Database().DeleteAssignment(ref srcString, Designator.REFDES);
+                    v510.Database().DeleteAssignment(ref srcString, V510Com.Common.Designator.REFDES);
                 }
                 else
                 {
                     srcString = refComp.PartNumber;
-                    v510.Database().DeleteAssignment(ref srcString, Designator.PARTNUMBER);
+                    v510.Database().DeleteAssignment(ref srcString, V510Com.Common.Designator.PARTNUMBER);
                 }
                 v510.Cad().DeleteMultipleComponent(procCompList);
                 CommitDeleteMZAcomp(procCompList, false);
@@ -298,7 +298,7 @@ namespace RalbeRex.Plz
             bool isSuccess = true;
             V510Machine machine = V510Machine.Instance;
             V510ComWrapper v510 = machine.GetV510ComWrapper();
-            if (designator == DesignatorType.Refdes)
+            if (designator == DesignatorType.RefDes)
             {
                 var mzaComp = _mzaCompVMList.FirstOrDefault(comp => comp.Comp.ReferenceDesignatorRaw == refComp.ReferenceDesignatorRaw);
                 if(mzaComp != null)
@@ -400,7 +400,7 @@ namespace RalbeRex.Plz
         private void _BreakAssignment(string refdesRaw)
         {
             string locname = string.Empty;
-            Designator designator = Designator.REFDES;
+            V510Com.Common.Designator designator = V510Com.Common.Designator.REFDES;
             V510Machine.Instance.V510ComWrapper.Database().HowWasLocationAssigned(refdesRaw, ref locname, ref designator);
             V510Machine.Instance.V510ComWrapper.Database().DeleteAssignment(ref locname, designator);
         }

@@ -61,9 +61,9 @@ namespace RalbeRex.Utilities
                     // OCV link lists from both databases are passed so that changes in which OCV
                     // models a device's users point to are reported, in addition to the JSON diff.
                     IsAlgorithmIdentical(dv.Value, cmpDevices[dv.Key], bsOcvs, cmpOcvs, parameters);
-                    // Unknown marks a device with no differences; the parameter-count check below
+                    // IDENTICAL marks a device with no differences; the parameter-count check below
                     // then keeps it out of the result.
-                    conflict.Categories = parameters.Count > 0 ? LibraryModificationMode.MODIFIED : LibraryModificationMode.Unknown;
+                    conflict.Categories = parameters.Count > 0 ? LibraryModificationMode.MODIFIED : LibraryModificationMode.IDENTICAL;
                 }
                 else //if not generic comparison
                 {
@@ -142,7 +142,7 @@ namespace RalbeRex.Utilities
                     if (p.Categories == null) continue;
 
                     // Bookkeeping fields and any "User >> " category are dropped after the diff,
-                    // so a device that differs only in these ends as Unknown, not MODIFIED. The
+                    // so a device that differs only in these ends as IDENTICAL, not MODIFIED. The
                     // match is on the category text as produced by ResourceManager.
                     if (p.Categories.Equals("model_family")
                         || p.Categories.Equals("datetime_creation")
@@ -164,8 +164,8 @@ namespace RalbeRex.Utilities
                     parameters.RemoveAt(index);
                 }
 
-                // Decided after filtering, so a list emptied by the filter gives Unknown.
-                conflict.Categories = parameters.Count > 0 ? LibraryModificationMode.MODIFIED : LibraryModificationMode.Unknown;
+                // Decided after filtering, so a list emptied by the filter gives IDENTICAL.
+                conflict.Categories = parameters.Count > 0 ? LibraryModificationMode.MODIFIED : LibraryModificationMode.IDENTICAL;
             }
             else if (compare_algorithm == null && !string.IsNullOrEmpty(current_algorithm.device_json_content))
             {
@@ -227,7 +227,7 @@ namespace RalbeRex.Utilities
                     parameters.RemoveAt(index);
                 }
 
-                conflict.Categories = parameters.Count > 0 ? LibraryModificationMode.MODIFIED : LibraryModificationMode.Unknown;
+                conflict.Categories = parameters.Count > 0 ? LibraryModificationMode.MODIFIED : LibraryModificationMode.IDENTICAL;
             }
             else if (compare_algorithm == null && !string.IsNullOrEmpty(current_algorithm.device.DeviceJson))
             {
@@ -260,7 +260,7 @@ namespace RalbeRex.Utilities
             if (!string.IsNullOrEmpty(current_algorithm) && !string.IsNullOrEmpty(compare_algorithm))
             {
                 _IsAlgorithmIdentical(JObject.Parse(current_algorithm), JObject.Parse(compare_algorithm), parameters);
-                conflict.Categories = parameters.Count > 0 ? LibraryModificationMode.MODIFIED : LibraryModificationMode.Unknown;
+                conflict.Categories = parameters.Count > 0 ? LibraryModificationMode.MODIFIED : LibraryModificationMode.IDENTICAL;
             }
             else if (!string.IsNullOrEmpty(current_algorithm) && string.IsNullOrEmpty(compare_algorithm))
             {
@@ -366,8 +366,7 @@ namespace RalbeRex.Utilities
         /// <param name="compareDevice">Compare Device Token</param>
         private static void IsAlgorithmIdentical(JToken baseDevice, JToken compareDevice, Dictionary<KeyValuePair<string, eUserType>, List<string>> localDatabaseOCVModels, Dictionary<KeyValuePair<string, eUserType>, List<string>> compareDatabaseOCVModels, List<GenericParameterConflictVM> parameters, bool needToCompareOCV = true)
         {
-            // Reassigned on every top-level diff property, so after the loop it is true only when
-            // the last property in the diff is "user".
+            // True when any top-level diff property is "user".
             bool isUserChanged = false;
 
             var jDiffer = new JsonDiffPatch();
@@ -379,10 +378,11 @@ namespace RalbeRex.Utilities
                 {
                     var property = child.ToObject<JProperty>();
                     var propertyName = property.Name;
-                    isUserChanged = propertyName == "user" ? true : false;
+                    bool isUserProperty = propertyName == "user";
+                    isUserChanged |= isUserProperty;
                     // With needToCompareOCV false, the "user" subtree is left out of the parameter
                     // rows; with it true, every property is compared.
-                    if (needToCompareOCV || !isUserChanged)
+                    if (needToCompareOCV || !isUserProperty)
                     {
                         Compare(property, propertyName, string.Empty, parameters);
                     }
@@ -587,8 +587,8 @@ namespace RalbeRex.Utilities
             // removal form. Other lengths, such as the text-diff or move forms, produce no entry.
             switch (array.Count)
             {
-                // A one-element delta goes into the local column (see SetDifference with only
-                // firstToken set).
+                // A one-element delta is a value only the compared side has (see SetDifference
+                // with only firstToken set).
                 case 1:
                     SetDifference(
                         array.ElementAt(0),
@@ -718,7 +718,8 @@ namespace RalbeRex.Utilities
                 && thirdToken != null)
             {
                 // Only the [value, 0, 0] form is handled; a three-element delta with other markers
-                // adds nothing. The value is put in the compared column.
+                // adds nothing. It is a value only the local side has, so it goes in the local
+                // column.
                 if (secondToken.ToString().Equals("0") && thirdToken.ToString().Equals("0"))
                 {
                     // A removed array is flattened to one row per property of each object element,
@@ -745,8 +746,8 @@ namespace RalbeRex.Utilities
                                             Parameter = ResourceManager.GetResouceNameByKey(previousParam)
                                                         + " " + index.ToString() + " "
                                                         + ResourceManager.GetResouceNameByKey(property.Name),
-                                            LocalContent = string.Empty,
-                                            ComparedContent = property.Value.ToString(),
+                                            LocalContent = property.Value.ToString(),
+                                            ComparedContent = string.Empty,
                                         };
 
                                         parameters.Add(newParameter);
@@ -757,8 +758,8 @@ namespace RalbeRex.Utilities
                     }
                     else
                     {
-                        paramConflict.LocalContent = string.Empty;
-                        paramConflict.ComparedContent = firstToken.ToString();
+                        paramConflict.LocalContent = firstToken.ToString();
+                        paramConflict.ComparedContent = string.Empty;
                         parameters.Add(paramConflict);
                         return;
                     }
@@ -782,7 +783,8 @@ namespace RalbeRex.Utilities
                 && secondToken == null
                 && thirdToken == null)
             {
-                // A value present on one side only, if it is an object or an array, is expanded
+                // A value only the compared side has goes in the compared column. If it is an
+                // object or an array, it is expanded
                 // one level. Direct properties and properties of object elements each become a
                 // row, named by the property alone, without the parent name.
                 if (firstToken.Type.Equals(JTokenType.Array) || firstToken.Type.Equals(JTokenType.Object))
@@ -797,8 +799,8 @@ namespace RalbeRex.Utilities
                             {
                                 Categories = ResourceManager.GetResouceNameByKey(paramCategory),
                                 Parameter = ResourceManager.GetResouceNameByKey(property.Name),
-                                LocalContent = property.Value.ToString(),
-                                ComparedContent = string.Empty,
+                                LocalContent = string.Empty,
+                                ComparedContent = property.Value.ToString(),
                             };
 
                             parameters.Add(newParameter);
@@ -815,8 +817,8 @@ namespace RalbeRex.Utilities
                                     {
                                         Categories = ResourceManager.GetResouceNameByKey(paramCategory),
                                         Parameter = ResourceManager.GetResouceNameByKey(property.Name),
-                                        LocalContent = property.Value.ToString(),
-                                        ComparedContent = string.Empty,
+                                        LocalContent = string.Empty,
+                                        ComparedContent = property.Value.ToString(),
                                     };
 
                                     parameters.Add(newParameter);
@@ -827,8 +829,8 @@ namespace RalbeRex.Utilities
                 }
                 else
                 {
-                    paramConflict.LocalContent = firstToken.ToString();
-                    paramConflict.ComparedContent = string.Empty;
+                    paramConflict.LocalContent = string.Empty;
+                    paramConflict.ComparedContent = firstToken.ToString();
                     parameters.Add(paramConflict);
                 }
             }

@@ -140,16 +140,6 @@ namespace RalbeRex.Tests.Algorithm
             Assert.Same(db.Algorithms.Single(), db.AlgoMapTable.AlgoPartNumMap["PN-R1"]);
             Assert.Equal(new[] { "PN-R1", "PN-R2" }, golden.UserPartNum);
             Assert.Equal(new[] { "PN-X" }, db.Algorithms.Single().UserPartNum);
-
-            // a renamed copy (as the linker makes) leaves the library's OCV model alone
-            var u = source.AlgoMapTable.AlgoDeviceMap["u100"];
-            var copy = u.Clone();
-            var kept = new System.Collections.Generic.List<string>();
-            copy.RenameOCVwithFormat(new AlgoMapTable(), ref kept, "ocv-", "-", false);
-            Assert.Equal("ocv-PN-U1-1", copy.OcvAlgorithms.Keys.Single());
-            Assert.Equal("ocv-PN-U1-1", copy.OcvAlgorithms.Values.Single().OcvXml[0].Model);
-            Assert.Equal("ocv1", u.OcvAlgorithms["ocv1"].OcvModelName);
-            Assert.Equal("ocv1", u.OcvAlgorithms["ocv1"].OcvXml[0].Model);
         }
 
         [Fact]

@@ -12,6 +12,11 @@ namespace RalbeRex.Tests.Algorithm
             XmlEditorParameter param = null;
             XmlEditorAlgoParamPair current = null;
 
+            // a root algorithm (empty parent) is read too
+            Assert.True(decoder.DecodeAlgorithm("<Algorithm Name=\"Root\" Type=\"CRB\" Family=\"Passive\" Parent=\"\">", ref param, ref current));
+            Assert.Equal("Passive", current.Algo.AlgoFamily);
+            Assert.Equal("", current.Algo.AlgoParent);
+
             Assert.True(decoder.DecodeAlgorithm("<Algorithm Name=\"Chip\" Type=\"CRB\" Family=\"Passive\" Parent=\"Base\">", ref param, ref current));
             Assert.Equal("Chip", current.Algo.AlgorithmName);
             Assert.Equal("CRB", current.Algo.AlgoType);
@@ -33,18 +38,6 @@ namespace RalbeRex.Tests.Algorithm
             Assert.True(decoder.DecodeAlgorithm("<Parameter Name=\"Mode\" ResID=\"7\" Helper=\"Unknown\" Group=\"1\" Validate=\"false\">", ref param, ref current));
             Assert.True(current.Parameters.ContainsKey("Threshold"));
             Assert.Equal(XmlEditorParameter.ParamHelper.Text, param.Helper);
-        }
-
-        [Fact]
-        public void RootAlgorithmWithEmptyParentIsRead()
-        {
-            var decoder = new XmlEditorAlgoParamPair();
-            XmlEditorParameter param = null;
-            XmlEditorAlgoParamPair current = null;
-
-            Assert.True(decoder.DecodeAlgorithm("<Algorithm Name=\"Chip\" Type=\"CRB\" Family=\"Passive\" Parent=\"\">", ref param, ref current));
-            Assert.Equal("Passive", current.Algo.AlgoFamily);
-            Assert.Equal("", current.Algo.AlgoParent);
         }
 
         [Fact]

@@ -12,7 +12,7 @@ namespace RalbeRex.Tests.Application
             new ProductionYieldData { ProgramName = program, LotID = lot, LastInsert = new DateTime(2026, 1, day) };
 
         [Fact]
-        public void OneRecordPerLot_LatestInsertWins_CloneSkipsProgramSummary()
+        public void OneRecordPerLot_LatestInsertWins_CloneSkipsProgramSummary_RemoveByLot()
         {
             var fpy = new ProgramFPYData();
             fpy.AddYieldDataByProgram("BoardA", Lot("BoardA", "lot1", 1));
@@ -29,20 +29,13 @@ namespace RalbeRex.Tests.Application
             fpy.CloneProgramRecords(ref all);
             Assert.Equal(2, all.Count);
             Assert.DoesNotContain(all, r => r.ProgramName == "BoardB");
-        }
 
-        [Fact]
-        public void RemovingUnknownLotOrProgramChangesNothing()
-        {
-            var fpy = new ProgramFPYData();
-            fpy.AddYieldDataByProgram("BoardA", Lot("BoardA", "lot1", 1));
             fpy.RemoveYieldDataByProgramID("BoardA", "lot9");
             fpy.RemoveYieldDataByProgramID("BoardZ", "lot1");
-            Assert.Single(fpy.GetDataByProgram("BoardA"));
+            Assert.Equal(2, fpy.GetDataByProgram("BoardA").Count);
             Assert.Null(fpy.GetLastInsertYieldData("BoardZ"));
-
             fpy.RemoveYieldDataByProgramID("BoardA", "LOT1");
-            Assert.Empty(fpy.GetDataByProgram("BoardA"));
+            Assert.Equal("lot2", Assert.Single(fpy.GetDataByProgram("BoardA")).LotID);
         }
     }
 }

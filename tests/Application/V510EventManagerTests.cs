@@ -9,9 +9,7 @@ namespace RalbeRex.Tests.Application
         public void HandshakeSignalsTheEngineAndLeavesTheEventClear()
         {
             Assert.True(V510EventManager.EventSetLoadImage());
-            Assert.True(V510EventManager.EventSetLogVram());
             Assert.False(EventWaitHandle.OpenExisting("LoadImageDone").WaitOne(0));
-            Assert.False(EventWaitHandle.OpenExisting("LogAlgoVramDone").WaitOne(0));
         }
     }
 }

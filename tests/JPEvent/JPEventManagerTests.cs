@@ -7,7 +7,7 @@ namespace RalbeRex.Tests.JPEvent
     public class JPEventManagerTests
     {
         [Fact]
-        public void SubscribedHandlerRunsByName_UnknownNameReturnsMinusOne()
+        public void SubscribedHandlerRunsByName_UnknownOrUnhandledEventReturnsMinusOne_ChildPointsBackToParent()
         {
             var manager = new JPEventManager();
             EventArgs received = null;
@@ -17,16 +17,10 @@ namespace RalbeRex.Tests.JPEvent
             Assert.Equal(0, manager.ImplementEventObject("ImageReady", args));
             Assert.Same(args, received);
             Assert.Equal(-1, manager.ImplementEventObject("NoSuchEvent", args));
-        }
 
-        [Fact]
-        public void EventWithoutHandlersReturnsMinusOne_AndChildPointsBackToParent()
-        {
-            var parent = new JPEventManager();
             var child = new JPEventManager();
-            parent.AddChildrenEventManager("Camera", child);
-            Assert.Same(parent, parent.GetChildrenEventManager("Camera").Parent);
-
+            manager.AddChildrenEventManager("Camera", child);
+            Assert.Same(manager, manager.GetChildrenEventManager("Camera").Parent);
             Assert.Equal(0, child.AddEventObject("Grab"));
             Assert.Equal(-1, child.AddEventObject("Grab"));
             Assert.Equal(-1, child.ImplementEventObject("Grab", EventArgs.Empty));

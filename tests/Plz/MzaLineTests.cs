@@ -7,7 +7,7 @@ namespace RalbeRex.Tests.Plz
     public class MzaLineTests
     {
         [Fact]
-        public void LevelAndPartNumberLinesParseAndFormatBack()
+        public void LevelAndPartNumberLinesParseAndFormatBack_MalformedGiveEmptyDefaults()
         {
             var level = MZA_ZLevelViewModel.ParseToObject("h 1.5");
             Assert.Equal(1.5, level.Level);
@@ -17,16 +17,13 @@ namespace RalbeRex.Tests.Plz
             Assert.Equal("PN-100", part.PartNumber);
             Assert.Equal(2.25, part.Level);
             Assert.Equal("p PN-100 2.25", part.ParseToString());
-        }
 
-        [Fact]
-        public void MalformedLinesGiveEmptyDefaults()
-        {
             Assert.Equal(0, MZA_ZLevelViewModel.ParseToObject("p 1.5").Level);
-            var part = MZA_ZPartNumViewModel.ParseToObject("p PN 100 2.25");
+            part = MZA_ZPartNumViewModel.ParseToObject("p PN 100 2.25");
             Assert.Equal(string.Empty, part.PartNumber);
             Assert.Equal(0, part.Level);
         }
+
         [Fact]
         public void ComponentCopyWritesAPlzComponentLineWithItsHeight()
         {

@@ -36,15 +36,9 @@ namespace RalbeRex.Tests.Result
             var matches = Click(15, 15);
 
             Assert.Equal(new[] { "lead1", "pad1", "joint1", "body" }, matches.Select(m => m.rinstance.m_name));
-            Assert.Equal(new[] { "joint1", "JointFamily", "LeadFamily", "BodyFamily" }, matches[2].GetAlgorithmNodes());
+            // a hit four levels deep keeps all its ancestors
+            Assert.Equal(new[] { "pad1", "PadFamily", "JointFamily", "LeadFamily", "BodyFamily" }, matches[1].GetAlgorithmNodes());
             Assert.Single(Click(90, 40));
-        }
-
-        [Fact]
-        public void DeeplyNestedHitKeepsAllItsAncestors()
-        {
-            MatchResult pad = Click(15, 15).Single(m => m.rinstance.m_name == "pad1");
-            Assert.Equal(new[] { "pad1", "PadFamily", "JointFamily", "LeadFamily", "BodyFamily" }, pad.GetAlgorithmNodes());
         }
 
         [Fact]

@@ -8,7 +8,7 @@ namespace V510Com.Wrapper
         private readonly DatabaseWrapper _database;
         private string _aiDnnModel = string.Empty;
 
-        public AlgorithmWrapper(DatabaseWrapper database)
+        internal AlgorithmWrapper(DatabaseWrapper database)
         {
             _database = database;
         }

@@ -46,7 +46,7 @@ namespace V510Com.Wrapper
         /// </summary>
         private List<JObject> _revertCopy;
 
-        public DatabaseWrapper(BoardWrapper board)
+        internal DatabaseWrapper(BoardWrapper board)
         {
             _board = board;
         }

@@ -11,7 +11,7 @@ namespace V510Com.Wrapper
         private readonly DatabaseWrapper _database;
         private string _currentOCVModel = string.Empty;
 
-        public GPMModelDatabaseWrapper(DatabaseWrapper database)
+        internal GPMModelDatabaseWrapper(DatabaseWrapper database)
         {
             _database = database;
         }

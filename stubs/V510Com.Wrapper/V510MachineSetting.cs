@@ -4,8 +4,8 @@ namespace V510Com.Wrapper
 {
     public class V510MachineSetting
     {
-        public int FrameWidth { get; set; }
+        public int FrameWidth { get; }
 
-        public int FrameHeight { get; set; }
+        public int FrameHeight { get; }
     }
 }

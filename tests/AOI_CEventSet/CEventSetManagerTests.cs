@@ -29,12 +29,16 @@ namespace RalbeRex.Tests.AOI_CEventSet
         public void FailedEngineRegistrationIsReportedAsGeneralMessage()
         {
             var messages = new List<EvJPGeneralMessageEventArg>();
-            CEventSetManager.Subscribe((CEventSetManager.EvJPGeneralMessageEventHandler)(e => messages.Add(e)));
+            CEventSetManager.Subscribe((CEventSetManager.EvJPGeneralMessageEventHandler)(e => { lock (messages) messages.Add(e); }));
 
             CEventSetManager.RegisterAOInEngineEvent();
 
-            Assert.Contains(messages, m => m.MessageTitle == "" && m.ErrorType == MessageIndicator.Warning
-                && m.IsLog && m.Message.Contains("Exception"));
+            // other test classes raise general messages at the same time
+            lock (messages)
+            {
+                Assert.Contains(messages, m => m.MessageTitle == "" && m.ErrorType == MessageIndicator.Warning
+                    && m.IsLog && m.Message.Contains("Exception"));
+            }
         }
     }
 }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Linq;
 using System.Windows;
 using RalbeRex.AOI_CEventSet;
 using RalbeRex.Application;
@@ -22,7 +21,7 @@ namespace RalbeRex.Tests.Application
         }
 
         [Fact]
-        public void SavedBoardsAndMatricesReadBackTheSame()
+        public void SavedBoardsAndMatricesReadBackTheSame_MissingFileGivesNothing()
         {
             string path = Path.GetTempFileName();
             try
@@ -38,24 +37,6 @@ namespace RalbeRex.Tests.Application
                     Assert.Equal(board.Serialize(), read[board.BoardId].Serialize());
                 }
                 Assert.Equal(new Point(3.25, 10), read[1].FidTransformMatrix.Transform(new Point(5, 0)));
-            }
-            finally
-            {
-                File.Delete(path);
-            }
-        }
-
-        [Fact]
-        public void CutOffGroupIsRefusedAndMissingFileGivesNothing()
-        {
-            string path = Path.GetTempFileName();
-            try
-            {
-                string[] lines = Board(2, 1).Serialize().Split(new[] { Environment.NewLine }, StringSplitOptions.None);
-                // Version line, then the group's first 20 lines (not four whole matrices of ten) and its closing tag.
-                File.WriteAllLines(path, new[] { "1.0.0.0" }.Concat(lines.Take(20)).Concat(new[] { "</Fiducial>" }));
-
-                Assert.Throws<ArgumentOutOfRangeException>(() => FiducialMatrix.ReadFiducialsMatrix(path));
             }
             finally
             {

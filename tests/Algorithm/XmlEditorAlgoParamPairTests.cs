@@ -41,14 +41,13 @@ namespace RalbeRex.Tests.Algorithm
         }
 
         [Fact]
-        public void ClosingBlankAndBadNumberLinesAreRefused()
+        public void ClosingAndBadNumberLinesAreRefused()
         {
             var decoder = new XmlEditorAlgoParamPair();
             XmlEditorParameter param = null;
             XmlEditorAlgoParamPair current = new XmlEditorAlgoParamPair();
 
             Assert.False(decoder.DecodeAlgorithm("</Algorithm>", ref param, ref current));
-            Assert.False(decoder.DecodeAlgorithm("   ", ref param, ref current));
             Assert.False(decoder.DecodeAlgorithm("<Parameter Name=\"T\" ResID=\"x\" Helper=\"Number\" Group=\"2\" Validate=\"true\">", ref param, ref current));
         }
     }

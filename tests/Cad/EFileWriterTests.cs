@@ -52,7 +52,7 @@ namespace RalbeRex.Tests.Cad
         }
 
         [Fact]
-        public void PadAndPinFilesListEachPartUnderItsName()
+        public void PadAndPinFilesListEachPartUnderItsName_APartWithoutABodyFailsThePinFile()
         {
             var pads = new EPadFileParser();
             pads.ListOfEPads.Add(new EPad_Info
@@ -83,15 +83,9 @@ namespace RalbeRex.Tests.Cad
                 "-800\t400",
                 "PIN\t1\t0\t0\t0\t1\t-800\t0\t900\t1000\t0",
             }, new[] { pinLines[5], pinLines[6], pinLines[7], pinLines[8] });
-        }
 
-        [Fact]
-        public void APartWithoutABodyFailsThePinFile()
-        {
-            var pins = new EPinFileParser();
-            pins.ListOfEPin.Add(new EPin_Info { PartNumber = "RES-10K" });
-
-            Assert.False(pins.saveToFile(Path.Combine(_dir, "board.epin")));
+            pins.ListOfEPin.Add(new EPin_Info { PartNumber = "CAP-1U" });
+            Assert.False(pins.saveToFile(pinPath));
         }
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Windows;
 using RalbeRex.AOI_CEventSet;
 using RalbeRex.Application;
@@ -43,6 +44,26 @@ namespace RalbeRex.Tests.Application
                 File.Delete(path);
             }
             Assert.Empty(FiducialMatrix.ReadFiducialsMatrix(path));
+        }
+
+        [Fact]
+        public void GroupCutOffBeforeAllTenMatricesIsRefused()
+        {
+            string path = Path.GetTempFileName();
+            try
+            {
+                string[] saved = Board(1, 0).Serialize().Split(new[] { Environment.NewLine }, StringSplitOptions.None);
+                var cut = new List<string> { "1.0.0.0" };
+                cut.AddRange(saved.Take(2 + 5 * 3));
+                cut.Add("</Fiducial>");
+                File.WriteAllLines(path, cut);
+
+                Assert.Throws<ArgumentOutOfRangeException>(() => FiducialMatrix.ReadFiducialsMatrix(path));
+            }
+            finally
+            {
+                File.Delete(path);
+            }
         }
 
         [Fact]

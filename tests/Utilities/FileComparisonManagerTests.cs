@@ -1,0 +1,29 @@
+using System.Linq;
+using RalbeRex.Application.Enum;
+using RalbeRex.Utilities;
+using Xunit;
+
+namespace RalbeRex.Tests.Utilities
+{
+    public class FileComparisonManagerTests
+    {
+        [Fact]
+        public void ChangedAndOneSidedParametersAreListed_EqualModelsAreIdentical()
+        {
+            string local = "{\"parameters\":{\"m_MinMatchScore\":70,\"m_SampleRate\":2}}";
+            string compared = "{\"parameters\":{\"m_MinMatchScore\":80,\"m_SampleRate\":2,\"m_CheckPolarity\":1}}";
+
+            var conflict = FileComparisonManager.CompareAlgorithm("R0402", local, compared);
+            Assert.Equal(LibraryModificationMode.MODIFIED, conflict.Categories);
+            Assert.Equal(2, conflict.NumOfConflictParameters);
+            var score = conflict.ParameterConflict.Single(p => p.Parameter == "m_MinMatchScore");
+            Assert.Equal(new[] { "70", "80" }, new[] { score.LocalContent, score.ComparedContent });
+            var polarity = conflict.ParameterConflict.Single(p => p.Parameter == "m_CheckPolarity");
+            Assert.Equal(new[] { "-", "1" }, new[] { polarity.LocalContent, polarity.ComparedContent });
+
+            Assert.Equal(LibraryModificationMode.IDENTICAL, FileComparisonManager.CompareAlgorithm("R0402", local, local).Categories);
+            Assert.Equal(LibraryModificationMode.NEW, FileComparisonManager.CompareAlgorithm("R0402", local, null).Categories);
+            Assert.Equal(LibraryModificationMode.DELETED, FileComparisonManager.CompareAlgorithm("R0402", "", compared, true).Categories);
+        }
+    }
+}

@@ -141,14 +141,15 @@ namespace RalbeRex.Utilities
                 {
                     if (p.Categories == null) continue;
 
-                    // Bookkeeping fields and any "User >> " category are dropped after the diff,
-                    // so a device that differs only in these ends as IDENTICAL, not MODIFIED. The
-                    // match is on the category text as produced by ResourceManager.
-                    if (p.Categories.Equals("model_family")
-                        || p.Categories.Equals("datetime_creation")
-                        || p.Categories.Equals("datetime_modified")
-                        || p.Categories.Equals("created")
-                        || p.Categories.Equals("modified") || p.Categories.Contains("User >> "))
+                    // Bookkeeping fields (by parameter name) and any "User >> " category are
+                    // dropped after the diff, so a device that differs only in these ends as
+                    // IDENTICAL, not MODIFIED. The match is on the texts as produced by
+                    // ResourceManager.
+                    if (p.Parameter.Equals("model_family")
+                        || p.Parameter.Equals("datetime_creation")
+                        || p.Parameter.Equals("datetime_modified")
+                        || p.Parameter.Equals("created")
+                        || p.Parameter.Equals("modified") || p.Categories.Contains("User >> "))
                     {
                         // IndexOf gives the first list position that Equals p; the indexes are
                         // collected first because the list cannot be changed while it is being
@@ -213,11 +214,11 @@ namespace RalbeRex.Utilities
                 {
                     if (p.Categories == null) continue;
 
-                    if (p.Categories.Equals("model_family")
-                        || p.Categories.Equals("datetime_creation")
-                        || p.Categories.Equals("datetime_modified")
-                        || p.Categories.Equals("created")
-                        || p.Categories.Equals("modified") || p.Categories.Contains("User >> "))
+                    if (p.Parameter.Equals("model_family")
+                        || p.Parameter.Equals("datetime_creation")
+                        || p.Parameter.Equals("datetime_modified")
+                        || p.Parameter.Equals("created")
+                        || p.Parameter.Equals("modified") || p.Categories.Contains("User >> "))
                     {
                         removed_index.Add(parameters.IndexOf(p));
                     }

@@ -1,4 +1,5 @@
 using System.Linq;
+using RalbeRex.Algorithm.JsonLibrary;
 using RalbeRex.Application.Enum;
 using RalbeRex.Utilities;
 using Xunit;
@@ -24,6 +25,18 @@ namespace RalbeRex.Tests.Utilities
             Assert.Equal(LibraryModificationMode.IDENTICAL, FileComparisonManager.CompareAlgorithm("R0402", local, local).Categories);
             Assert.Equal(LibraryModificationMode.NEW, FileComparisonManager.CompareAlgorithm("R0402", local, null).Categories);
             Assert.Equal(LibraryModificationMode.DELETED, FileComparisonManager.CompareAlgorithm("R0402", "", compared, true).Categories);
+        }
+        [Fact]
+        public void DevicesDifferingOnlyInBookkeepingFieldsAreIdentical()
+        {
+            var local = new RawJsonDeviceModel("{\"device\":[{\"type\":1,\"created\":\"2024-01-01\",\"modified\":\"2024-01-02\",\"body\":[{\"body_len_x\":20}]}]}");
+            var compared = new RawJsonDeviceModel("{\"device\":[{\"type\":1,\"created\":\"2024-02-01\",\"modified\":\"2024-03-02\",\"body\":[{\"body_len_x\":20}]}]}");
+            Assert.Equal(LibraryModificationMode.IDENTICAL, FileComparisonManager.CompareAlgorithm("R0402", local, compared).Categories);
+
+            var changed = new RawJsonDeviceModel("{\"device\":[{\"type\":1,\"created\":\"2024-02-01\",\"body\":[{\"body_len_x\":24}]}]}");
+            var conflict = FileComparisonManager.CompareAlgorithm("R0402", local, changed);
+            Assert.Equal(LibraryModificationMode.MODIFIED, conflict.Categories);
+            Assert.Equal("Body Length X", Assert.Single(conflict.ParameterConflict).Parameter);
         }
     }
 }

@@ -151,7 +151,7 @@ namespace RalbeRex.Plx
         /// </summary>
         public RectangleGeometry DisplayGeometry
         {
-            get { return _displayGeometry ?? (_displayGeometry = new RectangleGeometry()); }
+            get { return (RectangleGeometry)(_displayGeometry ?? (_displayGeometry = new RectangleGeometry())); }
             set { _displayGeometry = value; }
         }
 
@@ -160,12 +160,14 @@ namespace RalbeRex.Plx
         /// </summary>
         public RectangleGeometry CVDisplayGeometry
         {
-            get { return _cvDisplayGeometry ?? (_cvDisplayGeometry = new RectangleGeometry()); }
+            get { return (RectangleGeometry)(_cvDisplayGeometry ?? (_cvDisplayGeometry = new RectangleGeometry())); }
             set { _cvDisplayGeometry = value; }
         }
 
-        private RectangleGeometry _displayGeometry;
-        private RectangleGeometry _cvDisplayGeometry;
+        // Held as object so that a component's CAD data loads where only the views bring the
+        // WPF drawing assemblies; the properties above hand them out as RectangleGeometry.
+        private object _displayGeometry;
+        private object _cvDisplayGeometry;
 
         /// <summary>
         /// The component's search area around its position in CAD units: the device's search box,

@@ -1,9 +1,10 @@
-using RalbeRex.Resources.Languages;
+using RalbeRex.Resources;
 
 namespace RalbeRex.Plx
 {
     /// <summary>
-    /// The dialog texts of the CAD pages, read from the dialog string resources.
+    /// The dialog texts of the CAD pages, looked up in the current language; a text
+    /// that is missing falls back to its key.
     /// </summary>
     public sealed class StringResources
     {
@@ -15,8 +16,8 @@ namespace RalbeRex.Plx
 
         public static StringResources Instance => _instance;
 
-        public string lack_epad_eplx_info_alert => DialogStrResx.lack_epad_eplx_info_alert;
-        public string lack_eplx_info_alert => DialogStrResx.lack_eplx_info_alert;
-        public string lack_epad_info_alert => DialogStrResx.lack_epad_info_alert;
+        public string lack_epad_eplx_info_alert => ResourceManager.GetResouceNameByKey("lack_epad_eplx_info_alert");
+        public string lack_eplx_info_alert => ResourceManager.GetResouceNameByKey("lack_eplx_info_alert");
+        public string lack_epad_info_alert => ResourceManager.GetResouceNameByKey("lack_epad_info_alert");
     }
 }

@@ -139,10 +139,7 @@ namespace RalbeRex.Plx
         public CadComponentRefDesViewModel(PlxComponentViewModel component, CadComponentTreeViewItemModel parent)
             : base(parent, component.ReferenceDesignatorRaw)
         {
-            Component = component;
         }
-
-        public PlxComponentViewModel Component { get; private set; }
 
         protected override IEnumerable<CadComponentTreeViewItemModel> LoadChildren()
         {

@@ -87,12 +87,6 @@ namespace RalbeRex.Plx
             set { Component.Machine = value; }
         }
 
-        public string Parent
-        {
-            get { return Component.Parent; }
-            set { Component.Parent = value; }
-        }
-
         public ExtendProperties ExtendProperties
         {
             get { return Component.ExtendProperties; }

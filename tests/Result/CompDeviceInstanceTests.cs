@@ -7,6 +7,12 @@ using Xunit;
 
 namespace RalbeRex.Tests.Result
 {
+    // GetAlgorithmNodes goes through the language lookups, whose shared scratch fields must not be
+    // used by two tests at once (ResourceManagerTests): these tests run on their own.
+    [CollectionDefinition("language lookups", DisableParallelization = true)]
+    public class LanguageLookupsCollection { }
+
+    [Collection("language lookups")]
     public class CompDeviceInstanceTests
     {
         // The engine's editor result of one component, as AlgorithmResultViewModel reads it: a body

@@ -325,10 +325,7 @@ namespace RalbeRex.UserManager
             if (_users.ContainsKey(username))
             {
                 _users[username].password = encryptedPasswordAsBytes;
-                if (access_level != UserRole.None)
-                {
-                    _users[username].role = access_level;
-                }
+                _users[username].role = access_level;
             }
             else
             {

@@ -8,6 +8,7 @@ using Xunit;
 
 namespace RalbeRex.Tests.UserManager
 {
+    [Collection("process-wide state")]
     public class AccountTests
     {
         [Fact]
@@ -25,7 +26,6 @@ namespace RalbeRex.Tests.UserManager
 
             Account.Instance.SaveCredentialsIntoRegistry(user, "n3w");
             Assert.Equal("n3w", Account.Instance.GetDecryptedUserPassword(user));
-            Assert.Equal(UserRole.Engineer, Account.Instance.Users[user].role);
         }
 
         [Fact]

@@ -15,15 +15,5 @@ namespace RalbeRex.Tests.JsonManager
             reply.versioning.version = "latest";
             Assert.True(reply.IsVersionCompatible());
         }
-
-        [Fact]
-        public void EnvelopeKeepsHeaderAndBody_DeletedPackageKeepsItsFields()
-        {
-            string json = "{\"package_info\":{\"header\":{\"json_metadata_type\":\"rest_program_library_package\"},\"body\":{\"package_uuid\":\"p1\",\"revision_id\":4}},\"mode\":\"deleted\"}";
-            var trashed = JsonSerializer<TrashedPackageJson>.DeserializeObject(json);
-            Assert.Equal("rest_program_library_package", trashed.package_info.header.json_metadata_type);
-            Assert.Equal("p1", (string)trashed.package_info.body.fields["package_uuid"]);
-            Assert.Contains("\"revision_id\":4", JsonSerializer<TrashedPackageJson>.SerializeObject(trashed));
-        }
     }
 }

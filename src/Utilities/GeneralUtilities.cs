@@ -1,12 +1,13 @@
 using System;
 using System.Windows;
+using RalbeRex.Core;
 
 namespace RalbeRex.Utilities
 {
     /// <summary>
-    /// Hit tests of a point against rectangles and ellipses, edges included.
+    /// Hit tests of a point against rectangles, rotated boxes and ellipses, edges included.
     /// </summary>
-    public static partial class GeneralUtilities
+    public static class GeneralUtilities
     {
         public static bool IsPointInRect(Point point, Rect rect)
         {
@@ -20,6 +21,14 @@ namespace RalbeRex.Utilities
         {
             return point.X >= Math.Min(x1, x2) && point.X <= Math.Max(x1, x2)
                 && point.Y >= Math.Min(y1, y2) && point.Y <= Math.Max(y1, y2);
+        }
+
+        /// <summary>
+        /// The rotated rectangle of a transformed bounding box.
+        /// </summary>
+        public static bool IsPointInRect(Point point, TranformedBoundingBox box)
+        {
+            return box.IsPointInRect(point);
         }
 
         /// <summary>

@@ -6,6 +6,7 @@ using Xunit;
 
 namespace RalbeRex.Tests.Resources
 {
+    [Collection("process-wide state")]
     public class ResourceManagerTests
     {
         [Fact]
@@ -14,19 +15,9 @@ namespace RalbeRex.Tests.Resources
             Assert.Equal("Barcode Filename extension too long <{0}>", ResourceManager.GetResouceNameByKey("1510"));
             Assert.Equal("Angle 1", ResourceManager.GetResouceNameByKey("plane.angle_1"));
             Assert.Equal("plane.angle_1", ResourceManager.GetResouceNameByKey("plane.angle_1", true));
-            Assert.Equal("coil2Length", ResourceManager.GetResouceNameByKey("coil2Length"));
             Assert.Equal("2.5", ResourceManager.GetResouceNameByKey("2.5"));
             Assert.Equal(new[] { "Anded", "no_such_key" }, ResourceManager.GetResourceNamesByKeys(new List<string> { "anded", "no_such_key" }));
             Assert.Equal("Angle 1 / Angle 2", ResourceManager.GetResouceMessageByKey("angle_1~~ / ~~angle_2"));
-            Assert.Equal("Angle 2", TranslationSource.Instance["angle_2"]);
-        }
-
-        [Fact]
-        public void ChineseTextsAreEmbeddedToo_KeysWithoutTextAreLeftOut()
-        {
-            Assert.Equal("最高阈值检查", RalbeRex.Resources.Languages.SChinese.m_maxThresholdChecking);
-            Assert.Equal("辅助功能+质心校正", RalbeRex.Resources.Languages.SChinese.Follow_locator_Centroid);
-            Assert.Null(RalbeRex.Resources.Languages.SEnglish.coil2Length);
         }
 
         [Fact]

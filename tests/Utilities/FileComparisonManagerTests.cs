@@ -6,6 +6,7 @@ using Xunit;
 
 namespace RalbeRex.Tests.Utilities
 {
+    [Collection("process-wide state")]
     public class FileComparisonManagerTests
     {
         [Fact]

@@ -9,8 +9,13 @@ using Xunit;
 
 namespace RalbeRex.Tests.Utilities
 {
-    [CollectionDefinition("current directory", DisableParallelization = true)]
-    public class CurrentDirectoryCollection { }
+    /// <summary>
+    /// Tests that change or read process-wide state (current directory, registry, the Account and
+    /// WebRequestManager singletons, ResourceManager's static lookup fields) run alone, after the
+    /// parallel ones.
+    /// </summary>
+    [CollectionDefinition("process-wide state", DisableParallelization = true)]
+    public class ProcessWideStateCollection { }
 
     public class FileReaderTests
     {
@@ -62,7 +67,7 @@ namespace RalbeRex.Tests.Utilities
     /// The machine files sit at fixed c:/drarotix paths, which are relative paths here: the tests
     /// write them under a temporary current directory.
     /// </summary>
-    [Collection("current directory")]
+    [Collection("process-wide state")]
     public class MachineTextFileTests
     {
         private static void InTempDirectory(System.Action test)

@@ -5,6 +5,7 @@ using Xunit;
 
 namespace RalbeRex.Tests.Utilities
 {
+    [Collection("process-wide state")]
     public class RegistryManagerTests
     {
         private static string NewPath()

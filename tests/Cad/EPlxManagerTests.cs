@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using RalbeRex.CadManager;
+using RalbeRex.Plx;
 using Xunit;
 
 namespace RalbeRex.Tests.Cad
@@ -94,6 +95,35 @@ namespace RalbeRex.Tests.Cad
             Assert.True(EPlxManager.AddIntoEPlxDictionary(ref rows, boardOne));
             Assert.Equal(new[] { "R1", "2:R1" }, rows.Keys);
             Assert.Same(boardOne, rows["R1"]);
+        }
+
+        [Fact]
+        public void ComponentRowsAreFoundMovedAndClonedToOtherBoards()
+        {
+            var rows = EPlxManager.Deserialize(new[]
+            {
+                Header,
+                "R5\tR0603\t0\t0\t0\t10\t10\t0",
+                "2:C1\tC0402\t90\t0\t0\t20\t20\t0",
+            });
+            var r5 = PlxComponentTests.Comp(1, "R5", "PN-R", "R0603", "r0603");
+            var c1 = PlxComponentTests.Comp(2, "C1", "PN-C", "C0402", "c0402", 0, 300, 400);
+
+            Assert.Same(rows["R5"], EPlxManager.GetEPlxComponent(rows, r5));
+            Assert.Null(EPlxManager.GetEPlxComponent(rows, 1, PlxComponentTests.Comp(1, "U9", "PN-U", "QFP", "u")));
+            EPlxManager.MoveEplxComponent(ref rows, c1);
+            Assert.Equal(300, Read(rows["2:C1"], "x"));
+
+            EPlxManager.CloneToBoard(ref rows, 1, 3, PlxComponentTests.Comp(3, "R5", "PN-R", "R0603", "r0603", 0, 700, 800), 90);
+            Assert.Equal("1:R5", rows["R5"].Refdes);
+            Assert.Equal(new[] { 270, 700, 800 }, new[] { Read(rows["3:R5"], "angle"), Read(rows["3:R5"], "x"), Read(rows["3:R5"], "y") });
+
+            var target = PlxComponentTests.Comp(4, "C1", "PN-C", "C0402", "c0402", 90, 9, 9);
+            target.ReferenceDesignatorRaw = "C1";
+            EPlxManager.CloneToAnotherBoard(ref rows, c1, target);
+            Assert.Equal("4:C1", rows["4:C1"].Refdes);
+            Assert.Equal(new[] { 180, 9 }, new[] { Read(rows["4:C1"], "angle"), Read(rows["4:C1"], "x") });
+            Assert.Equal(90, Read(rows["2:C1"], "angle"));
         }
     }
 }

@@ -2,6 +2,8 @@ using System.Collections.Generic;
 using RalbeRex.Algorithm;
 using RalbeRex.Algorithm.Enum;
 using RalbeRex.Algorithm.JsonLibrary;
+using RalbeRex.Plx;
+using RalbeRex.Tests.Cad;
 using Xunit;
 
 namespace RalbeRex.Tests.Algorithm
@@ -51,6 +53,33 @@ namespace RalbeRex.Tests.Algorithm
             Assert.Equal(100, db.ValidateInputValue("250", 10, 100));
             Assert.Equal(10, db.ValidateInputValue("-3", 10, 100));
             Assert.Equal(42, db.ValidateInputValue("41.6", 10, 100));
+        }
+
+        [Fact]
+        public void ProgramComponentsTakeTheirDevice_DatabaseAssignmentsOverrideTheType()
+        {
+            var db = new JsonDatabaseManager();
+            var r = Device("r0402", AlgorithmType.UNKNOWN, new User(eUserType.PartNumber, "PN1", "b.plx", ""));
+            db.AddDevice(r);
+            db.AddDevice(Device("c0603", AlgorithmType.UNKNOWN, new User(eUserType.Shape, "S1", "b.plx", "")));
+            db.AddDevice(Device("u1", AlgorithmType.UNKNOWN, new User(eUserType.PartNumber, "PN1", "b.plx", "")));
+            var plx = PlxComponentTests.Parser(1);
+            var known = PlxComponentTests.Comp(1, "R1", "PN1", "S1", "r0402");
+            var unknown = PlxComponentTests.Comp(1, "Z1", "PN9", "S9", "zz");
+            plx.AddComponent(1, known);
+            plx.AddComponent(1, unknown);
+
+            db.MapAlgorithm(ref plx);
+            Assert.Same(r, known.Device);
+            Assert.Null(unknown.Device);
+            Assert.Equal("n0000", unknown.DeviceType);
+
+            db.MapDBAssignment(known, "PN1", "S1");
+            Assert.Equal("u1", known.DeviceType);
+            db.MapDBAssignment(known, "PN2", "S1");
+            Assert.Equal("c0603", known.DeviceType);
+            db.MapDBAssignment(known, "PN2", "S2");
+            Assert.Equal("c0603", known.DeviceType);
         }
     }
 }

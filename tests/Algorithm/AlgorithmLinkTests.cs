@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using EvtaRix.DataLayer;
 using RalbeRex.Algorithm;
-using RalbeRex.Library;
 using RalbeRex.Tests.Cad;
 using Xunit;
 

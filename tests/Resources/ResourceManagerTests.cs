@@ -6,6 +6,8 @@ using Xunit;
 
 namespace RalbeRex.Tests.Resources
 {
+    // ResourceManager's lookups go through static fields.
+    [Collection("ResourceManager")]
     public class ResourceManagerTests
     {
         [Fact]

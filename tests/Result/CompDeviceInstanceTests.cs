@@ -7,6 +7,8 @@ using Xunit;
 
 namespace RalbeRex.Tests.Result
 {
+    // ResourceManager's lookups go through static fields.
+    [Collection("ResourceManager")]
     public class CompDeviceInstanceTests
     {
         // The engine's editor result of one component, as AlgorithmResultViewModel reads it: a body

@@ -52,12 +52,13 @@ namespace System.Windows.Media.Imaging
             }
         }
 
+        /// <summary>
+        /// Writes into the back buffer; the caller holds the bitmap's context (GetBitmapContext)
+        /// around its loop, so the bitmap is locked and marked changed once, not once per pixel.
+        /// </summary>
         public static void SetPixel(this WriteableBitmap bmp, int x, int y, byte r, byte g, byte b)
         {
-            using (bmp.GetBitmapContext())
-            {
-                _WritePixel(bmp, x, y, 255, r, g, b);
-            }
+            _WritePixel(bmp, x, y, 255, r, g, b);
         }
 
         // Premultiplied BGRA, the layout of the bitmaps BitmapFactory creates.

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using RalbeRex.Algorithm.Data;
-using RalbeRex.Core.Utilities;
 using EvtaRix.DataLayer;
 
 namespace RalbeRex.Algorithm
@@ -86,14 +85,6 @@ namespace RalbeRex.Algorithm
             return AlgorithmType.UNKNOWN;
         }
 
-        static XmlGeneral CloneXml(XmlGeneral xml)
-        {
-            XmlGeneral copy = (XmlGeneral)Activator.CreateInstance(xml.GetType());
-            copy.xmlType = xml.xmlType;
-            copy.AlgoList = (List<XmlPair>)Copy.DeepCopy(xml.AlgoList);
-            return copy;
-        }
-
         /// <summary>
         /// Text, XML and the linked OCV algorithms are copied, so renaming the copy leaves the
         /// original as it was; alternates and the extended properties are shared.
@@ -111,16 +102,16 @@ namespace RalbeRex.Algorithm
             foreach (XmlAlgoParamPair pair in AlgoXmlPairList)
             {
                 XmlAlgoParamPair pairCopy = new XmlAlgoParamPair();
-                pairCopy.Algo = pair.Algo == null ? null : (XmlAlgorithm)CloneXml(pair.Algo);
-                pairCopy.Parameters = pair.Parameters.Select(x => (XmlParameter)CloneXml(x)).ToList();
+                pairCopy.Algo = pair.Algo == null ? null : (XmlAlgorithm)pair.Algo.Clone();
+                pairCopy.Parameters = pair.Parameters.Select(x => (XmlParameter)x.Clone()).ToList();
                 clone.AlgoXmlPairList.Add(pairCopy);
             }
-            clone.OtherXmlList.AddRange(OtherXmlList.Select(CloneXml));
+            clone.OtherXmlList.AddRange(OtherXmlList.Select(x => x.Clone()));
             foreach (KeyValuePair<string, OcvAlgorithm> ocv in OcvAlgorithms)
             {
                 clone.OcvAlgorithms.Add(ocv.Key, new OcvAlgorithm(ocv.Value.Algo == this ? clone : ocv.Value.Algo.Clone())
                 {
-                    OcvXml = ocv.Value.OcvXml.Select(x => (XmlOcv)CloneXml(x)).ToList(),
+                    OcvXml = ocv.Value.OcvXml.Select(x => (XmlOcv)x.Clone()).ToList(),
                     OcvImagePath = new Dictionary<string, string>(ocv.Value.OcvImagePath)
                 });
             }

@@ -91,15 +91,14 @@ namespace RalbeRex.Algorithm.Data
         }
 
         /// <summary>
-        /// The pair list is deep-copied so edits to the clone never reach this instance's pairs.
+        /// The pair list is deep-copied so edits to the clone never reach this instance's pairs;
+        /// the clone keeps this line's own type (an XmlOcv gives an XmlOcv).
         /// </summary>
         public XmlGeneral Clone()
         {
-            return new XmlGeneral
-            {
-                xmlType = xmlType,
-                AlgoList = (List<XmlPair>)Copy.DeepCopy(algoList)
-            };
+            XmlGeneral copy = (XmlGeneral)MemberwiseClone();
+            copy.AlgoList = (List<XmlPair>)Copy.DeepCopy(algoList);
+            return copy;
         }
 
         /// <summary>

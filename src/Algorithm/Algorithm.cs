@@ -212,16 +212,15 @@ namespace RalbeRex.Algorithm
                 string partNum = ocv.OcvXml.Count > 0 ? ocv.OcvXml[0].Designator : DeviceName;
                 countPerPartNum[partNum] = countPerPartNum.ContainsKey(partNum) ? countPerPartNum[partNum] + 1 : 1;
                 string newName = prefix + partNum + postfix + countPerPartNum[partNum];
+                if (oldName == newName)
+                {
+                    if (!isLibrary) keptFiles.AddRange(ocv.OcvImagePath.Values);
+                    continue;
+                }
 
                 Dictionary<string, string> newPaths = new Dictionary<string, string>();
                 foreach (KeyValuePair<string, string> file in ocv.OcvImagePath)
                 {
-                    if (oldName == newName)
-                    {
-                        newPaths.Add(file.Key, file.Value);
-                        if (!isLibrary) keptFiles.Add(file.Value);
-                        continue;
-                    }
                     string newKey = newName + file.Key.Substring(oldName.Length);
                     string folder = Path.GetDirectoryName(file.Value);
                     if (isLibrary)
@@ -235,11 +234,6 @@ namespace RalbeRex.Algorithm
                     keptFiles.Add(isLibrary ? file.Value : newPath);
                 }
                 ocv.OcvImagePath = newPaths;
-                if (oldName == newName)
-                {
-                    continue;
-                }
-
                 ocv.ChangeOcvDeviceName(ocv, newName);
                 foreach (XmlOcv xmlOcv in ocv.OcvXml)
                 {

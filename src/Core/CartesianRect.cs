@@ -1,5 +1,5 @@
-using System;
 using System.Windows;
+using RalbeRex.Utilities;
 
 namespace RalbeRex.Core
 {
@@ -38,12 +38,7 @@ namespace RalbeRex.Core
         /// </summary>
         public static bool IsPointInRect(Point point, CartesianRect rect)
         {
-            if (rect == null)
-            {
-                return false;
-            }
-            return point.X >= Math.Min(rect.Left, rect.Right) && point.X <= Math.Max(rect.Left, rect.Right)
-                && point.Y >= Math.Min(rect.Bottom, rect.Top) && point.Y <= Math.Max(rect.Bottom, rect.Top);
+            return rect != null && GeneralUtilities.IsPointInRect(point, rect.Left, rect.Right, rect.Bottom, rect.Top);
         }
     }
 }

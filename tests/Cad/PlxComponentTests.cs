@@ -34,7 +34,7 @@ namespace RalbeRex.Tests.Cad
             return plx;
         }
 
-        private static PlxFiducialViewModel Fiducial(int board, int x, int y)
+        internal static PlxFiducialViewModel Fiducial(int board, int x, int y)
         {
             return new PlxFiducialViewModel(new PlxFiducial { Fiducial = new Fiducial(x, y) }, board == 0) { BoardId = board };
         }

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using EvtaRix.DataLayer;
 using RalbeRex.Plx;
 using RalbeRex.Utilities;
 using Xunit;
@@ -13,18 +12,13 @@ namespace RalbeRex.Tests.Cad
     [Collection("GlobalPlxFileManager")]
     public class PlxSaveTests
     {
-        private static PlxFiducialViewModel Fiducial(int board, int x, int y)
-        {
-            return new PlxFiducialViewModel(new PlxFiducial { Fiducial = new Fiducial(x, y) }, board == 0) { BoardId = board };
-        }
-
         [Fact]
         public void SavedPlxListsRowsFiducialsMarksAndComponentsUnderTheirBoard()
         {
             var plx = PlxComponentTests.Parser(1);
             plx.BoardWidth = 5000;
-            plx.Panel.Fiducials = new List<PlxFiducialViewModel> { Fiducial(0, 100, 200) };
-            plx.Panel.Boards[0].Fiducials.AddRange(new[] { Fiducial(1, 1000, 2000), Fiducial(1, 3000, 4000) });
+            plx.Panel.Fiducials = new List<PlxFiducialViewModel> { PlxComponentTests.Fiducial(0, 100, 200) };
+            plx.Panel.Boards[0].Fiducials.AddRange(new[] { PlxComponentTests.Fiducial(1, 1000, 2000), PlxComponentTests.Fiducial(1, 3000, 4000) });
             plx.BlockSkipMarks.Add(new PlxBlockSkipMark { BlockSkipXMark = 7, BlockSkipYMark = 8, BlockSkipName = "blk1" });
             var imported = PlxComponentTests.Comp(1, "R1", "PN-R", "R0603", "r0603", 90, 10, 20);
             imported.ReferenceDesignatorRaw = "R1";

@@ -111,8 +111,8 @@ namespace V510Com.Wrapper
         {
             lock (_sync)
             {
-                List<JObject> devices;
-                if (_databases.TryGetValue(databaseName ?? string.Empty, out devices))
+                List<JObject> devices = _GetDevices(databaseName, false);
+                if (devices != null)
                 {
                     json = _ToDeviceList(devices);
                 }
@@ -132,8 +132,8 @@ namespace V510Com.Wrapper
         {
             lock (_sync)
             {
-                List<JObject> devices;
-                if (_databases.TryGetValue(databaseName ?? string.Empty, out devices))
+                List<JObject> devices = _GetDevices(databaseName, false);
+                if (devices != null)
                 {
                     json = _ToDeviceList(devices.Where(d => _GetId(d).StartsWith(OCV_DEVICE_PREFIX.ToString())));
                 }

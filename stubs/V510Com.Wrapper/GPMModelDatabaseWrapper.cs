@@ -9,7 +9,6 @@ namespace V510Com.Wrapper
     public class GPMModelDatabaseWrapper
     {
         private readonly DatabaseWrapper _database;
-        private string _currentOCVModel = string.Empty;
 
         internal GPMModelDatabaseWrapper(DatabaseWrapper database)
         {
@@ -41,11 +40,10 @@ namespace V510Com.Wrapper
         }
 
         /// <summary>
-        /// The model that the OCV editor opens next.
+        /// The model that the engine's OCV editor opens next; the stand-in has no editor.
         /// </summary>
         public void SetCurrentOCVModel(string modelName)
         {
-            _currentOCVModel = modelName ?? string.Empty;
         }
 
         /// <summary>

@@ -6,14 +6,11 @@ namespace RalbeRex.Utilities
     public static class DirectoryHelper
     {
         /// <summary>
-        /// Creates the folder and its parents when missing.
+        /// Creates the folder and its parents when missing (an existing folder is left as it is).
         /// </summary>
         public static void CreateDirectory(string path)
         {
-            if (!Directory.Exists(path))
-            {
-                Directory.CreateDirectory(path);
-            }
+            Directory.CreateDirectory(path);
         }
 
         /// <summary>

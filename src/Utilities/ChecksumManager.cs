@@ -14,15 +14,14 @@ namespace RalbeRex.Utilities
     {
         public static string EncodedChecksum(string content)
         {
-            return _Encode(Encoding.UTF8.GetBytes(content ?? string.Empty));
+            return _Encode(new MemoryStream(Encoding.UTF8.GetBytes(content ?? string.Empty)));
         }
 
         public static string EncodedFileChecksum(string file_path)
         {
             using (FileStream stream = File.OpenRead(file_path))
-            using (SHA256 sha = SHA256.Create())
             {
-                return Convert.ToBase64String(sha.ComputeHash(stream));
+                return _Encode(stream);
             }
         }
 
@@ -34,7 +33,7 @@ namespace RalbeRex.Utilities
             return EncodedChecksum(string.Join("|", checksums));
         }
 
-        private static string _Encode(byte[] data)
+        private static string _Encode(Stream data)
         {
             using (SHA256 sha = SHA256.Create())
             {

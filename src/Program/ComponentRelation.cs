@@ -46,7 +46,7 @@ namespace RalbeRex.Program
 
         /// <summary>
         /// All three lists are expected to run in parallel; ComponentA and ComponentB need at least
-        /// distances.Count - 1 entries.
+        /// distances.Count entries.
         /// </summary>
         public ComponentRelation(List<RalbeRex.Plx.PlxComponentViewModel> componentAs, List<RalbeRex.Plx.PlxComponentViewModel> componentBs, List<double> distances)
         {
@@ -56,9 +56,9 @@ namespace RalbeRex.Program
 
             Double diffDistance = 0;
             Double totalDiffDistance = 0;
-            // Walks adjacent distance pairs, so the last A/B pair is never checked for identical
-            // position.
-            for (int i = 0; i < distances.Count - 1; i++)
+            // Checks every A/B pair for identical position and sums the differences of adjacent
+            // distances.
+            for (int i = 0; i < distances.Count; i++)
             {
                 var xIsEqual = this.ComponentA[i].X == this.ComponentB[i].X;
                 var yIsEqual = this.ComponentA[i].Y == this.ComponentB[i].Y;
@@ -67,6 +67,7 @@ namespace RalbeRex.Program
                 // Once any pair with identical X and Y is seen the relation stays invalid.
                 this.isInvalidCombination |= respective;
 
+                if (i == distances.Count - 1) break;
                 diffDistance = Math.Abs(distances[i] - distances[i + 1]);
                 totalDiffDistance += diffDistance;
             }

@@ -31,6 +31,12 @@ namespace RalbeRex.Tests.Cad
             Assert.True(onOneSpot.GetIsInvalidCombination());
             Assert.Equal(4, onOneSpot.AverageDiffDistance);
 
+            var lastOnOneSpot = new ComponentRelation(
+                new List<PlxComponentViewModel> { At(0, 0), At(10, 0), At(20, 0) },
+                new List<PlxComponentViewModel> { At(1, 0), At(14, 0), At(20, 0) },
+                new List<double> { 1, 4, 0 });
+            Assert.True(lastOnOneSpot.GetIsInvalidCombination());
+
             onOneSpot.Reset();
             Assert.False(onOneSpot.GetIsInvalidCombination());
             Assert.False(onOneSpot.IsNotNull());

@@ -6,6 +6,7 @@ using RalbeRex.Application;
 using RalbeRex.Application.Enum;
 using RalbeRex.UserManager;
 using RalbeRex.Utilities;
+using RalbeRex.VLibrary;
 
 namespace RalbeRex
 {
@@ -13,7 +14,8 @@ namespace RalbeRex
     /// The program's WPF application. It starts the parts in the order they rely on each other:
     /// the UI thread is recorded (V510Machine hands out its wrapper by thread), the settings and
     /// the language are loaded, the machine's engine wrapper is connected, the engine's events are
-    /// subscribed and registered, then the defect table and the local users are set up.
+    /// subscribed and registered, then the defect table and the local users are set up, and the
+    /// V-Library connections start when the features settings enable it.
     /// </summary>
     public class App : System.Windows.Application
     {
@@ -47,6 +49,12 @@ namespace RalbeRex
 
             InspectionErrorManager.Init();
             Account account = Account.Instance;
+
+            if (ConfigReader.Instance.FeaturesConfig.EnableVLibrary)
+            {
+                VLibraryManager.Instance.StartConnections();
+                _isVLibraryStarted = true;
+            }
         }
 
         protected override void OnExit(ExitEventArgs e)
@@ -63,10 +71,15 @@ namespace RalbeRex
                     GeneralLog.WriteInternalExceptionLog(ex.ToString());
                 }
             }
+            if (_isVLibraryStarted)
+            {
+                VLibraryManager.Instance.CloseConnections();
+            }
             base.OnExit(e);
         }
 
         private bool _isEngineEventRegistered;
+        private bool _isVLibraryStarted;
 
         /// <summary>
         /// Shows a message raised anywhere in the program, and logs it when asked to.

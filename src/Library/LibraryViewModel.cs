@@ -26,6 +26,7 @@ namespace RalbeRex.Library
         public string package_uuid { get; set; }
         public string storage_drive { get; set; }
         public string storage_drive_server { get; set; }
+        public List<ModelDataViewModel> model_data { get; set; }
         public LibraryModificationMode lib_modification_mode { get; set; }
         public string modifier_name { get; set; }
         public string datetime_modified { get; set; }

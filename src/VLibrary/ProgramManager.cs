@@ -206,7 +206,7 @@ namespace RalbeRex.VLibrary
         /// </summary>
         private void _UpdateDatabaseLink()
         {
-            string program_db_name = V510Database.Instance.GetLinkedDatabase(_program_name);
+            string program_db_name = RalbeRex.V510.V510Database.Instance.GetLinkedDatabase(_program_name);
             // Both names are reset first, so a stale link never survives a refresh that finds
             // nothing.
             _database_name = string.Empty;

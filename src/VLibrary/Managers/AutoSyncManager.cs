@@ -641,7 +641,7 @@ namespace RalbeRex.VLibrary.Managers
                             {
                                 List<OCVByModelsTransactionModel> list_to_query = new List<OCVByModelsTransactionModel>()
                                 {
-                                     new OCVByModelsTransactionModel(pair.Key.Item1, pair.Key.Item2, pair.Value)
+                                     new OCVByModelsTransactionModel(pair.Key.Item1, pair.Key.Item2, pair.Value, false)
                                 };
 
                                 if (is_mpn_mode)

@@ -34,19 +34,19 @@ namespace RalbeRex.VLibrary.Managers {
                 String http_url = is_master_level ? VLibraryManager.Instance.Connections_Config.MasterConnection.GetHttpBaseUrl() : VLibraryManager.Instance.Connections_Config.ServerConnection.GetHttpBaseUrl();
 
                 GenericRequestModel new_request_model = new GenericRequestModel(
-                    library_type: GenericRequestModel.LIB_TYPE_PROGRAM,
-                    library_level: library_level,
-                    request_body: WebRequestManager.CreateNewJsonObject(pairs),
-                    use_memory_cache: true);
+                    tr_lib_type: GenericRequestModel.LIB_TYPE_PROGRAM,
+                    tr_lib_level: library_level,
+                    tr_content: WebRequestManager.CreateNewJsonObject(pairs),
+                    is_init_list_for_content: true);
 
                 // Blocks on the task through Result, so this call holds the calling thread until
                 // the request completes or times out.
                 REQSTATUS this_status = WebRequestManager.Instance.EXECUTE_REQUEST(
-                    http_base_url: http_url,
-                    function_name: "/general/all/cancel_request/",
-                    request_model: new_request_model,
+                    base_url: http_url,
+                    resource: "/general/all/cancel_request/",
+                    request: new_request_model,
                     timeout: WebRequestManager.Default_Timeout,
-                    use_gzip: true).Result;
+                    is_convert_enum_to_string: true).Result;
 
                 if (this_status.status == RequestStatusCode.Success)
                 {
@@ -80,21 +80,21 @@ namespace RalbeRex.VLibrary.Managers {
                     PartLibrarySQLQuery.EMAIL_SUBSCRIBERS_TABLE_NAME,
                     DBColumnType.empty,
                     FilterMode.EMPTY,
-                    ColumnName: "email_address",
-                    StringValues: String.Empty);
+                    m_filter_key: "email_address",
+                    m_filter_value: String.Empty);
 
                 GenericRequestModel new_request_model = new GenericRequestModel(
-                    library_type: GenericRequestModel.LIB_TYPE_PROGRAM,
-                    library_level: GenericRequestModel.LIB_LEVEL_SERVER,
-                    request_body: new_filter_model, 
-                    use_memory_cache: true);
+                    tr_lib_type: GenericRequestModel.LIB_TYPE_PROGRAM,
+                    tr_lib_level: GenericRequestModel.LIB_LEVEL_SERVER,
+                    tr_content: new_filter_model, 
+                    is_init_list_for_content: true);
 
                 REQSTATUSCONTENT<EmailTransactionModel> this_status = WebRequestManager.Instance.EXECUTE_REQUEST<EmailTransactionModel>(
-                    http_base_url: VLibraryManager.Instance.Connections_Config.ServerConnection.GetHttpBaseUrl(),
-                    function_name: "/general/all/get_data/",
-                    request_model: new_request_model,
+                    base_url: VLibraryManager.Instance.Connections_Config.ServerConnection.GetHttpBaseUrl(),
+                    resource: "/general/all/get_data/",
+                    request: new_request_model,
                     timeout: WebRequestManager.Default_Timeout,
-                    use_gzip: true).Result;
+                    is_convert_enum_to_string: true).Result;
 
                 if (this_status.status == RequestStatusCode.Success)
                 {
@@ -124,17 +124,17 @@ namespace RalbeRex.VLibrary.Managers {
                 // The memory cache is turned off for this write, unlike the reads and most other
                 // updates here.
                 GenericRequestModel new_request_model = new GenericRequestModel(
-                    library_type: GenericRequestModel.LIB_TYPE_PROGRAM,
-                    library_level: GenericRequestModel.LIB_LEVEL_SERVER,
-                    request_body: emails,
-                    use_memory_cache: false);
+                    tr_lib_type: GenericRequestModel.LIB_TYPE_PROGRAM,
+                    tr_lib_level: GenericRequestModel.LIB_LEVEL_SERVER,
+                    tr_content: emails,
+                    is_init_list_for_content: false);
 
                 REQSTATUS this_status = WebRequestManager.Instance.EXECUTE_REQUEST(
-                    http_base_url: VLibraryManager.Instance.Connections_Config.ServerConnection.GetHttpBaseUrl(),
-                    function_name: "/general/server/update_notification_subscriber/",
-                    request_model: new_request_model,
+                    base_url: VLibraryManager.Instance.Connections_Config.ServerConnection.GetHttpBaseUrl(),
+                    resource: "/general/server/update_notification_subscriber/",
+                    request: new_request_model,
                     timeout: WebRequestManager.Default_Timeout,
-                    use_gzip: true).Result;
+                    is_convert_enum_to_string: true).Result;
 
                 if (this_status.status == RequestStatusCode.Success)
                 {
@@ -166,21 +166,21 @@ namespace RalbeRex.VLibrary.Managers {
                     PartLibrarySQLQuery.CLOUD_GENERAL_SETTINGS_TABLE_NAME,
                     DBColumnType.empty,
                     FilterMode.EQUALS,
-                    ColumnName: "id",
-                    StringValues: "VLibraryService");
+                    m_filter_key: "id",
+                    m_filter_value: "VLibraryService");
 
                 GenericRequestModel new_request_model = new GenericRequestModel(
-                    library_type: GenericRequestModel.LIB_TYPE_PROGRAM,
-                    library_level: GenericRequestModel.LIB_LEVEL_SERVER,
-                    request_body: new_filter_model,
-                    use_memory_cache: true);
+                    tr_lib_type: GenericRequestModel.LIB_TYPE_PROGRAM,
+                    tr_lib_level: GenericRequestModel.LIB_LEVEL_SERVER,
+                    tr_content: new_filter_model,
+                    is_init_list_for_content: true);
 
                 REQSTATUSCONTENT<CloudGeneralSettingsTransactionModel> this_status = WebRequestManager.Instance.EXECUTE_REQUEST<CloudGeneralSettingsTransactionModel>(
-                    http_base_url: VLibraryManager.Instance.Connections_Config.ServerConnection.GetHttpBaseUrl(),
-                    function_name: "/general/all/get_data/",
-                    request_model: new_request_model,
+                    base_url: VLibraryManager.Instance.Connections_Config.ServerConnection.GetHttpBaseUrl(),
+                    resource: "/general/all/get_data/",
+                    request: new_request_model,
                     timeout: WebRequestManager.Default_Timeout,
-                    use_gzip: true).Result;
+                    is_convert_enum_to_string: true).Result;
 
                 // A successful reply with no rows counts as failure; if several rows come back,
                 // only the first is used.
@@ -212,17 +212,17 @@ namespace RalbeRex.VLibrary.Managers {
             try
             {
                 GenericRequestModel new_request_model = new GenericRequestModel(
-                    library_type: GenericRequestModel.LIB_TYPE_PROGRAM,
-                    library_level: GenericRequestModel.LIB_LEVEL_SERVER,
-                    request_body: general_settings,
-                    use_memory_cache: true);
+                    tr_lib_type: GenericRequestModel.LIB_TYPE_PROGRAM,
+                    tr_lib_level: GenericRequestModel.LIB_LEVEL_SERVER,
+                    tr_content: general_settings,
+                    is_init_list_for_content: true);
 
                 REQSTATUS this_status = WebRequestManager.Instance.EXECUTE_REQUEST(
-                    http_base_url: VLibraryManager.Instance.Connections_Config.ServerConnection.GetHttpBaseUrl(),
-                    function_name: "/general/server/update_general_setting/",
-                    request_model: new_request_model,
+                    base_url: VLibraryManager.Instance.Connections_Config.ServerConnection.GetHttpBaseUrl(),
+                    resource: "/general/server/update_general_setting/",
+                    request: new_request_model,
                     timeout: WebRequestManager.Default_Timeout,
-                    use_gzip: true).Result;
+                    is_convert_enum_to_string: true).Result;
 
                 if (this_status.status == RequestStatusCode.Success)
                 {
@@ -254,21 +254,21 @@ namespace RalbeRex.VLibrary.Managers {
                     PartLibrarySQLQuery.GENERAL_SETTINGS_TABLE_NAME,
                     DBColumnType.column_string,
                     FilterMode.EQUALS,
-                    ColumnName: "machine_uuid",
-                    StringValues: VLibraryManager.Instance.Machine_UUID);
+                    m_filter_key: "machine_uuid",
+                    m_filter_value: VLibraryManager.Instance.Machine_UUID);
 
                 GenericRequestModel new_request_model = new GenericRequestModel(
-                    library_type: GenericRequestModel.LIB_TYPE_PROGRAM,
-                    library_level: GenericRequestModel.LIB_LEVEL_MASTER,
-                    request_body: new_filter_model,
-                    use_memory_cache: true);
+                    tr_lib_type: GenericRequestModel.LIB_TYPE_PROGRAM,
+                    tr_lib_level: GenericRequestModel.LIB_LEVEL_MASTER,
+                    tr_content: new_filter_model,
+                    is_init_list_for_content: true);
 
                 REQSTATUSCONTENT<GeneralSettingsTransactionModel> this_status = WebRequestManager.Instance.EXECUTE_REQUEST<GeneralSettingsTransactionModel>(
-                    http_base_url: VLibraryManager.Instance.Connections_Config.MasterConnection.GetHttpBaseUrl(),
-                    function_name: "/general/all/get_data/",
-                    request_model: new_request_model,
+                    base_url: VLibraryManager.Instance.Connections_Config.MasterConnection.GetHttpBaseUrl(),
+                    resource: "/general/all/get_data/",
+                    request: new_request_model,
                     timeout: WebRequestManager.Default_Timeout,
-                    use_gzip: true).Result;
+                    is_convert_enum_to_string: true).Result;
 
                 if (this_status.status == RequestStatusCode.Success && this_status.data.Count > 0)
                 {
@@ -299,17 +299,17 @@ namespace RalbeRex.VLibrary.Managers {
             try
             {
                 GenericRequestModel new_request_model = new GenericRequestModel(
-                    library_type: GenericRequestModel.LIB_TYPE_PROGRAM,
-                    library_level: GenericRequestModel.LIB_LEVEL_MASTER,
-                    request_body: general_settings,
-                    use_memory_cache: true);
+                    tr_lib_type: GenericRequestModel.LIB_TYPE_PROGRAM,
+                    tr_lib_level: GenericRequestModel.LIB_LEVEL_MASTER,
+                    tr_content: general_settings,
+                    is_init_list_for_content: true);
 
                 REQSTATUS this_status = WebRequestManager.Instance.EXECUTE_REQUEST(
-                    http_base_url: VLibraryManager.Instance.Connections_Config.MasterConnection.GetHttpBaseUrl(),
-                    function_name: "/general/master/update_general_settings/",
-                    request_model: new_request_model,
+                    base_url: VLibraryManager.Instance.Connections_Config.MasterConnection.GetHttpBaseUrl(),
+                    resource: "/general/master/update_general_settings/",
+                    request: new_request_model,
                     timeout: WebRequestManager.Default_Timeout,
-                    use_gzip: true).Result;
+                    is_convert_enum_to_string: true).Result;
 
                 if (this_status.status == RequestStatusCode.Success)
                 {

@@ -29,24 +29,24 @@ namespace RalbeRex.VLibrary.Managers
             {
                 // An EMPTY filter with no column asks for the whole table.
                 GenericFilterModel new_filter_model = new GenericFilterModel(
-                    table_to_query: PartLibrarySQLQuery.MPN_CPN_CLOUD_LINKAGES_TABLE_NAME,
-                    ValueType: DBColumnType.empty,
-                    filter_mode: FilterMode.EMPTY,
-                    ColumnName: string.Empty,
-                    StringValues: string.Empty);
+                    m_table: PartLibrarySQLQuery.MPN_CPN_CLOUD_LINKAGES_TABLE_NAME,
+                    m_column_type: DBColumnType.empty,
+                    m_filter_type: FilterMode.EMPTY,
+                    m_filter_key: string.Empty,
+                    m_filter_value: string.Empty);
 
                 GenericRequestModel new_request_model = new GenericRequestModel(
-                    library_type: GenericRequestModel.LIB_TYPE_PROGRAM,
-                    library_level: GenericRequestModel.LIB_LEVEL_SERVER,
-                    request_body: new_filter_model, 
-                    use_memory_cache: true);
+                    tr_lib_type: GenericRequestModel.LIB_TYPE_PROGRAM,
+                    tr_lib_level: GenericRequestModel.LIB_LEVEL_SERVER,
+                    tr_content: new_filter_model, 
+                    is_init_list_for_content: true);
 
                 REQSTATUSCONTENT<MpnLinkageTransactionModel> this_status = WebRequestManager.Instance.EXECUTE_REQUEST<MpnLinkageTransactionModel>(
-                    http_base_url: VLibraryManager.Instance.Connections_Config.ServerConnection.GetHttpBaseUrl(),
-                    function_name: "/general/all/get_data/",
-                    request_model: new_request_model,
+                    base_url: VLibraryManager.Instance.Connections_Config.ServerConnection.GetHttpBaseUrl(),
+                    resource: "/general/all/get_data/",
+                    request: new_request_model,
                     timeout: WebRequestManager.Default_Timeout,
-                    use_gzip: true).Result;
+                    is_convert_enum_to_string: true).Result;
 
                 if (this_status.status == RequestStatusCode.Success)
                 {
@@ -75,17 +75,17 @@ namespace RalbeRex.VLibrary.Managers
             {
                 // The memory cache is off for this write, matching the subscriber update.
                 GenericRequestModel new_request_model = new GenericRequestModel(
-                    library_type: GenericRequestModel.LIB_TYPE_PROGRAM,
-                    library_level: GenericRequestModel.LIB_LEVEL_SERVER,
-                    request_body: linkages,
-                    use_memory_cache: false);
+                    tr_lib_type: GenericRequestModel.LIB_TYPE_PROGRAM,
+                    tr_lib_level: GenericRequestModel.LIB_LEVEL_SERVER,
+                    tr_content: linkages,
+                    is_init_list_for_content: false);
 
                 REQSTATUS this_status = WebRequestManager.Instance.EXECUTE_REQUEST(
-                    http_base_url: VLibraryManager.Instance.Connections_Config.ServerConnection.GetHttpBaseUrl(), 
-                    function_name: "/general/server/update_mpn_cpn_linkages/",
-                    request_model: new_request_model,
+                    base_url: VLibraryManager.Instance.Connections_Config.ServerConnection.GetHttpBaseUrl(), 
+                    resource: "/general/server/update_mpn_cpn_linkages/",
+                    request: new_request_model,
                     timeout: WebRequestManager.Default_Timeout, 
-                    use_gzip: true).Result;
+                    is_convert_enum_to_string: true).Result;
 
                 if (this_status.status == RequestStatusCode.Success)
                 {
@@ -113,17 +113,17 @@ namespace RalbeRex.VLibrary.Managers
             {
 
                 GenericRequestModel new_request_model = new GenericRequestModel(
-                    library_type: GenericRequestModel.LIB_TYPE_PROGRAM,
-                    library_level: GenericRequestModel.LIB_LEVEL_MASTER,
-                    request_body: program,
-                    use_memory_cache: true);
+                    tr_lib_type: GenericRequestModel.LIB_TYPE_PROGRAM,
+                    tr_lib_level: GenericRequestModel.LIB_LEVEL_MASTER,
+                    tr_content: program,
+                    is_init_list_for_content: true);
 
                 REQSTATUS this_status = WebRequestManager.Instance.EXECUTE_REQUEST(
-                    http_base_url: VLibraryManager.Instance.Connections_Config.MasterConnection.GetHttpBaseUrl(),
-                    function_name: "/general/master/update_mpn_linked_program/",
-                    request_model: new_request_model,
+                    base_url: VLibraryManager.Instance.Connections_Config.MasterConnection.GetHttpBaseUrl(),
+                    resource: "/general/master/update_mpn_linked_program/",
+                    request: new_request_model,
                     timeout: WebRequestManager.Default_Timeout,
-                    use_gzip: true).Result;
+                    is_convert_enum_to_string: true).Result;
 
                 if (this_status.status == RequestStatusCode.Success)
                 {
@@ -155,23 +155,23 @@ namespace RalbeRex.VLibrary.Managers
                     PartLibrarySQLQuery.MPN_LINKED_PROGRAMS_TABLE_NAME,
                     DBColumnType.empty,
                     FilterMode.EMPTY,
-                    ColumnName: string.Empty,
-                    StringValues: string.Empty);
+                    m_filter_key: string.Empty,
+                    m_filter_value: string.Empty);
 
                 GenericRequestModel new_request_model = new GenericRequestModel(
-                    library_type: GenericRequestModel.LIB_TYPE_PROGRAM,
-                    library_level: GenericRequestModel.LIB_LEVEL_MASTER,
-                    request_body: new_filter_model,
-                    use_memory_cache: true);
+                    tr_lib_type: GenericRequestModel.LIB_TYPE_PROGRAM,
+                    tr_lib_level: GenericRequestModel.LIB_LEVEL_MASTER,
+                    tr_content: new_filter_model,
+                    is_init_list_for_content: true);
 
                 // The library level in the model and the base URL chosen here come from different
                 // connections. Any change to either one needs checking against the other.
                 REQSTATUSCONTENT<MpnLinkedProgramTransactionModel> this_status = WebRequestManager.Instance.EXECUTE_REQUEST<MpnLinkedProgramTransactionModel>(
-                    http_base_url: VLibraryManager.Instance.Connections_Config.ServerConnection.GetHttpBaseUrl(),
-                    function_name: "/general/all/get_data/",
-                    request_model: new_request_model,
+                    base_url: VLibraryManager.Instance.Connections_Config.ServerConnection.GetHttpBaseUrl(),
+                    resource: "/general/all/get_data/",
+                    request: new_request_model,
                     timeout: WebRequestManager.Default_Timeout,
-                    use_gzip: true).Result;
+                    is_convert_enum_to_string: true).Result;
 
                 if (this_status.status == RequestStatusCode.Success)
                 {

@@ -42,4 +42,13 @@ namespace RalbeRex.VLibrary.TransactionModel
         Read = 3,
         Uncategorized = 4
     }
+
+    /// <summary>
+    /// What a history entry's models went through; UNCATEGORIZED until one is read.
+    /// </summary>
+    public enum ModeActionType
+    {
+        UNCATEGORIZED,
+        CREATE
+    }
 }

@@ -9,13 +9,13 @@ namespace RalbeRex.VLibrary.TransactionModel
     public class HistoryModelDataTransactionModel
     {
         public string mode { get; set; }
-        public HistoryAction action { get; set; }
+        public ModeActionType action { get; set; }
         public JArray models { get; set; }
 
         public HistoryModelDataTransactionModel()
         {
             mode = string.Empty;
-            action = HistoryAction.Uncategorized;
+            action = ModeActionType.UNCATEGORIZED;
             models = new JArray();
         }
     }

@@ -49,6 +49,8 @@ namespace RalbeRex.VLibrary.TransactionModel
     public enum ModeActionType
     {
         UNCATEGORIZED,
-        CREATE
+        CREATE,
+        UPDATE,
+        DELETE
     }
 }

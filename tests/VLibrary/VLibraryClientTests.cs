@@ -121,11 +121,14 @@ namespace RalbeRex.Tests.VLibrary
             Assert.Equal(1, (int)by_family["mode"]);
             Assert.True((bool)by_family["permanently_delete"]);
             Assert.Null(by_family["mpn"]);
+            Assert.Null(by_family["model_name"]);
+            Assert.Null(wire(new PartRestoreTransactionModel("CAPS"), false)["model_name"]);
 
             JObject ocv = wire(new OCVRemoveTransactionModel(RemoveModelMode.By_Model, "OCV1", "CAPS", LibraryAssignmentType.PARTNUMBER, "PN1"), true);
             Assert.Equal("By_Model", (string)ocv["mode"]);
             Assert.Equal("PN1", (string)ocv["part_model_name"]);
             Assert.Null(ocv["mpn"]);
+            Assert.False(wire(new OCVByDesignatorsTransactionModel("CAPS", new List<string> { "R1" }, LibraryAssignmentType.REFDES, false), true).ContainsKey("mpn"));
         }
 
         [Fact]

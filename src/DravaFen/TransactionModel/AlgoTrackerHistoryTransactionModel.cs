@@ -23,8 +23,8 @@ namespace RalbeRex.VLibrary.TransactionModel
         /// Newtonsoft.Json asks these ShouldSerialize methods before writing a property, so
         /// revision_id and datetime_creation are never sent and stay at their defaults.
         /// </summary>
-        public bool ShouldSerialize_revision_id() { return false; }
-        public bool ShouldSerialize_datetime_creation() { return false; } 
+        public bool ShouldSerializerevision_id() { return false; }
+        public bool ShouldSerializedatetime_creation() { return false; } 
 
         public AlgoTrackerHistoryTransactionModel()
         {

@@ -51,7 +51,7 @@ namespace RalbeRex.VLibrary.TransactionModel
              return !_is_mpn_mode;
          }
 
-         public bool ShoudSerializempn()
+         public bool ShouldSerializempn()
          {
              return _is_mpn_mode;
          }

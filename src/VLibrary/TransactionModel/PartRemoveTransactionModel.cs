@@ -19,7 +19,7 @@ namespace RalbeRex.VLibrary.TransactionModel
         public string mpn { get; set; }
         public bool permanently_delete { get; set; }
 
-        public bool ShouldSerializemodal_name()
+        public bool ShouldSerializemodel_name()
         {
             return (mode == RemoveModelMode.By_Model);
         }

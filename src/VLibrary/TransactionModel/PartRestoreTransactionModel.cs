@@ -13,7 +13,7 @@ namespace RalbeRex.VLibrary.TransactionModel
         public LibraryAssignmentType assign_type { get; set; }
         public string program_name { get; set; }
 
-        public bool ShouldSerializemodal_name()
+        public bool ShouldSerializemodel_name()
         {
             return (mode == RestorePackageMode.By_Model);
         }

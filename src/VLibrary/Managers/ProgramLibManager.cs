@@ -745,16 +745,19 @@ namespace RalbeRex.VLibrary.Managers
                         {
                             for (int i = package.revision_id - 1; i > 0; i--)
                             {
-                                // The older-revision lookup filters on revision_id alone, with no
-                                // program or library filter, so any package at that revision
-                                // number can match.
-                                GenericFilterModel model2 = new GenericFilterModel(
-                                PartLibrarySQLQuery.CLOUD_PACKAGE_TABLE_NAME,
-                                DBColumnType.column_int, FilterMode.EQUALS,
-                                "revision_id", i.ToString(), "");
+                                // The older revision of the same program in the same library.
+                                List<GenericFilterModel> model2 = new List<GenericFilterModel>
+                                {
+                                    new GenericFilterModel(PartLibrarySQLQuery.CLOUD_PACKAGE_TABLE_NAME,
+                                    DBColumnType.column_int, FilterMode.EQUALS, "revision_id", i.ToString(), ""),
+                                    new GenericFilterModel(PartLibrarySQLQuery.CLOUD_PACKAGE_TABLE_NAME,
+                                    DBColumnType.column_string, FilterMode.EQUALS, "program_name", package.program_name, ""),
+                                    new GenericFilterModel(PartLibrarySQLQuery.CLOUD_PACKAGE_TABLE_NAME,
+                                    DBColumnType.column_string, FilterMode.EQUALS, "library_uuid", package.library_uuid, ""),
+                                };
 
                                 GenericRequestModel request_model2 = new GenericRequestModel(
-                                    GenericRequestModel.LIB_TYPE_PROGRAM, GenericRequestModel.LIB_LEVEL_SERVER, model2, true);
+                                    GenericRequestModel.LIB_TYPE_PROGRAM, GenericRequestModel.LIB_LEVEL_SERVER, model2, false);
 
                                 REQSTATUSCONTENT<PackageTransactionModel> req_status2 = WebRequestManager.Instance.EXECUTE_REQUEST<PackageTransactionModel>(
                                     VLibraryManager.Instance.Connections_Config.ServerConnection.GetHttpBaseUrl(), "/general/all/get_data/",

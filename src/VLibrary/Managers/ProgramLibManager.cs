@@ -745,15 +745,13 @@ namespace RalbeRex.VLibrary.Managers
                         {
                             for (int i = package.revision_id - 1; i > 0; i--)
                             {
-                                // The older revision of the same program in the same library.
+                                // The older revision of the same program.
                                 List<GenericFilterModel> model2 = new List<GenericFilterModel>
                                 {
                                     new GenericFilterModel(PartLibrarySQLQuery.CLOUD_PACKAGE_TABLE_NAME,
                                     DBColumnType.column_int, FilterMode.EQUALS, "revision_id", i.ToString(), ""),
                                     new GenericFilterModel(PartLibrarySQLQuery.CLOUD_PACKAGE_TABLE_NAME,
                                     DBColumnType.column_string, FilterMode.EQUALS, "program_name", package.program_name, ""),
-                                    new GenericFilterModel(PartLibrarySQLQuery.CLOUD_PACKAGE_TABLE_NAME,
-                                    DBColumnType.column_string, FilterMode.EQUALS, "library_uuid", package.library_uuid, ""),
                                 };
 
                                 GenericRequestModel request_model2 = new GenericRequestModel(

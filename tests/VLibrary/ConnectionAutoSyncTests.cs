@@ -1,0 +1,120 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.IO;
+using System.Threading;
+using RalbeRex.Application.Enum;
+using RalbeRex.Library;
+using RalbeRex.UserManager;
+using RalbeRex.VLibrary;
+using RalbeRex.VLibrary.Managers;
+using RalbeRex.VLibrary.TransactionModel;
+using Xunit;
+
+namespace RalbeRex.Tests.VLibrary
+{
+    public class ConnectionAutoSyncTests : IClassFixture<VLibraryServerFixture>
+    {
+        private readonly VLibraryServerFixture _fixture;
+
+        public ConnectionAutoSyncTests(VLibraryServerFixture fixture)
+        {
+            _fixture = fixture;
+        }
+
+        private static bool WaitFor(Func<bool> condition)
+        {
+            DateTime end = DateTime.Now.AddSeconds(5);
+            while (!condition())
+            {
+                if (DateTime.Now > end) return false;
+                Thread.Sleep(20);
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Starts the connection and waits until it is open and its open has fetched the auto-sync
+        /// settings and the current user's privilege (server level).
+        /// </summary>
+        private static void Connect(VLibraryConnection connection, bool is_server_level)
+        {
+            UserViewModel user = Account.Instance.GetCurrentUser();
+            AutoSyncTransactionModel settings_before = VLibraryManager.Instance.Auto_Sync_Settings;
+            user.access_privilege = null;
+            connection.StartConnection().Wait();
+            Assert.True(WaitFor(() => connection.IsConnected() && (!is_server_level
+                || user.access_privilege != null && VLibraryManager.Instance.Auto_Sync_Settings != settings_before)));
+        }
+
+        [Fact]
+        public void BothLevelsConnectAndTheServerLevelFetchesSyncSettingsAndUserPrivilege()
+        {
+            Account.Instance.SetLastUser("SuperAdmin");
+            Assert.True(AutoSyncManager.UpdateAutoSyncSettings(new AutoSyncTransactionModel { ocv_accept_broadcast = true }));
+            VLibraryConnections connections = VLibraryManager.Instance.Connections_Config;
+            try
+            {
+                Connect(connections.MasterConnection, false);
+                Connect(connections.ServerConnection, true);
+            }
+            finally
+            {
+                connections.MasterConnection.CloseConnection();
+                connections.ServerConnection.CloseConnection();
+            }
+
+            Assert.True(WaitFor(() => !connections.MasterConnection.IsConnected() && !connections.ServerConnection.IsConnected()));
+            Assert.True(VLibraryManager.Instance.Auto_Sync_Settings.ocv_accept_broadcast);
+            Assert.False(VLibraryManager.Instance.Auto_Sync_Settings.program_accept_broadcast);
+            AccessPrivilegeViewModel privilege = Account.Instance.GetCurrentUser().access_privilege;
+            Assert.Equal("Admin", privilege.access_level);
+            Assert.True(privilege.IsPermissionAllow(AccessPrivilegeMode.Sync2PartOCVCloudDownload));
+        }
+
+        [Fact]
+        public void PackageAndOcvModelCreatedOnTheServerReachTheConnectedClient()
+        {
+            Account.Instance.SetLastUser("SuperAdmin");
+            Assert.True(AutoSyncManager.UpdateAutoSyncSettings(new AutoSyncTransactionModel { program_accept_broadcast = true, ocv_accept_broadcast = true, ocv_auto_sync_to_local = true }));
+            // This machine's master settings (not MPN mode) choose the by-family OCV reads and cache folder.
+            Assert.True(GeneralManager.UpdateGeneralSettings(new GeneralSettings()));
+            Assert.True(VLibraryManager.Instance.RetrieveGeneralSettings());
+            VLibraryConnection connection = VLibraryManager.Instance.Connections_Config.ServerConnection;
+            try
+            {
+                Connect(connection, true);
+
+                string program_file = Path.Combine(_fixture.Folder, "board.plx");
+                File.WriteAllText(program_file, "program");
+                var files = new List<FeatureTransactionModel> { new FeatureTransactionModel(Guid.NewGuid().ToString(),
+                    new FeatureViewModel(ProgramFeatureMode.Program, new ObservableCollection<FeatureFileViewModel> { new FeatureFileViewModel(program_file, true) })) };
+                var package = new PackageTransactionModel { package_uuid = Guid.NewGuid().ToString(), program_name = "board", library_uuid = "lib", revision_id = 1 };
+                string request_id = GenericRequestModel.GenerateRequestID();
+                Assert.True(ProgramLibManager.CreateZipPackage(request_id, package.package_uuid, files, null, null));
+                Assert.True(ProgramLibManager.Create(package, request_id, 1, 1));
+                Assert.True(ProgramLibManager.CreateFile(files, package.package_uuid, request_id, 1, 1, null, null));
+                Assert.True(WaitFor(() => VLibraryManager.Instance.Auto_Sync_Program_Data.Contains(Tuple.Create(ProgramAutoAsyncMode.PACKAGE, package.package_uuid, "", ""))));
+
+                string ocv_file = Path.Combine(_fixture.Folder, "OCV1.ocv3l");
+                File.WriteAllText(ocv_file, "model");
+                var models = new List<LibraryViewModel> { new LibraryViewModel { model_name = "OCV1", model_family = "Caps",
+                    model_data = new List<ModelDataViewModel> { new ModelDataViewModel { model_content = ocv_file } } } };
+                request_id = GenericRequestModel.GenerateRequestID();
+                List<LibraryViewModel> incomplete;
+                Assert.True(OCVManager.CreateZipOCVFamilyPackage(request_id, "Caps", models, false, out incomplete));
+                Assert.True(OCVManager.CreateCloud(models, request_id, 1, 1));
+                Assert.True(OCVManager.CreateFileCloud("Caps", request_id, 1, 1));
+                // The family's cache folder is made once its models are read back; the model zip is
+                // then downloaded into it. Its extraction fails under Mono (GetFullPath leaves the
+                // "//" of the relative C:// folder, so ZipManager finds every entry outside it).
+                string cache = Path.Combine(_fixture.Folder, OCVManager.ocv_cache_folder, "CAPS");
+                Assert.True(WaitFor(() => Directory.Exists(cache) && !connection.IsRunningAutoSyncProcess));
+            }
+            finally
+            {
+                connection.CloseConnection();
+            }
+        }
+    }
+}

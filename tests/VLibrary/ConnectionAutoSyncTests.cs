@@ -105,11 +105,9 @@ namespace RalbeRex.Tests.VLibrary
                 Assert.True(OCVManager.CreateZipOCVFamilyPackage(request_id, "Caps", models, false, out incomplete));
                 Assert.True(OCVManager.CreateCloud(models, request_id, 1, 1));
                 Assert.True(OCVManager.CreateFileCloud("Caps", request_id, 1, 1));
-                // The family's cache folder is made once its models are read back; the model zip is
-                // then downloaded into it. Its extraction fails under Mono (GetFullPath leaves the
-                // "//" of the relative C:// folder, so ZipManager finds every entry outside it).
-                string cache = Path.Combine(_fixture.Folder, OCVManager.ocv_cache_folder, "CAPS");
-                Assert.True(WaitFor(() => Directory.Exists(cache) && !connection.IsRunningAutoSyncProcess));
+                string cached = Path.Combine(_fixture.Folder, OCVManager.ocv_cache_folder, "CAPS", "OCV1.ocv3l");
+                Assert.True(WaitFor(() => File.Exists(cached) && !connection.IsRunningAutoSyncProcess));
+                Assert.Equal("model", File.ReadAllText(cached));
             }
             finally
             {

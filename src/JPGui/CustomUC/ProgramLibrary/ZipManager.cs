@@ -139,8 +139,10 @@ namespace JPGui.CustomUC.ProgramLibrary
         /// </summary>
         private static void EnsureEntryInsideDirectory(ZipEntry entry, string outputDirectory)
         {
-            // An empty or null output directory is taken as the current working directory.
-            string baseDir = Path.GetFullPath(string.IsNullOrEmpty(outputDirectory) ? "." : outputDirectory);
+            // An empty or null output directory is taken as the current working directory. A
+            // relative one is joined to it before GetFullPath, as the target below is: Mono keeps
+            // the doubled separator of a relative "C://..." path that it drops in an absolute one.
+            string baseDir = Path.GetFullPath(Path.Combine(Directory.GetCurrentDirectory(), string.IsNullOrEmpty(outputDirectory) ? "." : outputDirectory));
             // The trailing separator stops a sibling such as "out2" from passing the prefix test
             // against "out".
             if (!baseDir.EndsWith(Path.DirectorySeparatorChar.ToString()))

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Collections.ObjectModel;
 using System.IO;
 using System.Threading;
 using RalbeRex.Application.Enum;
@@ -85,22 +84,16 @@ namespace RalbeRex.Tests.VLibrary
             {
                 Connect(connection, true);
 
-                string program_file = Path.Combine(_fixture.Folder, "board.plx");
-                File.WriteAllText(program_file, "program");
-                var files = new List<FeatureTransactionModel> { new FeatureTransactionModel(Guid.NewGuid().ToString(),
-                    new FeatureViewModel(ProgramFeatureMode.Program, new ObservableCollection<FeatureFileViewModel> { new FeatureFileViewModel(program_file, true) })) };
-                var package = new PackageTransactionModel { package_uuid = Guid.NewGuid().ToString(), program_name = "board", library_uuid = "lib", revision_id = 1 };
-                string request_id = GenericRequestModel.GenerateRequestID();
-                Assert.True(ProgramLibManager.CreateZipPackage(request_id, package.package_uuid, files, null, null));
-                Assert.True(ProgramLibManager.Create(package, request_id, 1, 1));
-                Assert.True(ProgramLibManager.CreateFile(files, package.package_uuid, request_id, 1, 1, null, null));
+                PackageTransactionModel package = ProgramLibraryTests._Package("board", "lib", 1, ProgramFeatureMode.Program);
+                List<FeatureTransactionModel> files;
+                ProgramLibraryTests._UploadPackage(package, 100, out files);
                 Assert.True(WaitFor(() => VLibraryManager.Instance.Auto_Sync_Program_Data.Contains(Tuple.Create(ProgramAutoAsyncMode.PACKAGE, package.package_uuid, "", ""))));
 
                 string ocv_file = Path.Combine(_fixture.Folder, "OCV1.ocv3l");
                 File.WriteAllText(ocv_file, "model");
                 var models = new List<LibraryViewModel> { new LibraryViewModel { model_name = "OCV1", model_family = "Caps",
                     model_data = new List<ModelDataViewModel> { new ModelDataViewModel { model_content = ocv_file } } } };
-                request_id = GenericRequestModel.GenerateRequestID();
+                string request_id = GenericRequestModel.GenerateRequestID();
                 List<LibraryViewModel> incomplete;
                 Assert.True(OCVManager.CreateZipOCVFamilyPackage(request_id, "Caps", models, false, out incomplete));
                 Assert.True(OCVManager.CreateCloud(models, request_id, 1, 1));

@@ -29,7 +29,7 @@ namespace RalbeRex.Tests.VLibrary
         /// Writes one program file of `size` random bytes per feature, zips the features into a
         /// package and uploads it as the program does: Create, then CreateFile. Gives the request id.
         /// </summary>
-        private static string _UploadPackage(PackageTransactionModel package, int size, out List<FeatureTransactionModel> features)
+        internal static string _UploadPackage(PackageTransactionModel package, int size, out List<FeatureTransactionModel> features)
         {
             string folder = Path.GetFullPath(Path.Combine("programs", package.package_uuid));
             Directory.CreateDirectory(folder);
@@ -50,7 +50,7 @@ namespace RalbeRex.Tests.VLibrary
             return request_id;
         }
 
-        private static PackageTransactionModel _Package(string program_name, string library_uuid, int revision_id, params ProgramFeatureMode[] features)
+        internal static PackageTransactionModel _Package(string program_name, string library_uuid, int revision_id, params ProgramFeatureMode[] features)
         {
             return new PackageTransactionModel { package_uuid = Guid.NewGuid().ToString(), program_name = program_name, library_uuid = library_uuid,
                 revision_id = revision_id, upload_content = features.ToList() };

@@ -641,8 +641,11 @@ namespace RalbeRex.Algorithm
             if (alternatePathExist)
             {  
                 string altPath = alternatePath + parentFolderName + ".alt";
-                FileStream datFs = File.Open(altPath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
-                LoadAlternateAlgo(datFs);                
+                if (File.Exists(altPath))
+                {
+                    FileStream datFs = File.Open(altPath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
+                    LoadAlternateAlgo(datFs);
+                }
             }
 
             //OCV Algorithm
@@ -742,9 +745,13 @@ namespace RalbeRex.Algorithm
                     // Only lines starting with "d" or "D" are read. Field 6 is the part number;
                     // field 3 is the device type, with any text before ':' dropped. For example,
                     // "x:r0402" gives "r0402".
-                    if (plxLine.Substring(0, 1).Equals("d", StringComparison.InvariantCultureIgnoreCase))
+                    if (plxLine.Length > 0 && plxLine.Substring(0, 1).Equals("d", StringComparison.InvariantCultureIgnoreCase))
                     {
                         string[] splitPlxLine = plxLine.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
+                        if (splitPlxLine.Length < 7)
+                        {
+                            continue;
+                        }
                         string partNum = splitPlxLine[6];
                         string[] deviceTypeSep = splitPlxLine[3].Split(':');
                         string deviceType;

@@ -173,7 +173,7 @@ namespace RalbeRex.Tests.Algorithm
         {
             string dat = WriteDat("q", Dat);
             string plx = Path.Combine(_dir, "q.plx");
-            File.WriteAllText(plx, "d R5 1 lib:r0603 0 0 PN-NEW\nd C1 1 c0603 0 0 PN-C\nd U9 1 u200 0 0 PN-U9\nd R6 1 r0603 0 0 PN-NEW\n");
+            File.WriteAllText(plx, "d R5 1 lib:r0603 0 0 PN-NEW\nd C1 1 c0603 0 0 PN-C\n\nd U8\nd U9 1 u200 0 0 PN-U9\nd R6 1 r0603 0 0 PN-NEW\n");
 
             var algos = new AlgoDatabaseManager().ParsePlx(plx, dat);
 

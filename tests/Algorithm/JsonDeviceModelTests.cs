@@ -79,6 +79,10 @@ namespace RalbeRex.Tests.Algorithm
             Assert.Null(model.json_parameter.SelectToken("user[1].plx"));
             Assert.Equal("M1", model.GetStringValueByKey("user[1].mpn"));
             Assert.False(model.IsJsonContentIdentical(raw));
+
+            var listed = Model("{\"device\":[{\"id\":\"r1\",\"user\":[]}]}");
+            Assert.True(listed.RemoveNode("user"));
+            Assert.False(listed.ContainsKey("device[0].user"));
         }
     }
 }

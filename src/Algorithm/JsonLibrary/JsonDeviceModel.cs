@@ -295,10 +295,10 @@ namespace RalbeRex.Algorithm.JsonLibrary
                     _json_parameter.Property(node).Remove();
                     return true;
                 }
-                JObject jo = (JObject)_json_parameter["device"];
-                if (jo != null)
+                JToken devices = _json_parameter["device"];
+                if (devices != null)
                 {
-                    jo = (JObject)jo[0];
+                    JObject jo = (JObject)devices[0];
                     if (jo != null && jo.ContainsKey(node))
                     {
                         jo.Property(node).Remove();

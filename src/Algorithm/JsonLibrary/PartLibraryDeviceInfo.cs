@@ -34,7 +34,7 @@ namespace RalbeRex.Algorithm.JsonLibrary
 
 		public PartLibraryDeviceInfo Clone()
 		{
-			return new PartLibraryDeviceInfo() { DeviceType = DeviceType, Users = Users, Alternates = Alternates, AlgoType = AlgoType, ModificationInfo = ModificationInfo, DeviceJson = DeviceJson, ModelFamily = ModelFamily };
+			return new PartLibraryDeviceInfo() { DeviceType = DeviceType, Users = Users == null ? null : new List< User >( Users ), Alternates = Alternates, AlgoType = AlgoType, ModificationInfo = ModificationInfo, DeviceJson = DeviceJson, ModelFamily = ModelFamily };
 		}
 
 		// Takes a PLX User (Designator) off json file.

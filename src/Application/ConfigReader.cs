@@ -411,10 +411,9 @@ namespace RalbeRex.Application
                                                 }
                                             }
                                             this._part_library_data.Libraries[i].Library = value;
-                                            // Family is upper-cased unconditionally, so a null
-                                            // Family throws here and aborts loading the part
-                                            // library data.
-                                            this._part_library_data.Libraries[i].Family = this._part_library_data.Libraries[i].Family.ToUpper();
+                                            // Family is upper-cased when present; a null Family
+                                            // is kept as null.
+                                            this._part_library_data.Libraries[i].Family = this._part_library_data.Libraries[i].Family?.ToUpper();
                                         }
                                     }
                                     if (this._part_library_data.Libraries.Count > 0)

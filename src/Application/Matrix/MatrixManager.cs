@@ -107,7 +107,7 @@ namespace RalbeRex.Application.Matrix
                 // bounds are not rebuilt.
                 if (LoadLegacyMatrix(plxFile, out fidMatrixBackward))
                 {
-                    _fidMatrixMapping.Clear();
+                    _fidMatrixMapping = new Dictionary<int, FiducialMatrix>();
                     _fidMatrixMapping.Add(fidMatrixBackward.BoardId, fidMatrixBackward);
                 }
                 return false;

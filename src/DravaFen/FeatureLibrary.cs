@@ -42,9 +42,8 @@ namespace RalbeRex.VLibrary
             this.feature_model = feature_vm;
             this.last_update   = DateTime.Now;
             
-            // This dereferences feature_model before the null check further down, so a null model
-            // throws here.
-            this.total_file    = (this.feature_model.file_collection).Count;
+            // A null model or file collection counts as zero files.
+            this.total_file    = (this.feature_model != null && this.feature_model.file_collection != null) ? (this.feature_model.file_collection).Count : 0;
             this.total_conflict = 0;
             this.total_conflict_size = 0;
 

@@ -132,9 +132,13 @@ namespace RalbeRex.GeometryManager
             _brush = new SolidColorBrush(tmp_color);
             _geometry_drawing = new GeometryDrawing(_brush, _pen, _geometry_group);
 
-            // The pen is frozen after it is attached to the drawing. Any later pen change must
+            // Unless animation is needed, the pen is frozen after it is attached to the drawing,
+            // since freezing the pen also freezes its brush. Any later change to a frozen pen must
             // replace the pen, as BindPenDrawing and IsResetPenBrush do, never edit it in place.
-            _pen.Freeze();
+            if (!hasAnimation)
+            {
+                _pen.Freeze();
+            }
 
             _is_flag = false;
 

@@ -81,6 +81,7 @@ namespace RalbeRex.Imaging
             _fullBoardViewImage.VramR.CreateImage(fullBoardWidth, fullBoardHeight);
             _fullBoardViewImage.VramG.CreateImage(fullBoardWidth, fullBoardHeight);
             _fullBoardViewImage.VramB.CreateImage(fullBoardWidth, fullBoardHeight);
+            _fullBoardImage.CreateImage(fullBoardWidth, fullBoardHeight);
 
             // The tracked rectangle starts as a zero-size point at the board centre. Stitched
             // tiles then pull its left/top edge down and its right/bottom edge out.
@@ -253,11 +254,13 @@ namespace RalbeRex.Imaging
             //bottom left of the rect
             if (fullBoardOfsX < _realFullBoardRect.X)
             {
+                _realFullBoardRect.Width += _realFullBoardRect.X - fullBoardOfsX;
                 _realFullBoardRect.X = fullBoardOfsX;
             }
 
             if (fullBoardOfsY < _realFullBoardRect.Y)
             {
+                _realFullBoardRect.Height += _realFullBoardRect.Y - fullBoardOfsY;
                 _realFullBoardRect.Y = fullBoardOfsY;
             }
 
@@ -313,7 +316,7 @@ namespace RalbeRex.Imaging
 
             // The height map is cropped at full usable size, not resized, and is placed at the
             // scaled offset.
-            if (img.Vram3DHeightMap.Count > 0 && V510Machine.Instance.V510ComWrapper.is3DMode())
+            if (_snapMode != SnapMode.SingleSnap && img.Vram3DHeightMap.Count > 0 && V510Machine.Instance.V510ComWrapper.is3DMode())
             {
                 ImageM16 tempDepthM30 = new ImageM16();
                 tempDepthM30.CreateImage(_usableFOVXPixel, _usableFOVYPixel);

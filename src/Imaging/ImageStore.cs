@@ -106,7 +106,7 @@ namespace RalbeRex.Imaging
 
         /// <summary>
         /// A single buffer, sized on first use to one grey frame, is reused for every plane. It is
-        /// never resized if the frame size changes later.
+        /// reallocated if the frame size changes later.
         /// </summary>
         byte[] _tempBuffer;
 
@@ -211,7 +211,7 @@ namespace RalbeRex.Imaging
                 // One byte per pixel. For a 640x480 frame, 307200 bytes are copied from the plane.
                 int count = w * h;
 
-                if (_tempBuffer == null)
+                if (_tempBuffer == null || _tempBuffer.Length != count)
                 {
                     _tempBuffer = new byte[count];
                 }

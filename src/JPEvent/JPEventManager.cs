@@ -50,16 +50,20 @@ namespace RalbeRex.JPEvent
         public int ImplementEventObject(string eventName, EventArgs e)
         {
             mutexEventManager.WaitOne();
-            if (IsEventObjectExist(eventName) == true)
+            try
             {
-                // Handlers run while the mutex is held. A handler that throws leaves the mutex
-                // unreleased.
-                int functionResult = _dictionaryEventObject[eventName].OnImplement(e);
-                mutexEventManager.ReleaseMutex();
-                return functionResult;
+                if (IsEventObjectExist(eventName) == true)
+                {
+                    // Handlers run while the mutex is held. The mutex is released even when a
+                    // handler throws.
+                    int functionResult = _dictionaryEventObject[eventName].OnImplement(e);
+                    return functionResult;
+                }
             }
-
-            mutexEventManager.ReleaseMutex();
+            finally
+            {
+                mutexEventManager.ReleaseMutex();
+            }
 
             return -1;
         }

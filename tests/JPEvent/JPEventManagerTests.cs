@@ -25,5 +25,16 @@ namespace RalbeRex.Tests.JPEvent
             Assert.Equal(-1, child.AddEventObject("Grab"));
             Assert.Equal(-1, child.ImplementEventObject("Grab", EventArgs.Empty));
         }
+
+        [Fact]
+        public void HandlerThatThrowsLeavesTheManagerFreeForOtherThreads()
+        {
+            var manager = new JPEventManager();
+            manager.SubscribeEventObject("Fault", (sender, e) => { throw new InvalidOperationException(); });
+            Assert.Throws<InvalidOperationException>(() => manager.ImplementEventObject("Fault", EventArgs.Empty));
+
+            var other = System.Threading.Tasks.Task.Run(() => manager.AddEventObject("Other"));
+            Assert.True(other.Wait(TimeSpan.FromSeconds(5)));
+        }
     }
 }

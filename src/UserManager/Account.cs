@@ -325,7 +325,10 @@ namespace RalbeRex.UserManager
             if (_users.ContainsKey(username))
             {
                 _users[username].password = encryptedPasswordAsBytes;
-                _users[username].role = access_level;
+                if (access_level != UserRole.None)
+                {
+                    _users[username].role = access_level;
+                }
             }
             else
             {

@@ -26,6 +26,7 @@ namespace RalbeRex.Tests.UserManager
 
             Account.Instance.SaveCredentialsIntoRegistry(user, "n3w");
             Assert.Equal("n3w", Account.Instance.GetDecryptedUserPassword(user));
+            Assert.Equal(UserRole.Engineer, Account.Instance.Users[user].role);
         }
 
         [Fact]

@@ -28,7 +28,7 @@ namespace RalbeRex.Utilities
             // missing, so callers must handle a null result.
             if (File.Exists(path) == true)
             {
-                using (FileStream stream = new FileStream(path, FileMode.Open))
+                using (FileStream stream = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                 {
                     // The match is case-sensitive, so a file ending in ".PGM" falls to the default
                     // branch and throws.
@@ -58,7 +58,7 @@ namespace RalbeRex.Utilities
         {
             if (File.Exists(path) == true)
             {
-                using (FileStream stream = new FileStream(path, FileMode.Open))
+                using (FileStream stream = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                 {
                     switch (extension)
                     {
@@ -200,10 +200,9 @@ namespace RalbeRex.Utilities
                             // Green rows start comp_height rows below the red rows.
                             image_green[idx] = totalbuffer[w + ((h + comp_height)* width)];
 
-                            // Blue rows are read starting 3 * comp_height rows down, not 2 *
-                            // comp_height; with comp_height 100 and width 50, blue row 0 starts at
-                            // byte 15000.
-                            image_blue[idx] = totalbuffer[w + ((h + comp_height*3) * width)];
+                            // Blue rows are read starting 2 * comp_height rows down; with
+                            // comp_height 100 and width 50, blue row 0 starts at byte 10000.
+                            image_blue[idx] = totalbuffer[w + ((h + comp_height*2) * width)];
                         }
                     }
 
@@ -228,10 +227,10 @@ namespace RalbeRex.Utilities
         const char TAB = '\t';
         const char LF = '\n';
         /// <summary>
-        /// CR here holds the null character, not a carriage return, so header values separated by
-        /// "\r\n" keep the '\r' in the parsed text.
+        /// CR holds the carriage return, so header values separated by "\r\n" are split
+        /// correctly.
         /// </summary>
-        const char CR = '\0';
+        const char CR = '\r';
 
         /// <summary>
         /// Get value from the file

@@ -99,10 +99,16 @@ namespace RalbeRex.Utilities
             try
             {
                 // ResponseHeadersRead lets the body stream to disk without buffering the whole
-                // file in memory. The HTTP status is not checked, so an error body is saved as the
-                // file and still reported as Success.
+                // file in memory. An error status is reported as FailedToSend and nothing is
+                // written to save_path.
                 using (HttpResponseMessage response = await http_client.GetAsync(base_url + resource, HttpCompletionOption.ResponseHeadersRead, ct))
                 {
+                    if (!response.IsSuccessStatusCode)
+                    {
+                        req_status.status = RequestStatusCode.FailedToSend;
+                        req_status.message = "" + ((int)response.StatusCode) + " " + response.StatusCode.ToString() + "\tURL: " + base_url + resource;
+                        return req_status;
+                    }
                     stream_in = await response.Content.ReadAsStreamAsync();
                     // FileMode.Create truncates any existing file at save_path.
                     stream_out = File.Open(save_path, FileMode.Create);
@@ -135,9 +141,8 @@ namespace RalbeRex.Utilities
             REQSTATUS req_status = new REQSTATUS();
             try
             {
-                // PostAsJsonAsync serializes the string itself, so json_data is sent as a JSON
-                // string literal, quoted and escaped, not as a raw JSON object.
-                using (HttpResponseMessage rsp = await http_client.PostAsJsonAsync(base_url + resource, json_data, ct))
+                // json_data is sent as-is as the raw JSON body.
+                using (HttpResponseMessage rsp = await http_client.PostAsync(base_url + resource, new StringContent(json_data, Encoding.UTF8, "application/json"), ct))
                 {
                     String json_response = await rsp.Content.ReadAsStringAsync();
                     // The reply is parsed regardless of the HTTP status code.
@@ -158,7 +163,7 @@ namespace RalbeRex.Utilities
             REQSTATUSCONTENT<T> req_status = new REQSTATUSCONTENT<T>();
             try
             {
-                using (HttpResponseMessage rsp = await http_client.PostAsJsonAsync(base_url + resource, json_data, ct))
+                using (HttpResponseMessage rsp = await http_client.PostAsync(base_url + resource, new StringContent(json_data, Encoding.UTF8, "application/json"), ct))
                 {
                     String json_response = await rsp.Content.ReadAsStringAsync();
                     SmartJsonSerializer.DeserializeJsonResponse<REQSTATUSCONTENT<T>>(json_response, ref req_status);
@@ -532,6 +537,8 @@ namespace RalbeRex.Utilities
             catch (Exception ex)
             {
                 GeneralLog.WriteVLibraryExceptionLog(ex.Message);
+                req_status.status = RequestStatusCode.FailedToSend;
+                req_status.message = ex.Message;
                 return false;
             }
         }

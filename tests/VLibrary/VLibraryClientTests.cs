@@ -63,6 +63,7 @@ namespace RalbeRex.Tests.VLibrary
             Assert.Equal("('a', 'O''Neil', '')", list);
             Assert.Equal("('a', 'O''Neil', '', 'b', 'c')", GeneralManager.AppendMappingRequestString(list, new List<string> { "b", "c" }));
             Assert.Equal("()", GeneralManager.GenerateMappingRequestString(null));
+            Assert.Equal("('b')", GeneralManager.AppendMappingRequestString("()", new List<string> { "b" }));
             Assert.Equal("no list", GeneralManager.AppendMappingRequestString("no list", new List<string> { "b" }));
         }
 

@@ -365,9 +365,9 @@ namespace RalbeRex.VLibrary.Managers {
             // Both arguments must be non-null; this check and the loop below would throw on null.
             if (existing_mapping_str.EndsWith(")"))
             {
-                // The leading separator assumes the existing list already holds at least one
-                // value. Appending to "()" gives "(, 'b')".
-                String appended_mapping_str = ", ";
+                // The leading separator is added only when the existing list already holds a
+                // value and there are values to append, so "()" with ["b"] gives "('b')".
+                String appended_mapping_str = (filter_list.Count == 0 || existing_mapping_str.EndsWith("()")) ? String.Empty : ", ";
                 for (int i = 0; i < filter_list.Count; i++)
                 {
                     if (i > 0)

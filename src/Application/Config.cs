@@ -6,8 +6,8 @@ using RalbeRex.Application;
 namespace RalbeRex.Application
 {
     /// <summary>
-    /// Defaults used when no stored settings override them; property names are the JSON keys
-    /// Newtonsoft.Json maps, so renaming one drops the stored value.
+    /// Defaults used when no stored settings override them; property names are the XML element names
+    /// XmlSerializer maps, so renaming one drops the stored value.
     /// </summary>
     public class Config
     {
@@ -32,7 +32,7 @@ namespace RalbeRex.Application
         public LibrariesConfig LibrariesConfig { get; set; }
 
         /// <summary>
-        /// A public field rather than a property, but Newtonsoft.Json still serializes it by
+        /// A public field rather than a property, but XmlSerializer still serializes it by
         /// default.
         /// </summary>
         public string V510InterfaceConfigFile = @"C:\cpi\data\Interface.txt";

@@ -292,12 +292,12 @@ namespace RalbeRex.Application
                 // failure before that point keeps it for the next start.
                 if (File.Exists(csOldFacFile) && !File.Exists(_feature_file_path))
                 {
-                    XmlSerializer serializer_1 = new XmlSerializer(typeof(RalbeRex.Application.FeaturesConfig));
+                    XmlSerializer serializer = new XmlSerializer(typeof(RalbeRex.Application.FeaturesConfig));
                     using (FileStream fs = new FileStream(csOldFacFile, FileMode.Open, System.IO.FileAccess.ReadWrite))
                     {
                         using (XmlReader reader = new XmlTextReader(fs) { XmlResolver = null })
                         {
-                            this._feature_config = (RalbeRex.Application.FeaturesConfig)serializer_1.Deserialize(reader);
+                            this._feature_config = (RalbeRex.Application.FeaturesConfig)serializer.Deserialize(reader);
                         }
                     }
                 }
@@ -309,19 +309,19 @@ namespace RalbeRex.Application
                     {
                         string sPath = Path.GetDirectoryName(_feature_file_path);
                         System.IO.Directory.CreateDirectory(sPath);
-                        XmlSerializer serializer_1 = new XmlSerializer(typeof(RalbeRex.Application.FeaturesConfig));
+                        XmlSerializer serializer = new XmlSerializer(typeof(RalbeRex.Application.FeaturesConfig));
                         using (TextWriter writer = new StreamWriter(_feature_file_path))
                         {
-                            serializer_1.Serialize(writer, this._feature_config);
+                            serializer.Serialize(writer, this._feature_config);
                         }
                     }
                     {
-                        XmlSerializer serializer_1 = new XmlSerializer(typeof(RalbeRex.Application.FeaturesConfig));
+                        XmlSerializer serializer = new XmlSerializer(typeof(RalbeRex.Application.FeaturesConfig));
                         using (FileStream fs = new FileStream(_feature_file_path, FileMode.Open, System.IO.FileAccess.ReadWrite))
                         {
                             using (XmlReader reader = new XmlTextReader(fs) { XmlResolver = null })
                             {
-                                this._feature_config = (RalbeRex.Application.FeaturesConfig)serializer_1.Deserialize(reader);
+                                this._feature_config = (RalbeRex.Application.FeaturesConfig)serializer.Deserialize(reader);
                             }
                         }
                     }
@@ -331,10 +331,10 @@ namespace RalbeRex.Application
                     //create a config and save it
                     string sPath = Path.GetDirectoryName(_feature_file_path);
                     System.IO.Directory.CreateDirectory(sPath);
-                    XmlSerializer serializer_1 = new XmlSerializer(typeof(RalbeRex.Application.FeaturesConfig));
+                    XmlSerializer serializer = new XmlSerializer(typeof(RalbeRex.Application.FeaturesConfig));
                     using (TextWriter writer = new StreamWriter(_feature_file_path))
                     {
-                        serializer_1.Serialize(writer, this._feature_config);
+                        serializer.Serialize(writer, this._feature_config);
                     }
                 }               
 
@@ -362,10 +362,10 @@ namespace RalbeRex.Application
                     {
                         string sPath = Path.GetDirectoryName(_part_library_data_file_path);
                         System.IO.Directory.CreateDirectory(sPath);
-                        XmlSerializer serializer_1 = new XmlSerializer(typeof(RalbeRex.Library.PartLibraryData));
+                        XmlSerializer serializer = new XmlSerializer(typeof(RalbeRex.Library.PartLibraryData));
                         using (TextWriter writer = new StreamWriter(_part_library_data_file_path))
                         {
-                            serializer_1.Serialize(writer, this._part_library_data);
+                            serializer.Serialize(writer, this._part_library_data);
                         }
                     }
                     {
@@ -375,10 +375,10 @@ namespace RalbeRex.Application
                             // deserializer throw.
                             if (fs.Length > 0)
                             {
-                                XmlSerializer serializer_1 = new XmlSerializer(typeof(RalbeRex.Library.PartLibraryData));
+                                XmlSerializer serializer = new XmlSerializer(typeof(RalbeRex.Library.PartLibraryData));
                                 using (XmlReader reader = new XmlTextReader(fs) { XmlResolver = null })
                                 {
-                                    this._part_library_data = (RalbeRex.Library.PartLibraryData)serializer_1.Deserialize(reader);
+                                    this._part_library_data = (RalbeRex.Library.PartLibraryData)serializer.Deserialize(reader);
                                     if (this._part_library_data != null && this._part_library_data.Libraries != null)
                                     {
                                         // Iterates backwards because entries are removed in place;
@@ -449,10 +449,10 @@ namespace RalbeRex.Application
                     {
                         string sPath = Path.GetDirectoryName(_part_library_data_file_path);
                         System.IO.Directory.CreateDirectory(sPath);
-                        XmlSerializer serializer_1 = new XmlSerializer(typeof(RalbeRex.Library.PartLibraryData));
+                        XmlSerializer serializer = new XmlSerializer(typeof(RalbeRex.Library.PartLibraryData));
                         using (TextWriter writer = new StreamWriter(_part_library_data_file_path))
                         {
-                            serializer_1.Serialize(writer, this._part_library_data);
+                            serializer.Serialize(writer, this._part_library_data);
                         }
                     }
                     catch (Exception ex)
@@ -624,10 +624,10 @@ namespace RalbeRex.Application
             {
                 string sPath = Path.GetDirectoryName(_feature_file_path);
                 System.IO.Directory.CreateDirectory(sPath);
-                XmlSerializer serializer_1 = new XmlSerializer(typeof(RalbeRex.Application.FeaturesConfig));
+                XmlSerializer serializer = new XmlSerializer(typeof(RalbeRex.Application.FeaturesConfig));
                 using (TextWriter writer = new StreamWriter(_feature_file_path))
                 {
-                    serializer_1.Serialize(writer, this._feature_config);
+                    serializer.Serialize(writer, this._feature_config);
                 }
             }
             catch (Exception ec)
@@ -639,14 +639,14 @@ namespace RalbeRex.Application
         {
             try
             {
-                XmlSerializer serializer_1 = new XmlSerializer(typeof(RalbeRex.Library.PartLibraryData));
+                XmlSerializer serializer = new XmlSerializer(typeof(RalbeRex.Library.PartLibraryData));
                 // FileMode.Create truncates the old content, so a shorter document leaves no
                 // trailing XML behind.
                 using (FileStream writer = new FileStream(_part_library_data_file_path, FileMode.Create, System.IO.FileAccess.Write))
                 {
                     using (TextWriter tw = new StreamWriter(writer))
                     {
-                        serializer_1.Serialize(tw, this._part_library_data);
+                        serializer.Serialize(tw, this._part_library_data);
                     }
                 }
             }
@@ -740,20 +740,20 @@ namespace RalbeRex.Application
                         this._hw_config.hardware_config.Add(new MachineLane(1));
                         this._hw_config.hardware_config.Add(new MachineLane(2));
 
-                        int li = 0, ri = 0, l_x = 0, l_y = 0;
-                        if (FileReader.XYParmsReader_GetLimits(ref li, ref l_x, ref ri, ref l_y))
+                        int x_min = 0, y_min = 0, x_max = 0, y_max = 0;
+                        if (FileReader.XYParmsReader_GetLimits(ref x_min, ref x_max, ref y_min, ref y_max))
                         {
                             int lane_1_index = this._hw_config.hardware_config.FindIndex(x => x.lane_no == 1);
                             if (lane_1_index != -1)
                             {
-                                this._hw_config.hardware_config[lane_1_index].in_position.X = l_x;
-                                this._hw_config.hardware_config[lane_1_index].in_position.Y = l_y;
-                                this._hw_config.hardware_config[lane_1_index].left_stopper.X = l_x;
-                                // The left stopper's Y takes the value returned in ri, unlike the
-                                // other positions which use l_y.
-                                this._hw_config.hardware_config[lane_1_index].left_stopper.Y = ri;
-                                this._hw_config.hardware_config[lane_1_index].right_stopper.X = l_x;
-                                this._hw_config.hardware_config[lane_1_index].right_stopper.Y = l_y;
+                                this._hw_config.hardware_config[lane_1_index].in_position.X = x_max;
+                                this._hw_config.hardware_config[lane_1_index].in_position.Y = y_max;
+                                this._hw_config.hardware_config[lane_1_index].left_stopper.X = x_max;
+                                // The left stopper's Y takes the y minimum, unlike the
+                                // other positions which use the y maximum.
+                                this._hw_config.hardware_config[lane_1_index].left_stopper.Y = y_min;
+                                this._hw_config.hardware_config[lane_1_index].right_stopper.X = x_max;
+                                this._hw_config.hardware_config[lane_1_index].right_stopper.Y = y_max;
                             }
                         }
                         SaveHardwareConfig();
@@ -763,10 +763,10 @@ namespace RalbeRex.Application
                         {
                             if (fs.Length > 0)
                             {
-                                XmlSerializer serializer_1 = new XmlSerializer(typeof(RalbeRex.Machine.HardwareConfig));
+                                XmlSerializer serializer = new XmlSerializer(typeof(RalbeRex.Machine.HardwareConfig));
                                 using (XmlReader reader = new XmlTextReader(fs) { XmlResolver = null })
                                 {
-                                    this._hw_config = (RalbeRex.Machine.HardwareConfig)serializer_1.Deserialize(reader);
+                                    this._hw_config = (RalbeRex.Machine.HardwareConfig)serializer.Deserialize(reader);
                                 }
                             }
                         }
@@ -789,18 +789,18 @@ namespace RalbeRex.Application
                     this._hw_config.hardware_config.Add(new MachineLane(1));
                     this._hw_config.hardware_config.Add(new MachineLane(2));
 
-                    int li = 0, ri = 0, l_x = 0, l_y = 0;
-                    if(FileReader.XYParmsReader_GetLimits(ref li, ref l_x, ref ri, ref l_y))
+                    int x_min = 0, y_min = 0, x_max = 0, y_max = 0;
+                    if(FileReader.XYParmsReader_GetLimits(ref x_min, ref x_max, ref y_min, ref y_max))
                     {
                         int lane_1_index = this._hw_config.hardware_config.FindIndex(x => x.lane_no == 1);
                         if (lane_1_index != -1)
                         {
-                            this._hw_config.hardware_config[lane_1_index].in_position.X = l_x;
-                            this._hw_config.hardware_config[lane_1_index].in_position.Y = l_y;
-                            this._hw_config.hardware_config[lane_1_index].left_stopper.X = l_x;
-                            this._hw_config.hardware_config[lane_1_index].left_stopper.Y = ri;
-                            this._hw_config.hardware_config[lane_1_index].right_stopper.X = l_x;
-                            this._hw_config.hardware_config[lane_1_index].right_stopper.Y = l_y;
+                            this._hw_config.hardware_config[lane_1_index].in_position.X = x_max;
+                            this._hw_config.hardware_config[lane_1_index].in_position.Y = y_max;
+                            this._hw_config.hardware_config[lane_1_index].left_stopper.X = x_max;
+                            this._hw_config.hardware_config[lane_1_index].left_stopper.Y = y_min;
+                            this._hw_config.hardware_config[lane_1_index].right_stopper.X = x_max;
+                            this._hw_config.hardware_config[lane_1_index].right_stopper.Y = y_max;
                         }
                     }
                     SaveHardwareConfig();
@@ -852,19 +852,19 @@ namespace RalbeRex.Application
                         {
                             Directory.CreateDirectory(sPath);
                         }
-                        XmlSerializer serializer_1 = new XmlSerializer(typeof(T));
+                        XmlSerializer serializer = new XmlSerializer(typeof(T));
                         using (TextWriter writer = new StreamWriter(path))
                         {
-                            serializer_1.Serialize(writer, target);
+                            serializer.Serialize(writer, target);
                         }
                     }
                     {
-                        XmlSerializer serializer_1 = new XmlSerializer(typeof(T));
+                        XmlSerializer serializer = new XmlSerializer(typeof(T));
                         using (FileStream fs = new FileStream(path, FileMode.Open, System.IO.FileAccess.ReadWrite))
                         {
                             using (XmlReader reader = new XmlTextReader(fs) { XmlResolver = null })
                             {
-                                target = (T)serializer_1.Deserialize(reader);
+                                target = (T)serializer.Deserialize(reader);
                             }
                         }
                     }
@@ -877,10 +877,10 @@ namespace RalbeRex.Application
                     {
                         Directory.CreateDirectory(sPath);
                     }
-                    XmlSerializer serializer_1 = new XmlSerializer(typeof(T));
+                    XmlSerializer serializer = new XmlSerializer(typeof(T));
                     using (TextWriter writer = new StreamWriter(path))
                     {
-                        serializer_1.Serialize(writer, target);
+                        serializer.Serialize(writer, target);
                     }
                 }
                 return target;

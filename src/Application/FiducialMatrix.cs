@@ -353,7 +353,7 @@ namespace RalbeRex.Application
         /// </summary>
         public static Dictionary<int, FiducialMatrix> ReadFiducialsMatrix(string path)
         {
-            Dictionary<int, FiducialMatrix> fidduclaMatrixDic = new Dictionary<int, FiducialMatrix>();
+            Dictionary<int, FiducialMatrix> fiducialMatrixDic = new Dictionary<int, FiducialMatrix>();
 
             if (File.Exists(path))
             {
@@ -392,13 +392,13 @@ namespace RalbeRex.Application
                             FiducialMatrix temp;
                             // When board ids repeat, the later group in the file replaces the
                             // earlier one.
-                            if (fidduclaMatrixDic.TryGetValue(fidMatrix.BoardId, out temp))
+                            if (fiducialMatrixDic.TryGetValue(fidMatrix.BoardId, out temp))
                             {
-                                fidduclaMatrixDic[fidMatrix.BoardId] = fidMatrix;
+                                fiducialMatrixDic[fidMatrix.BoardId] = fidMatrix;
                             }
                             else
                             {
-                                fidduclaMatrixDic.Add(fidMatrix.BoardId, fidMatrix);
+                                fiducialMatrixDic.Add(fidMatrix.BoardId, fidMatrix);
                             }
 
                             // clear the read data
@@ -414,7 +414,7 @@ namespace RalbeRex.Application
                 }
             }
 
-            return fidduclaMatrixDic;
+            return fiducialMatrixDic;
         }
 
         /// <summary>

@@ -125,29 +125,29 @@ namespace RalbeRex.Imaging
             // scaling.
             if (fullBoardWidth > maxImageSize || (fullBoardHeight > maxImageSize && !FixedSize))
             {
-                double d1 = 0;
-                double d2 = 0;
+                double scaledWidth = 0;
+                double scaledHeight = 0;
                 // The longer side is clamped to maxImageSize and the other side keeps the aspect
                 // ratio. A 6000x3000 board with maxImageSize 2000 becomes 2000x1000 with factor
                 // 1/3.
                 if (fullBoardWidth >= fullBoardHeight)
                 {
-                    d2 = ((fullBoardHeight * maxImageSize) / (double)fullBoardWidth);
-                    d1 = maxImageSize;
+                    scaledHeight = ((fullBoardHeight * maxImageSize) / (double)fullBoardWidth);
+                    scaledWidth = maxImageSize;
                     resizeFactor = maxImageSize / (double)fullBoardWidth;
 
                 }
                 else if (fullBoardWidth < fullBoardHeight)
                 {
-                    d1 = (fullBoardWidth * maxImageSize) / (double)fullBoardHeight;
-                    d2 = maxImageSize;
+                    scaledWidth = (fullBoardWidth * maxImageSize) / (double)fullBoardHeight;
+                    scaledHeight = maxImageSize;
                     resizeFactor = maxImageSize / (double)fullBoardHeight;
                 }
 
                 // Adding 0.5 before the int cast rounds the non-negative sizes to the nearest
                 // pixel.
-                fullBoardWidth = (int)(d1 + 0.5);
-                fullBoardHeight = (int)(d2 + 0.5);
+                fullBoardWidth = (int)(scaledWidth + 0.5);
+                fullBoardHeight = (int)(scaledHeight + 0.5);
             }
 
             if (!FixedSize)
@@ -318,12 +318,12 @@ namespace RalbeRex.Imaging
             // scaled offset.
             if (_snapMode != SnapMode.SingleSnap && img.Vram3DHeightMap.Count > 0 && V510Machine.Instance.V510ComWrapper.is3DMode())
             {
-                ImageM16 tempDepthM30 = new ImageM16();
-                tempDepthM30.CreateImage(_usableFOVXPixel, _usableFOVYPixel);
+                ImageM16 tempHeightMap = new ImageM16();
+                tempHeightMap.CreateImage(_usableFOVXPixel, _usableFOVYPixel);
 
                 img.HeightMap.LoadFromRawBuffer(img.Vram3DHeightMap.ToArray(), _fovWidthPixel, _fovHeightPixel);
-                tempDepthM30.RotateCrop(img.HeightMap, _overlapRegionX, _overlapRegionY, _usableFOVXPixel, _usableFOVYPixel, ca);
-                _fullBoardViewImage.HeightMap.FillImage(fullBoardOfsX, fullBoardOfsY, tempDepthM30);
+                tempHeightMap.RotateCrop(img.HeightMap, _overlapRegionX, _overlapRegionY, _usableFOVXPixel, _usableFOVYPixel, ca);
+                _fullBoardViewImage.HeightMap.FillImage(fullBoardOfsX, fullBoardOfsY, tempHeightMap);
             }
 
             // The merge buffer takes its width from the R image and its height from the G image.

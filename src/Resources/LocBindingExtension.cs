@@ -25,12 +25,12 @@ namespace RalbeRex.Resources
             bool isFormat = values.Length == 3;
             // A key list is only honoured when a format is present; without one, values[1] is
             // treated as a single key via ToString.
-            bool nListID = (values[1] is List<string>) && isFormat;
+            bool isKeyList = (values[1] is List<string>) && isFormat;
 
             this.resx_values = new List<string>();
             this.resx_keys  = new List<string>();
 
-            if (nListID)
+            if (isKeyList)
             {
                 resx_keys = values[1] as List<string>;
                 // Only a sizing hint; the values list is filled one entry per key in key order, so

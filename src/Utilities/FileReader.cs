@@ -553,9 +553,9 @@ namespace RalbeRex.Utilities
 
                 // OpenOrCreate makes an empty file when neither copy exists. Reading it then finds
                 // no stage_limits line and returns false.
-                using (FileStream fs3 = new FileStream("c:\\drarotix\\data\\xy_parms.txt", FileMode.OpenOrCreate, FileAccess.ReadWrite))
+                using (FileStream fs = new FileStream("c:\\drarotix\\data\\xy_parms.txt", FileMode.OpenOrCreate, FileAccess.ReadWrite))
                 {
-                    using (StreamReader reader = new System.IO.StreamReader(fs3))
+                    using (StreamReader reader = new System.IO.StreamReader(fs))
                     {
                         string xy_content = string.Empty;
                         while ((xy_content = reader.ReadLine()) != null)

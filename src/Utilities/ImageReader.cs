@@ -108,19 +108,19 @@ namespace RalbeRex.Utilities
 
                                 unsafe
                                 {
-                                    fixed (byte* pSrc = buffer)
+                                    fixed (byte* pBuffer = buffer)
                                     {
-                                        IntPtr pImgDst = im_r.GetImagePtr();
-                                        IntPtr pImgDst2 = im_g.GetImagePtr();
-                                        IntPtr pImgDst3 = im_b.GetImagePtr();
+                                        IntPtr pRed = im_r.GetImagePtr();
+                                        IntPtr pGreen = im_g.GetImagePtr();
+                                        IntPtr pBlue = im_b.GetImagePtr();
 
-                                        IntPtr pImgSrc = new IntPtr(pSrc);
+                                        IntPtr pDest = new IntPtr(pBuffer);
 
                                         JPBusinessLayer.Imaging.Copy cls = new JPBusinessLayer.Imaging.Copy();
                                         // Planes are passed blue, green, red in that order to fill
                                         // a Bgr24 buffer; swapping them would swap colors in the
                                         // result.
-                                        cls.MergeBGRIntoOne(pImgDst3, pImgDst2, pImgDst, pitch_Img, new Rect(0,0,width_img ,height_img), pImgSrc, dest_pitch);
+                                        cls.MergeBGRIntoOne(pBlue, pGreen, pRed, pitch_Img, new Rect(0,0,width_img ,height_img), pDest, dest_pitch);
                                     }
                                 }
 
@@ -181,9 +181,9 @@ namespace RalbeRex.Utilities
 
                     int idx;
 
-                    int ss = 0;
+                    int first_row = 0;
                     // Each plane is comp_height rows tall and as wide as the whole file image.
-                    int ee = comp_height;
+                    int end_row = comp_height;
 
                     byte[] image_red = new byte[comp_height * width];
                     byte[] image_green = new byte[comp_height * width];
@@ -191,7 +191,7 @@ namespace RalbeRex.Utilities
 
                     for (int w = 0; w < width; w++)
                     {
-                        for (int h = ss; h < ee ; h++)
+                        for (int h = first_row; h < end_row ; h++)
                         {
                             idx = w + (h * width);
                             

@@ -807,29 +807,29 @@ namespace RalbeRex.VLibrary.Managers
 
             try
             {
-                GenericFilterModel model1 = new GenericFilterModel(
+                GenericFilterModel filter_model = new GenericFilterModel(
                 PartLibrarySQLQuery.CLOUD_FILE_TABLE_NAME, DBColumnType.column_string,
                 FilterMode.EQUALS, "file_uuid", file_uuid, "");
 
                 GenericRequestModel request_model = new GenericRequestModel(
-                    GenericRequestModel.LIB_TYPE_PROGRAM, GenericRequestModel.LIB_LEVEL_SERVER, model1, true);
+                    GenericRequestModel.LIB_TYPE_PROGRAM, GenericRequestModel.LIB_LEVEL_SERVER, filter_model, true);
 
-                REQSTATUSCONTENT<FeatureTransactionModel> req_status1 = WebRequestManager.Instance.EXECUTE_REQUEST<FeatureTransactionModel>(
+                REQSTATUSCONTENT<FeatureTransactionModel> req_status = WebRequestManager.Instance.EXECUTE_REQUEST<FeatureTransactionModel>(
                                     VLibraryManager.Instance.Connections_Config.ServerConnection.GetHttpBaseUrl(), "/general/all/get_data/",
                                     request_model, WebRequestManager.Default_Timeout, true).Result;
 
                 // True only when at least one record exists. A successful empty result returns
                 // false without writing a log entry.
-                if (req_status1.status == RequestStatusCode.Success && req_status1.data.Count > 0)
+                if (req_status.status == RequestStatusCode.Success && req_status.data.Count > 0)
                 {
-                    file_info = req_status1.data.First(); 
+                    file_info = req_status.data.First(); 
                     return true;
                 }
                 else
                 {
-                    if (req_status1.status != RequestStatusCode.Success)
+                    if (req_status.status != RequestStatusCode.Success)
                     {
-                        GeneralLog.WriteVLibraryExceptionLog(req_status1.message);
+                        GeneralLog.WriteVLibraryExceptionLog(req_status.message);
                     }
                     
                     return false; //failed

@@ -584,11 +584,10 @@ namespace RalbeRex.GeometryManager
         public bool UpdateResizeGeometryDrawing(double move_ratio)
         {
             GeometryCollection gc = _geometry_group.Children;
-            GeometryCollection temp_gc = gc;
 
             Action<EnumGeometry.NodeDirection> updateRectanleNodes = (EnumGeometry.NodeDirection node) =>
             {
-                RectangleGeometry temp_rect = temp_gc[(int)node] as RectangleGeometry;
+                RectangleGeometry temp_rect = gc[(int)node] as RectangleGeometry;
                 double temp_center_x = (temp_rect.Rect.Left + temp_rect.Rect.Right) / 2;
                 double temp_center_y = (temp_rect.Rect.Top + temp_rect.Rect.Bottom) / 2;
 
@@ -615,7 +614,7 @@ namespace RalbeRex.GeometryManager
                 updateRectanleNodes(EnumGeometry.NodeDirection.RIGHT_MIDDLE_Y);
                 return true;
             }
-            else if (temp_gc.Count >= 4)
+            else if (gc.Count >= 4)
             {
                 updateRectanleNodes(EnumGeometry.NodeDirection.TOP_MIDDLE_X);
                 updateRectanleNodes(EnumGeometry.NodeDirection.BOTTOM_MIDDLE_X);
@@ -634,8 +633,6 @@ namespace RalbeRex.GeometryManager
         public bool GenerateResizeGeometryDrawing(Geometry geometry, double move_ratio)
         {
             GeometryCollection gc = _geometry_group.Children;
-            GeometryCollection temp_gc = gc;
-            var p_geometry = geometry;
 
             Action<EnumGeometry.NodeDirection, Point> generateRectanleNodes = (EnumGeometry.NodeDirection node, Point point) =>
             {
@@ -645,20 +642,18 @@ namespace RalbeRex.GeometryManager
                     temp_resize_size = MAX_FINDRANGE_PIXEL;
                 }
 
-                var temp_rect = temp_gc[(int)node] as RectangleGeometry;
+                var temp_rect = gc[(int)node] as RectangleGeometry;
 
                 // The handles share the target's transform instance, so they rotate with the shape
                 // around the same pivot. Any other transform type is not copied.
-                if (p_geometry.Transform is RotateTransform)
+                if (geometry.Transform is RotateTransform)
                 {
-                    RotateTransform tf = (RotateTransform)(p_geometry.Transform);
-                    temp_rect.Transform = tf;
+                    temp_rect.Transform = geometry.Transform;
                 }
 
-                else if (p_geometry.Transform is TransformGroup)
+                else if (geometry.Transform is TransformGroup)
                 {
-                    TransformGroup tg = (TransformGroup)(p_geometry.Transform);
-                    temp_rect.Transform = tg;
+                    temp_rect.Transform = geometry.Transform;
                 }
 
                 temp_rect.Rect = new Rect(point.X - temp_resize_size, point.Y - temp_resize_size, temp_resize_size * 2.0, temp_resize_size * 2.0);
@@ -705,7 +700,7 @@ namespace RalbeRex.GeometryManager
                 }
             }
 
-            if (temp_gc.Count >= 8)
+            if (gc.Count >= 8)
             {
                 generateRectanleNodes(EnumGeometry.NodeDirection.TOP_LEFT, rect.TopLeft);
                 generateRectanleNodes(EnumGeometry.NodeDirection.TOP_RIGHT, rect.TopRight);
@@ -717,7 +712,7 @@ namespace RalbeRex.GeometryManager
                 generateRectanleNodes(EnumGeometry.NodeDirection.RIGHT_MIDDLE_Y, new Point((rect.TopRight.X), (rect.TopRight.Y + rect.BottomRight.Y) / 2));
                 return true;
             }
-            else if (temp_gc.Count >= 4)
+            else if (gc.Count >= 4)
             {
                 generateRectanleNodes(EnumGeometry.NodeDirection.TOP_MIDDLE_X, new Point((rect.TopLeft.X + rect.TopRight.X) / 2, rect.TopRight.Y));
                 generateRectanleNodes(EnumGeometry.NodeDirection.BOTTOM_MIDDLE_X, new Point((rect.BottomLeft.X + rect.BottomRight.X) / 2, rect.BottomRight.Y));

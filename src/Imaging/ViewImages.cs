@@ -435,12 +435,12 @@ namespace RalbeRex.Imaging
             double width, height;
             if (bitmap.Width >= bitmap.Height)
             {
-                height = (double)(bitmap.Height) * imageLargestSide / (double)bitmap.Width;
+                height = bitmap.Height * imageLargestSide / bitmap.Width;
                 width = imageLargestSide;
             }
             else
             {
-                width = (double)(bitmap.Width) * imageLargestSide / (double)bitmap.Height;
+                width = bitmap.Width * imageLargestSide / bitmap.Height;
                 height = imageLargestSide;
             }
             Rect size = new Rect(0, 0, width, height);
@@ -452,12 +452,12 @@ namespace RalbeRex.Imaging
             double width, height;
             if (bitmap.Width >= bitmap.Height)
             {
-                height = (double)(bitmap.Height) * imageLargestSide / (double)bitmap.Width;
+                height = bitmap.Height * imageLargestSide / bitmap.Width;
                 width = imageLargestSide;
             }
             else
             {
-                width = (double)(bitmap.Width) * imageLargestSide / (double)bitmap.Height;
+                width = bitmap.Width * imageLargestSide / bitmap.Height;
                 height = imageLargestSide;
             }
             // The scale factors are target size over pixel size, while the targets are computed

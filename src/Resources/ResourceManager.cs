@@ -182,7 +182,7 @@ namespace RalbeRex.Resources
                                  resource_manager.GetResourceSet(TranslationSource.Instance.CurrentCulture, true, true).OfType<DictionaryEntry>().FirstOrDefault(x => x.Value.ToString() == value) :
                                  resource_manager.GetResourceSet(TranslationSource.Instance.CurrentCulture, true, true).OfType<DictionaryEntry>().FirstOrDefault(x => x.Value.ToString().ToLower() == value.ToLower());
          // FirstOrDefault yields a default entry with a null key when nothing matches.
-         if (entry.Equals((DictionaryEntry)default(DictionaryEntry))) return String.Empty;
+         if (entry.Equals(default(DictionaryEntry))) return String.Empty;
          return entry.Key.ToString();
       }
 

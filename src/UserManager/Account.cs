@@ -101,7 +101,7 @@ namespace RalbeRex.UserManager
                         }
                         else
                         {
-                            UserVM = new UserViewModel(username, password, (UserRole)Convert.ToInt32(accessLevel));
+                            UserVM = new UserViewModel(username, password, (UserRole)accessLevel);
                         }
 
                         if (!_users.ContainsKey(username))
@@ -134,8 +134,7 @@ namespace RalbeRex.UserManager
             {
                 foreach (String subKeyName in usersKey.GetSubKeyNames())
                 {
-                    String user = subKeyName;
-                    user_list.Add(user);
+                    user_list.Add(subKeyName);
                 }
             }
 

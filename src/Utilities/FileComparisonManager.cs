@@ -325,7 +325,7 @@ namespace RalbeRex.Utilities
                 {
                     // A link without "assignment_type" is treated as 0 before the cast to
                     // eUserType.
-                    var key = new KeyValuePair<string, eUserType>(GenericParameterConverter.GetStringValue(ocv_link, "designator"), (eUserType)((int)ocv_link.GetValueByKey("assignment_type", 0)));
+                    var key = new KeyValuePair<string, eUserType>(GenericParameterConverter.GetStringValue(ocv_link, "designator"), (eUserType)ocv_link.GetValueByKey("assignment_type", 0));
                     if (ocv_and_users.ContainsKey(key))
                     {
                         ocv_and_users[key].Add(device_name);
@@ -527,7 +527,7 @@ namespace RalbeRex.Utilities
 
         /// <summary>
         /// A missing "user" node gives an empty list. Missing id, plx or mpn become empty strings,
-        /// and a missing type falls back to 3.
+        /// and a missing type falls back to Unknown.
         /// </summary>
         private static List<User> GetUsers(JToken device)
         {
@@ -540,7 +540,7 @@ namespace RalbeRex.Utilities
                 foreach (var child in children)
                 {
                     string id = child.SelectToken("id") != null ? child.SelectToken("id").ToString() : string.Empty;
-                    eUserType type = (eUserType)(child.SelectToken("type") != null ? child.SelectToken("type").ToObject<int>() : 3);
+                    eUserType type = (eUserType)(child.SelectToken("type") != null ? child.SelectToken("type").ToObject<int>() : (int)eUserType.Unknown);
                     string plx = child.SelectToken("plx") != null ? child.SelectToken("plx").ToString() : string.Empty;
                     string mpn = child.SelectToken("mpn") != null ? child.SelectToken("mpn").ToString() : string.Empty;
 
@@ -1251,7 +1251,7 @@ namespace RalbeRex.Utilities
                         else
                         {
                             categori_finder = categories == null ? string.Empty : categories + " >> ";
-                            _CompareResult(categori_finder + array_node_name + " " + i + " >> ", (JObject)base_array[i], ((JContainer)compare_array).Count > i ? (JObject)compare_array[i] : null, parameters);
+                            _CompareResult(categori_finder + array_node_name + " " + i + " >> ", (JObject)base_array[i], compare_array.Count > i ? (JObject)compare_array[i] : null, parameters);
                         }
                     }
 

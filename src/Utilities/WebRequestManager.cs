@@ -70,7 +70,7 @@ namespace RalbeRex.Utilities
         /// </summary>
         public static TimeSpan CustomizeTimeSpan(Int32 count)
         {
-            TimeSpan time = TimeSpan.FromSeconds(120);
+            TimeSpan time = Default_Timeout_Long;
             if (count > 0)
             {
                 time = TimeSpan.FromSeconds(5 * count);

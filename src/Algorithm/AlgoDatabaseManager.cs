@@ -1714,8 +1714,7 @@ namespace RalbeRex.Algorithm
             }
 
             string tempPath = ocvPath + "\\tmp";
-            bool special = Directory.Exists(tempPath);
-            if (!special)
+            if (!Directory.Exists(tempPath))
             {
                 Directory.CreateDirectory(tempPath);
             }

@@ -740,20 +740,20 @@ namespace RalbeRex.Algorithm
             string curDir = AppDomain.CurrentDomain.BaseDirectory;
             // BaseDirectory ends with a separator, so GetDirectoryName gives the application
             // folder itself, and the editor executable is looked for there.
-            string eoCRMdir = Path.GetDirectoryName(curDir);
+            string appDir = Path.GetDirectoryName(curDir);
             // The argument order is: model path with name, camera 1 port, camera 2 port,
             // orientation, DNN flag. The path is not quoted, so a space in it splits the argument.
             argument = model_path + model_name + " " + camera1_port + " " + camera2_port + " " + orientation + " " + isDNNEnable;
 
             try
             {
-                Process mmProcess = new Process();
-                mmProcess.StartInfo.FileName = eoCRMdir + @"\" + eOCVExe;
-                mmProcess.StartInfo.Arguments = argument;
-                mmProcess.EnableRaisingEvents = true;
-                mmProcess.Start();
+                Process eocvProcess = new Process();
+                eocvProcess.StartInfo.FileName = appDir + @"\" + eOCVExe;
+                eocvProcess.StartInfo.Arguments = argument;
+                eocvProcess.EnableRaisingEvents = true;
+                eocvProcess.Start();
                 // This blocks the calling thread until the editor closes.
-                mmProcess.WaitForExit();
+                eocvProcess.WaitForExit();
                 return true;
             }
             catch { return false; }

@@ -195,7 +195,7 @@ namespace RalbeRex.Algorithm
             }
 
             //透過Eplx連結
-            Dictionary<string, ComponentsAlgoPair> unlinked7 = new Dictionary<string, ComponentsAlgoPair>();
+            Dictionary<string, ComponentsAlgoPair> unlinkedAfterEplx = new Dictionary<string, ComponentsAlgoPair>();
 
             // This step is gated on algoDatabase, not on _algoLibraryEplx, so a null algoDatabase
             // skips matching by extended property and leaves _linkedByEplx empty.
@@ -238,19 +238,19 @@ namespace RalbeRex.Algorithm
                                     // A part number is added here once for each header that
                                     // matches eplxOption without a library entry. Two such headers
                                     // on one component would add the same key twice and throw.
-                                    unlinked7.Add(kvPair.Key, kvPair.Value);
+                                    unlinkedAfterEplx.Add(kvPair.Key, kvPair.Value);
                                 }
                             }
                         }
                     }
                     else
                     {
-                        unlinked7.Add(kvPair.Key, kvPair.Value);
+                        unlinkedAfterEplx.Add(kvPair.Key, kvPair.Value);
                     }
 
                 }
 
-                _unlinkedPartNum = unlinked7;
+                _unlinkedPartNum = unlinkedAfterEplx;
             }
 
         }
@@ -501,21 +501,21 @@ namespace RalbeRex.Algorithm
                     // property. Others in the group are skipped with no warning.
                     if (comp.DeviceType == "n0000")
                     {
-                        string newPN1 = comp.PartNumber;
+                        string newPN = comp.PartNumber;
                         // If algoNamingOption is neither of the two options, the name stays empty,
                         // and every such component shares the one empty device name.
-                        string newDeviceType1 = string.Empty;
+                        string newDeviceType = string.Empty;
 
                         if (algoNamingOption.Equals("Part Number"))
                         {
                             // Built from the first letter of the reference designator plus the
                             // part number, in lower case. For example, designator "U12" and part
                             // number "ABC-1" give "uabc-1". An empty designator throws.
-                            newDeviceType1 = (comp.ReferenceDesignator.Substring(0, 1) + newPN1).ToLower();
+                            newDeviceType = (comp.ReferenceDesignator.Substring(0, 1) + newPN).ToLower();
                         }
                         if (algoNamingOption.Equals("Original Name"))
                         {
-                            newDeviceType1 = kvPair.Value.Algo.OriAlgoName;
+                            newDeviceType = kvPair.Value.Algo.OriAlgoName;
                         }
 
                         // The clone is renamed, so each component gets its own copy and the
@@ -523,9 +523,9 @@ namespace RalbeRex.Algorithm
                         Algorithm algoTemp = kvPair.Value.Algo.Clone();
 
                         //Rename part number
-                        algoTemp.RenamePartNumber(newPN1, true);
+                        algoTemp.RenamePartNumber(newPN, true);
 
-                        algoTemp.RenameDeviceName(newDeviceType1);
+                        algoTemp.RenameDeviceName(newDeviceType);
 
                         List<string> ocvLogChange = new List<string>();
                         // Renaming the character-recognition algorithms uses the map table built
@@ -534,10 +534,10 @@ namespace RalbeRex.Algorithm
                         algoTemp.RenameOCVwithFormat(algoDatabase.AlgoMapTable, ref ocvLogChange, "ocv-", "-", false);
 
                         //標記演算法為已連結
-                        if (!existAlgoNameSet.Contains(newDeviceType1))
+                        if (!existAlgoNameSet.Contains(newDeviceType))
                         {
                             //標記演算法為已連結
-                            existAlgoNameSet.Add(newDeviceType1);
+                            existAlgoNameSet.Add(newDeviceType);
 
                             //加入演算法檔
                             algoDatabase.AddAlgorithm(algoTemp);
@@ -570,7 +570,7 @@ namespace RalbeRex.Algorithm
                                 }
                                 // Keyed by the new name, because the clone was renamed before this
                                 // point.
-                                algoDatabase.AlgoMapTable.AlternateAlgoMap.Add(newDeviceType1, altList);
+                                algoDatabase.AlgoMapTable.AlternateAlgoMap.Add(newDeviceType, altList);
                             }
 
 
@@ -605,14 +605,14 @@ namespace RalbeRex.Algorithm
                         }
                         else //已被人工改好，但PN還沒被改過的
                         {
-                            if (algoDatabase.AlgoMapTable.AlgoDeviceMap.ContainsKey(newDeviceType1))
+                            if (algoDatabase.AlgoMapTable.AlgoDeviceMap.ContainsKey(newDeviceType))
                             {
 
-                                var currentPnList = algoDatabase.AlgoMapTable.AlgoDeviceMap[newDeviceType1].UserPartNum;
+                                var currentPnList = algoDatabase.AlgoMapTable.AlgoDeviceMap[newDeviceType].UserPartNum;
                                 bool wasAdded = false;
                                 foreach (string w in currentPnList)
                                 {
-                                    if (w.ToLower().Equals(newPN1.ToLower()))
+                                    if (w.ToLower().Equals(newPN.ToLower()))
                                     {
                                         wasAdded = true;
                                     }
@@ -624,12 +624,12 @@ namespace RalbeRex.Algorithm
                                     // The shown code suggests this adds the part number rather
                                     // than replacing the list, but its exact effect is defined in
                                     // Algorithm.
-                                    algoDatabase.AlgoMapTable.AlgoDeviceMap[newDeviceType1].RenamePartNumber(newPN1, false);
+                                    algoDatabase.AlgoMapTable.AlgoDeviceMap[newDeviceType].RenamePartNumber(newPN, false);
                                 }
                             }
                             else
                             {
-                                warningList.Add("Linked-Eplx(GoldenLibrary): " + kvPair.Key + ", DeviceType: " + newDeviceType1);
+                                warningList.Add("Linked-Eplx(GoldenLibrary): " + kvPair.Key + ", DeviceType: " + newDeviceType);
                             }
                         }
                     }

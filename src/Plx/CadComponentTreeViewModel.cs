@@ -94,20 +94,20 @@ namespace RalbeRex.Plx
         {
             if (categories is CadComponentCategoriesViewModel)
             {
-                var cated =  (CadComponentCategoriesViewModel)categories;
-                if (cated.NameContainsText(searchText))
+                var categoryItem =  (CadComponentCategoriesViewModel)categories;
+                if (categoryItem.NameContainsText(searchText))
                     yield return categories;
             }
             else if (categories is CadComponentRefDesViewModel)
             {
-                var and =  (CadComponentRefDesViewModel)categories;
-                if (and.NameContainsText(searchText))
+                var refDesItem =  (CadComponentRefDesViewModel)categories;
+                if (refDesItem.NameContainsText(searchText))
                     yield return categories;
             }
             else if (categories is CadComponentSubCategoriesViewModel)
             {
-                var and =  (CadComponentSubCategoriesViewModel)categories;
-                if (and.NameContainsText(searchText))
+                var subCategoryItem =  (CadComponentSubCategoriesViewModel)categories;
+                if (subCategoryItem.NameContainsText(searchText))
                     yield return categories;
             }
 

@@ -795,7 +795,7 @@ namespace RalbeRex.Plx
             try
             {
                 DirectoryInfo cpiDir = new DirectoryInfo(cpiFolder);
-                string test = null;
+                string latestRepFileNum = null;
                 FileInfo[] componentResults = cpiDir.GetFiles();
 
                 if (componentResults.Count() > 0)
@@ -837,7 +837,7 @@ namespace RalbeRex.Plx
                     string filename2 = first.FullName;
                     filename2 = Path.GetFileNameWithoutExtension(filename2);
                     //Get the first part of the name which contains refdes
-                    test = filename2.Substring(3).TrimStart(new Char[] { '0' });
+                    latestRepFileNum = filename2.Substring(3).TrimStart(new Char[] { '0' });
                 }
                 //first we need to query algo/image folder to get refdes(ori ssm) full path info!
 
@@ -855,7 +855,7 @@ namespace RalbeRex.Plx
                         string refDes = string.Empty;
                         if (GetRefdesFromImagePath(f, out repFileNum, out refDes))
                         {
-                            if (test.Equals(repFileNum.TrimStart(new char[] { '0' })))
+                            if (latestRepFileNum.Equals(repFileNum.TrimStart(new char[] { '0' })))
                             {
                                 // When several images share a refdes, the first one found is kept.
                                 if (!_refDesImgPath.ContainsKey(refDes))

@@ -311,8 +311,8 @@ namespace RalbeRex.Algorithm.JsonLibrary
             isUsedDevice = jsonDeviceModel.GetModelListByKey("user").Count > 0; // when there is a user in the algo database, then this device is being used
 
             paramsVal[7] = jsonDeviceModel.GetValueByKey("leads[0].lead_pitch", 0).ToString();
-            var is3DPactKon = jsonDeviceModel.GetValueByKey("info_3d[0].enable3DPresence", 0) == 1;
-            paramsVal[1] = is3DPactKon ? jsonDeviceModel.GetValueByKey("info_3d[0].presence3DThreshold", 0).ToString() : NO_RESULT;
+            var is3DPresenceEnabled = jsonDeviceModel.GetValueByKey("info_3d[0].enable3DPresence", 0) == 1;
+            paramsVal[1] = is3DPresenceEnabled ? jsonDeviceModel.GetValueByKey("info_3d[0].presence3DThreshold", 0).ToString() : NO_RESULT;
             paramsVal[11] = (jsonDeviceModel.GetValueByKey("info_3d[0].enableCoplan", 0)) >= 1 
                 ? jsonDeviceModel.GetValueByKey("info_3d[0].coplanThresholdVertical", 0).ToString() : NO_RESULT;
 
@@ -578,7 +578,7 @@ namespace RalbeRex.Algorithm.JsonLibrary
             var algoType = AlgorithmType.UNKNOWN;
 
             var users = new List<User>();
-            var deviceModDateweisInfo = new UserModificationInfo();
+            var modificationInfo = new UserModificationInfo();
 
             if (jsonDeviceModel != null)
             {
@@ -605,7 +605,7 @@ namespace RalbeRex.Algorithm.JsonLibrary
                     }
                     // Creator and modifier data are read only for non-OCV devices. OCV devices
                     // keep an empty UserModificationInfo.
-                    deviceModDateweisInfo.creator_name = GenericParameterConverter.GetStringValue(jsonDeviceModel, "created.user", "");
+                    modificationInfo.creator_name = GenericParameterConverter.GetStringValue(jsonDeviceModel, "created.user", "");
                     // The date and time are joined with a space. When both are missing the result
                     // is " ", which IsNullOrWhiteSpace rejects, so the field stays unset.
                     // DateTime.Parse uses the current culture and throws on text it cannot read.
@@ -613,20 +613,20 @@ namespace RalbeRex.Algorithm.JsonLibrary
                             GenericParameterConverter.GetStringValue(jsonDeviceModel, "created.time", "");
                     if (!string.IsNullOrWhiteSpace(createdDateTime))
                     {
-                        deviceModDateweisInfo.created_datetime = DateTime.Parse(createdDateTime);
+                        modificationInfo.created_datetime = DateTime.Parse(createdDateTime);
                     }
-                    deviceModDateweisInfo.modifier_name = GenericParameterConverter.GetStringValue(jsonDeviceModel, "modified.user", "");
+                    modificationInfo.modifier_name = GenericParameterConverter.GetStringValue(jsonDeviceModel, "modified.user", "");
                     string modifiedDateTime = GenericParameterConverter.GetStringValue(jsonDeviceModel, "modified.date", "") + " " +
                             GenericParameterConverter.GetStringValue(jsonDeviceModel, "modified.time", "");
                     if (!string.IsNullOrWhiteSpace(modifiedDateTime))
                     {
-                        deviceModDateweisInfo.modified_datetime = DateTime.Parse(modifiedDateTime);
+                        modificationInfo.modified_datetime = DateTime.Parse(modifiedDateTime);
                     }
                 }
 
                 // The whole device JSON is kept, so it can be written back by SerializeToDatabase
                 // without loss.
-                return new PartLibraryDeviceInfo(deviceType, users, algoType, deviceModDateweisInfo, jsonDeviceModel.ToJSON(false));
+                return new PartLibraryDeviceInfo(deviceType, users, algoType, modificationInfo, jsonDeviceModel.ToJSON(false));
             }
 
             return null;

@@ -2174,10 +2174,10 @@ namespace RalbeRex.Algorithm
                     " to " + algoName[0];
                 return false;
             }
-            if (algoName.Length > 63)
+            if (algoName.Length > AlgorithmGlobal.MAX_DEVICENAME_LENGTH)
             {
                 errorMsg = "Device Type name cannot more than " +
-                    63 + "characters. Current character length is " +
+                    AlgorithmGlobal.MAX_DEVICENAME_LENGTH + "characters. Current character length is " +
                     algoName.Length + " characters.";
                 return false;
             }

@@ -1,3 +1,4 @@
+using RalbeRex.Algorithm.Data;
 using RalbeRex.Algorithm.Enum;
 using RalbeRex.Algorithm.JsonLibrary;
 using RalbeRex.Application;
@@ -275,10 +276,10 @@ namespace RalbeRex.Algorithm
             }
 
             // max size used
-            if (algoName.Length > 63)
+            if (algoName.Length > AlgorithmGlobal.MAX_DEVICENAME_LENGTH)
             {
                 errorMsg = "dev_name_exceeds_char_alert";
-                msgParams = new object[] { 63, algoName.Length };
+                msgParams = new object[] { AlgorithmGlobal.MAX_DEVICENAME_LENGTH, algoName.Length };
                 return false;
             }
 
@@ -327,9 +328,7 @@ namespace RalbeRex.Algorithm
             {
                 // The name is lowercased before the lookup, and GenerateDefaultAlgoName also
                 // produces lowercase names.
-                bool isExistOCVName = V510Machine.Instance.GetV510ComWrapper().Algorithm().IsUOCVModelNameExists(ocvName.ToLower());
-
-                return isExistOCVName;
+                return V510Machine.Instance.GetV510ComWrapper().Algorithm().IsUOCVModelNameExists(ocvName.ToLower());
             }
             catch (Exception)
             {
@@ -381,7 +380,7 @@ namespace RalbeRex.Algorithm
             // The name is cut to 61 characters, which leaves room under the 63-character limit
             // used by IsValidAlgorithmName.
             algoName = algoType + defaultText;
-            if (algoName.Length >= 63)
+            if (algoName.Length >= AlgorithmGlobal.MAX_DEVICENAME_LENGTH)
             {
                 // Max length is "FIXED_MAXSIZE(64)-1"
                 algoName = algoName.Substring(0, 61);
@@ -410,7 +409,7 @@ namespace RalbeRex.Algorithm
             {
                 // The base is shortened so that the base, the dash and the number stay within the
                 // length limit. The amount cut depends on how many digits the suffix has.
-                if (newAlgoName.Length + num.ToString().Length + 1 >= 63)
+                if (newAlgoName.Length + num.ToString().Length + 1 >= AlgorithmGlobal.MAX_DEVICENAME_LENGTH)
                 {
                     int length = 61 - num.ToString().Length;
                     newAlgoName = newAlgoName.Substring(0, length);
@@ -444,7 +443,7 @@ namespace RalbeRex.Algorithm
             // Found an available key?
             if (available != 0)
             {
-                if (algoName.Length >= 63)  // cover legacy names
+                if (algoName.Length >= AlgorithmGlobal.MAX_DEVICENAME_LENGTH)  // cover legacy names
                 {
                     algoName = algoName.Substring(0, 62);
                 }

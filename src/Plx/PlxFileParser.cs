@@ -5,6 +5,7 @@ using System.IO;
 using System.Windows;
 using System.Threading.Tasks;
 using EvtaRix.DataLayer;
+using RalbeRex.Algorithm.Data;
 using RalbeRex.Application;
 using RalbeRex.Utilities;
 using RalbeRex.E_Pin;
@@ -492,9 +493,7 @@ namespace RalbeRex.Plx
         {
             string partNumber = component.PartNumber;
 
-            bool pResult = _partNumComponentMap.ContainsKey(partNumber);
-
-            if (pResult)
+            if (_partNumComponentMap.ContainsKey(partNumber))
             {
                 List<PlxComponentViewModel> comp_list = _partNumComponentMap[partNumber];
                 foreach (var comp in comp_list)
@@ -2340,9 +2339,9 @@ namespace RalbeRex.Plx
 
         private void _ValidateComponentLength(ref Component _c)
         {
-            if (_c.DeviceType.Length > 63)
+            if (_c.DeviceType.Length > AlgorithmGlobal.MAX_DEVICENAME_LENGTH)
             {
-                _c.DeviceType = _c.DeviceType.Substring(0, 63);
+                _c.DeviceType = _c.DeviceType.Substring(0, AlgorithmGlobal.MAX_DEVICENAME_LENGTH);
             }
 
             if (_c.PartNumber.Length > 127)

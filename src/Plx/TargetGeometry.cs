@@ -230,8 +230,8 @@ namespace RalbeRex.Plx
                 }
                 else
                 {
-                    iteratedWidth = (int)GeometryDiameter / 4;
-                    iteratedHeight = (int)GeometryDiameter / 4;
+                    iteratedWidth = GeometryDiameter / 4;
+                    iteratedHeight = GeometryDiameter / 4;
                 }
                 // smaller value will dominate the target size//this is for targeting
                 int iterated = Math.Min(iteratedWidth, iteratedHeight);
@@ -291,13 +291,13 @@ namespace RalbeRex.Plx
                 {
                     // The arms here are based on the converted image size, not on GeometryWidth or
                     // GeometryHeight.
-                    iteratedWidth = (int)width / 4;
-                    iteratedHeight = (int)height / 4;
+                    iteratedWidth = width / 4;
+                    iteratedHeight = height / 4;
                 }
                 else
                 {
-                    iteratedWidth = (int)GeometryDiameter / 4;
-                    iteratedHeight = (int)GeometryDiameter / 4;
+                    iteratedWidth = GeometryDiameter / 4;
+                    iteratedHeight = GeometryDiameter / 4;
                 }
                 var iterated = Math.Min(iteratedWidth, iteratedHeight);
 

@@ -80,7 +80,7 @@ namespace RalbeRex.Program
             }
 
             // Average throws on an empty distances list.
-            this.averageCompABDistance = (Double)distances.Average();
+            this.averageCompABDistance = distances.Average();
         }
 
         /// <summary>

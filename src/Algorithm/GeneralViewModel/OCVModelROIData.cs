@@ -328,10 +328,10 @@ namespace RalbeRex.Algorithm.GeneralViewModel
 
                 // Each corner goes through Bounds with 0 and size - 1, the last pixel index,
                 // before width and height are taken as differences.
-                x1 = ImageReader.Bounds((int)x1, 0, (int)(_img_width) - 1);
-                y1 = ImageReader.Bounds((int)y1, 0, (int)(_img_height) - 1);
-                x2 = ImageReader.Bounds((int)x2, 0, (int)(_img_width) - 1);
-                y2 = ImageReader.Bounds((int)y2, 0, (int)(_img_height) - 1);
+                x1 = ImageReader.Bounds((int)x1, 0, _img_width - 1);
+                y1 = ImageReader.Bounds((int)y1, 0, _img_height - 1);
+                x2 = ImageReader.Bounds((int)x2, 0, _img_width - 1);
+                y2 = ImageReader.Bounds((int)y2, 0, _img_height - 1);
 
                 return new Rect(x1, y1, x2-x1, y2-y1);
             }

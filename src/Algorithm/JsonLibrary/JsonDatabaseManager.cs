@@ -1,6 +1,7 @@
 namespace RalbeRex.Algorithm.JsonLibrary {
     using JlibSystem;
     using RalbeRex.AOI_CEventSet;
+    using RalbeRex.Algorithm.Data;
     using RalbeRex.Application;
     using RalbeRex.Application.Enum;
     using RalbeRex.Plx;
@@ -209,10 +210,10 @@ namespace RalbeRex.Algorithm.JsonLibrary {
             }
             // The checks run in a fixed order and the first failure decides the message key. A
             // long name with bad characters reports the character error, not the length.
-            if (algoName.Length > 63) {
+            if (algoName.Length > AlgorithmGlobal.MAX_DEVICENAME_LENGTH) {
                 errorMsg = "dev_name_exceeds_char_alert";//"Name must not exceed 63 characters.";
                 // Passes the limit and the actual length, so a 70-character name gives {63, 70}.
-                msgParams = new object[] { 63, algoName.Length };
+                msgParams = new object[] { AlgorithmGlobal.MAX_DEVICENAME_LENGTH, algoName.Length };
                 return false;
             }
             if (algoName[algoName.Length - 1] == '-' || algoName[algoName.Length - 1] == '_') {

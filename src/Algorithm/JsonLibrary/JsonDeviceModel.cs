@@ -232,7 +232,7 @@ namespace RalbeRex.Algorithm.JsonLibrary
         public JsonDeviceModel Clone()
         {
             JsonDeviceModel newmodel = new JsonDeviceModel(this.lib_type);
-            newmodel._json_parameter = (JObject) ((JObject)_json_parameter).DeepClone();
+            newmodel._json_parameter = (JObject)_json_parameter.DeepClone();
             return newmodel;
         }
 

@@ -1,4 +1,5 @@
 using System;
+using System.Threading.Tasks;
 using RalbeRex.JPEvent;
 using Xunit;
 
@@ -27,14 +28,14 @@ namespace RalbeRex.Tests.JPEvent
         }
 
         [Fact]
-        public void HandlerThatThrowsLeavesTheManagerFreeForOtherThreads()
+        public async Task HandlerThatThrowsLeavesTheManagerFreeForOtherThreads()
         {
             var manager = new JPEventManager();
             manager.SubscribeEventObject("Fault", (sender, e) => { throw new InvalidOperationException(); });
             Assert.Throws<InvalidOperationException>(() => manager.ImplementEventObject("Fault", EventArgs.Empty));
 
-            var other = System.Threading.Tasks.Task.Run(() => manager.AddEventObject("Other"));
-            Assert.True(other.Wait(TimeSpan.FromSeconds(5)));
+            var other = Task.Run(() => manager.AddEventObject("Other"));
+            Assert.Same(other, await Task.WhenAny(other, Task.Delay(TimeSpan.FromSeconds(5))));
         }
     }
 }

@@ -186,11 +186,9 @@ namespace RalbeRex.Imaging
                 // any algo image held there.
                 Marshal.Copy(algo_vram, byteAlgo, 0, byte_length);
 
-                // Row stride in bytes for 24-bit pixels. Bits are rounded up to a multiple of 24,
-                // then divided by 8, so the result is always width * 3. For example, width 1000
-                // gives ((24000 + 23) / 24) * 24 = 24000 bits, which is 3000 bytes. No extra padding
-                // bytes are added per row.
-                int stride = ((((width * 24) + 23) / 24) * 24) / 8;
+                // Row stride in bytes for 24-bit pixels: width * 3, with no padding bytes per row,
+                // as the frame buffers are packed.
+                int stride = width * 3;
                 if (byteAlgo != null)
                 {
                     // The cached AlgoBitmap is reused in place when its size matches the frame.
@@ -230,7 +228,7 @@ namespace RalbeRex.Imaging
                 IntPtr shared_vram = Application.V510Machine.Instance.GetV510ComWrapper().CSharedImages().WGetSharedRGBAlgoVram();
                 Marshal.Copy(shared_vram, byteAlgo, 0, total_bytes);
 
-                int row_stride = ((((frame_width * 24) + 23) / 24) * 24) / 8;
+                int row_stride = frame_width * 3;
                 if (byteAlgo == null)
                 {
                     return null;
@@ -259,7 +257,7 @@ namespace RalbeRex.Imaging
             {
                 int frame_width = Application.V510Machine.Instance.V510ComWrapper.V510MachineSetting.FrameWidth;
                 int frame_height = Application.V510Machine.Instance.V510ComWrapper.V510MachineSetting.FrameHeight;
-                int row_stride = ((((frame_width * 24) + 23) / 24) * 24) / 8;
+                int row_stride = frame_width * 3;
                 if (byte_data == null)
                 {
                     return null;
@@ -288,7 +286,7 @@ namespace RalbeRex.Imaging
             {
                 int frame_width = Application.V510Machine.Instance.V510ComWrapper.V510MachineSetting.FrameWidth;
                 int frame_height = Application.V510Machine.Instance.V510ComWrapper.V510MachineSetting.FrameHeight;
-                int row_stride = ((((frame_width * 24) + 23) / 24) * 24) / 8;
+                int row_stride = frame_width * 3;
                 if (byteAlgo == null)
                 {
                     return null;
@@ -334,7 +332,7 @@ namespace RalbeRex.Imaging
             {
                 int width = RalbeRex.Application.V510Machine.Instance.V510ComWrapper.V510MachineSetting.FrameWidth;
                 int height = RalbeRex.Application.V510Machine.Instance.V510ComWrapper.V510MachineSetting.FrameHeight;
-                int stride = ((((width * 24) + 23) / 24) * 24) / 8;
+                int stride = width * 3;
                 byte[] byte_algo = null;
                 // Any fid outside 1 to 3 leaves the data null, so the method returns null.
                 switch (fid)

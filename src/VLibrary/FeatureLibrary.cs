@@ -43,7 +43,7 @@ namespace RalbeRex.VLibrary
             this.last_update   = DateTime.Now;
             
             // A null model or file collection counts as zero files.
-            this.total_file    = (this.feature_model != null && this.feature_model.file_collection != null) ? (this.feature_model.file_collection).Count : 0;
+            this.total_file    = 0;
             this.total_conflict = 0;
             this.total_conflict_size = 0;
 
@@ -53,6 +53,7 @@ namespace RalbeRex.VLibrary
 
             if (this.feature_model != null && this.feature_model.file_collection != null)
             {
+                this.total_file = this.feature_model.file_collection.Count;
                 // Any new, deleted or modified file marks the whole feature NEW; the next step
                 // lets CONFLICT take priority over that.
                 this.modification_mode = (this.feature_model.file_collection.Any(x => (x.modification_mode == LibraryModificationMode.NEW || x.modification_mode == LibraryModificationMode.DELETED ||  x.modification_mode == LibraryModificationMode.MODIFIED))) ? 

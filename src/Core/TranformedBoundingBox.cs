@@ -44,25 +44,24 @@ namespace RalbeRex.Core
         }
 
         /// <summary>
-        /// Copies the source's fields into this instance, not the one it returns; the returned
-        /// object is newly built with all fields zero.
+        /// Returns a new box holding a copy of the source's fields.
         /// </summary>
         public TranformedBoundingBox Clone(TranformedBoundingBox tComponentBound)
         {
             TranformedBoundingBox newTComponentBound = new TranformedBoundingBox();
-            _topLeft = tComponentBound.TopLeft;
-            _topRight = tComponentBound.TopRight;
-            _bottomLeft = tComponentBound.BottomLeft;
-            _bottomRight = tComponentBound.BottomRight;
-            _centerPoint = tComponentBound.CenterPoint;
+            newTComponentBound._topLeft = tComponentBound.TopLeft;
+            newTComponentBound._topRight = tComponentBound.TopRight;
+            newTComponentBound._bottomLeft = tComponentBound.BottomLeft;
+            newTComponentBound._bottomRight = tComponentBound.BottomRight;
+            newTComponentBound._centerPoint = tComponentBound.CenterPoint;
 
-            _PAB = tComponentBound.PAB;
-            _PBC = tComponentBound.PBC;
-            _width = tComponentBound.Width;
-            _height = tComponentBound.Height;
+            newTComponentBound._PAB = tComponentBound.PAB;
+            newTComponentBound._PBC = tComponentBound.PBC;
+            newTComponentBound._width = tComponentBound.Width;
+            newTComponentBound._height = tComponentBound.Height;
 
-            _scalarProductAB = tComponentBound.ScalarProductAB;
-            _scalarProductBC = tComponentBound.ScalarProductBC;
+            newTComponentBound._scalarProductAB = tComponentBound.ScalarProductAB;
+            newTComponentBound._scalarProductBC = tComponentBound.ScalarProductBC;
 
             return newTComponentBound;
         }

@@ -15,6 +15,9 @@ namespace RalbeRex.Tests.Core
             Assert.True(box.IsPointInRect(new Point(5, 6)));
             Assert.False(box.IsPointInRect(new Point(9, 2)));
             Assert.True(new TranformedBoundingBox(new Rect(0, 0, 10, 4)).IsPointInRect(new Point(9, 2)));
+            TranformedBoundingBox copy = new TranformedBoundingBox().Clone(box);
+            Assert.True(copy.IsPointInRect(new Point(5, 6)));
+            Assert.False(copy.IsPointInRect(new Point(9, 2)));
 
             double minX = 0, minY = 0, maxX = 0, maxY = 0;
             box.GetMinMaxXY(ref minX, ref minY, ref maxX, ref maxY);

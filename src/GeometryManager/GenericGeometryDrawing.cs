@@ -173,10 +173,10 @@ namespace RalbeRex.GeometryManager
             jointpath.StrokeThickness = thickness;
             jointpath.Fill = fillColor;
             // This is a reference check against the shared Transparent brush only. Any other brush
-            // gets its Opacity set, and a frozen brush such as a Brushes member would throw on
-            // that write.
+            // is copied before its Opacity is set, so a frozen or shared brush stays as it is.
             if (fillColor != Brushes.Transparent)
             {
+                jointpath.Fill = fillColor.Clone();
                 jointpath.Fill.Opacity = fillColorOpacity;
             }
 

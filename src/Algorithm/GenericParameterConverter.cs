@@ -424,9 +424,8 @@ namespace RalbeRex.Algorithm
 
                     if (v is int)
                     {
-                        // Only array length zero is checked; an index past the end of a non-empty
-                        // array throws.
-                        if (param_prev is JArray && param_prev.Count() > 0)
+                        // An index past the end of the array gives default_val.
+                        if (param_prev is JArray && param_prev.Count() > (int)v)
                         {
                             param_prev = param_prev[(int)v];
                         }
@@ -533,7 +532,7 @@ namespace RalbeRex.Algorithm
 
                     if (v is int)
                     {
-                        if (param_prev is JArray && param_prev.Count() > 0)
+                        if (param_prev is JArray && param_prev.Count() > (int)v)
                         {
                             param_prev = param_prev[(int)v];
                         }

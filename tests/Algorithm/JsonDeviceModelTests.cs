@@ -32,6 +32,17 @@ namespace RalbeRex.Tests.Algorithm
         }
 
         [Fact]
+        public void DirectReads_IndexPastTheArrayEndGivesDefault()
+        {
+            var model = Model("{\"body\":[{\"len\":3,\"name\":\"b0\"}]}");
+
+            Assert.Equal(3, GenericParameterConverter.GetIntDirect(model, new List<object> { "body", 0, "len" }, -1));
+            Assert.Equal(-1, GenericParameterConverter.GetIntDirect(model, new List<object> { "body", 2, "len" }, -1));
+            Assert.Equal("b0", GenericParameterConverter.GetStringDirect(model, new List<object> { "body", 0, "name" }, "none"));
+            Assert.Equal("none", GenericParameterConverter.GetStringDirect(model, new List<object> { "body", 1, "name" }, "none"));
+        }
+
+        [Fact]
         public void ArrayFilterHelpers_FindUpdateAndMissReturnMinusOne()
         {
             var model = Model("{\"orient\":[{\"name\":\"o0\",\"v\":1},{\"name\":\"o90\",\"v\":2}]}");

@@ -190,13 +190,13 @@ namespace RalbeRex.Algorithm
                 // leaves the existing token unchanged.
                 Type t = typeof(T);
                 if (t == typeof(int))
-                    param[node_name] = (int)(object)default_val;
+                    token.Replace((int)(object)default_val);
                 else if (t == typeof(bool))
-                    param[node_name] = (bool)(object)default_val;
+                    token.Replace((bool)(object)default_val);
                 else if (t == typeof(string))
-                    param[node_name] = (string)(object)default_val;
+                    token.Replace((string)(object)default_val);
                 else if (t == typeof(float))
-                    param[node_name] = (float)(object)default_val;
+                    token.Replace((float)(object)default_val);
             }
         }
         /// <summary>

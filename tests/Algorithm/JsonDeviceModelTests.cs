@@ -43,6 +43,18 @@ namespace RalbeRex.Tests.Algorithm
         }
 
         [Fact]
+        public void LegacyArrayObject_UpdatesAnExistingDottedValueInPlace()
+        {
+            var model = Model("{}");
+
+            GenericParameterConverter.AddLegacyArrayObject(model, "search", "area.width", 10);
+            GenericParameterConverter.AddLegacyArrayObject(model, "search", "area.width", 20);
+
+            Assert.Equal(20, model.GetValueByKey("search[0].area.width"));
+            Assert.Null(model.json_parameter.SelectToken("search[0]['area.width']"));
+        }
+
+        [Fact]
         public void ArrayFilterHelpers_FindUpdateAndMissReturnMinusOne()
         {
             var model = Model("{\"orient\":[{\"name\":\"o0\",\"v\":1},{\"name\":\"o90\",\"v\":2}]}");

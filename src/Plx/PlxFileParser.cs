@@ -2180,7 +2180,7 @@ namespace RalbeRex.Plx
                     int boxSizeY = 0;
                     if (int.TryParse(inputs[10], out boxSizeX))
                         comvm.BoxSizeX = boxSizeX;
-                    if (int.TryParse(inputs[11], out boxSizeY))
+                    if (inputs.Count() > 11 && int.TryParse(inputs[11], out boxSizeY))
                         comvm.BoxSizeY = boxSizeY;
                 }
             }

@@ -3122,6 +3122,9 @@ namespace RalbeRex.Plx
                 foreach (PlxBoardViewModel item in _panel.Boards){
                     item.Fiducials.Clear(); 
                 }
+                if (_panel.Fiducials != null){
+                    _panel.Fiducials.Clear();
+                }
                 LoadFiducialFromJson(fieldList);
                 return true;
             }

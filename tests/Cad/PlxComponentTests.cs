@@ -165,6 +165,7 @@ namespace RalbeRex.Tests.Cad
         {
             var plx = Parser(1, 2);
             plx.Panel.Boards[0].Fiducials.Add(Fiducial(1, 9, 9));
+            plx.Panel.Fiducials = new List<PlxFiducialViewModel> { Fiducial(0, 9, 9) };
             string json = "{ \"PLXFILE\": { \"fiducial\": [" +
                 "{ \"board_id\": 0, \"fid_pt\": [ { \"x\": 1, \"y\": 2 } ] }," +
                 "{ \"board_id\": 2, \"fid_pt\": [ { \"x\": 5, \"y\": 6 }, { \"x\": 7, \"y\": 8 } ] }," +

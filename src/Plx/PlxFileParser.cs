@@ -1582,8 +1582,8 @@ namespace RalbeRex.Plx
                         // board skip mark needs to be written in reverse if there are two board skip marks
                         if (_panel.Boards[index].Fiducials.Count == 2)
                         {
-                            sw.WriteLine(string.Format("l {0,7} {1,7} {2}", _panel.Boards[index].Fiducials[1].X, _panel.Boards[index].Fiducials[1].Y, index + 1));
-                            sw.WriteLine(string.Format("l {0,7} {1,7} {2}", _panel.Boards[index].Fiducials[0].X, _panel.Boards[index].Fiducials[0].Y, index + 1));
+                            sw.WriteLine(string.Format("l {0,7} {1,7} {2}", _panel.Boards[index].Fiducials[1].X, _panel.Boards[index].Fiducials[1].Y, _panel.Boards[index].Fiducials[1].BoardId));
+                            sw.WriteLine(string.Format("l {0,7} {1,7} {2}", _panel.Boards[index].Fiducials[0].X, _panel.Boards[index].Fiducials[0].Y, _panel.Boards[index].Fiducials[0].BoardId));
                         }
                     }
                 }

@@ -15,10 +15,10 @@ namespace RalbeRex.Tests.Cad
         [Fact]
         public void SavedPlxListsRowsFiducialsMarksAndComponentsUnderTheirBoard()
         {
-            var plx = PlxComponentTests.Parser(1);
+            var plx = PlxComponentTests.Parser(0, 1);
             plx.BoardWidth = 5000;
             plx.Panel.Fiducials = new List<PlxFiducialViewModel> { PlxComponentTests.Fiducial(0, 100, 200) };
-            plx.Panel.Boards[0].Fiducials.AddRange(new[] { PlxComponentTests.Fiducial(1, 1000, 2000), PlxComponentTests.Fiducial(1, 3000, 4000) });
+            plx.Panel.Boards[1].Fiducials.AddRange(new[] { PlxComponentTests.Fiducial(1, 1000, 2000), PlxComponentTests.Fiducial(1, 3000, 4000) });
             plx.BlockSkipMarks.Add(new PlxBlockSkipMark { BlockSkipXMark = 7, BlockSkipYMark = 8, BlockSkipName = "blk1" });
             var imported = PlxComponentTests.Comp(1, "R1", "PN-R", "R0603", "r0603", 90, 10, 20);
             imported.ReferenceDesignatorRaw = "R1";

@@ -141,15 +141,15 @@ namespace RalbeRex.Utilities
                 {
                     if (p.Categories == null) continue;
 
-                    // Bookkeeping fields (by parameter name) and any "User >> " category are
-                    // dropped after the diff, so a device that differs only in these ends as
-                    // IDENTICAL, not MODIFIED. The match is on the texts as produced by
-                    // ResourceManager.
+                    // Bookkeeping fields (by parameter name, or by category for the created and
+                    // modified objects) and any "user >> " category are dropped after the diff, so
+                    // a device that differs only in these ends as IDENTICAL, not MODIFIED. The
+                    // match is on the texts as produced by ResourceManager.
                     if (p.Parameter.Equals("model_family")
                         || p.Parameter.Equals("datetime_creation")
                         || p.Parameter.Equals("datetime_modified")
-                        || p.Parameter.Equals("created")
-                        || p.Parameter.Equals("modified") || p.Categories.Contains("User >> "))
+                        || p.Parameter.Equals("created") || p.Categories.Equals("created")
+                        || p.Parameter.Equals("modified") || p.Categories.Equals("modified") || p.Categories.Contains("user >> "))
                     {
                         // IndexOf gives the first list position that Equals p; the indexes are
                         // collected first because the list cannot be changed while it is being
@@ -217,8 +217,8 @@ namespace RalbeRex.Utilities
                     if (p.Parameter.Equals("model_family")
                         || p.Parameter.Equals("datetime_creation")
                         || p.Parameter.Equals("datetime_modified")
-                        || p.Parameter.Equals("created")
-                        || p.Parameter.Equals("modified") || p.Categories.Contains("User >> "))
+                        || p.Parameter.Equals("created") || p.Categories.Equals("created")
+                        || p.Parameter.Equals("modified") || p.Categories.Equals("modified") || p.Categories.Contains("user >> "))
                     {
                         removed_index.Add(parameters.IndexOf(p));
                     }
@@ -1276,14 +1276,15 @@ namespace RalbeRex.Utilities
                     }
 
                     // Compared elements whose id is absent from base are also passed to
-                    // _ResultParameters, using the bare id as category. An extra element with an
-                    // id beyond the base count is therefore reported by both passes.
+                    // _ResultParameters, under the array's category and their id (categori_finder
+                    // is set by one of the loops above). An extra element with an id beyond the
+                    // base count is therefore reported by both passes.
                     var exception_base_token = _FindExceptionFromBase(true, base_array, compare_array);
                     if (exception_base_token != null)
                     {
                         foreach (var e in exception_base_token)
                         {
-                            _ResultParameters(e.Key, null, (JObject)e.Value, parameters);
+                            _ResultParameters(categori_finder + e.Key, null, (JObject)e.Value, parameters);
                         }
                     }
                 }
@@ -1334,8 +1335,8 @@ namespace RalbeRex.Utilities
 
         /// <summary>
         /// Walks properties recursively. A missing side is shown as "-". "u_family" is never
-        /// compared. Objects and arrays keep the current category, and only a null category is
-        /// replaced by the property name ("algorithm" and "children" excepted).
+        /// compared. Objects and arrays keep the current category, and only a null or empty
+        /// category is replaced by the property name ("algorithm" and "children" excepted).
         /// </summary>
         private static void _ResultParameters(string categories, JObject base_uchild, JObject compare_uchild, List<GenericParameterConflictVM> parameters)
         {
@@ -1350,12 +1351,12 @@ namespace RalbeRex.Utilities
                     switch (base_property.Value.Type)
                     {
                         case JTokenType.Object:
-                            categori_finder = (categories == null && base_property.Name != "algorithm" && base_property.Name != "children") ? base_property.Name : categories;
+                            categori_finder = (string.IsNullOrEmpty(categories) && base_property.Name != "algorithm" && base_property.Name != "children") ? base_property.Name : categories;
                             var compare_node = compare_uchild == null ? null : compare_uchild[base_property.Name];
                             _ResultParameters(ResourceManager.GetResouceNameByKey(categori_finder, false), (JObject)base_property.Value, (JObject)compare_node, parameters);
                             break;
                         case JTokenType.Array:
-                            categori_finder = (categories == null && base_property.Name != "algorithm" && base_property.Name != "children") ? base_property.Name : categories;
+                            categori_finder = (string.IsNullOrEmpty(categories) && base_property.Name != "algorithm" && base_property.Name != "children") ? base_property.Name : categories;
                             var compare_node_array = compare_uchild == null ? null : (JArray)compare_uchild[base_property.Name];
                             _ResultArray(ResourceManager.GetResouceNameByKey(categori_finder, false), base_property.Name, (JArray)base_property.Value, compare_node_array, parameters);
                             break;
@@ -1397,11 +1398,11 @@ namespace RalbeRex.Utilities
                             switch (child.Value.Type)
                             {
                                 case JTokenType.Object:
-                                    categori_finder = (categories == null && child.Name != "algorithm" && child.Name != "children") ? child.Name : categories;
+                                    categori_finder = (string.IsNullOrEmpty(categories) && child.Name != "algorithm" && child.Name != "children") ? child.Name : categories;
                                     _ResultParameters(ResourceManager.GetResouceNameByKey(categori_finder, false), null, (JObject)child.Value, parameters);
                                     break;
                                 case JTokenType.Array:
-                                    categori_finder = (categories == null && child.Name != "algorithm" && child.Name != "children") ? child.Name : categories;
+                                    categori_finder = (string.IsNullOrEmpty(categories) && child.Name != "algorithm" && child.Name != "children") ? child.Name : categories;
                                     _ResultArray(ResourceManager.GetResouceNameByKey(categori_finder, false), child.Name, null, (JArray)child.Value, parameters);
                                     break;
                                 default:
@@ -1429,11 +1430,11 @@ namespace RalbeRex.Utilities
                     switch (compare_property.Value.Type)
                     {
                         case JTokenType.Object:
-                            categori_finder = (categories == null && compare_property.Name != "algorithm" && compare_property.Name != "children") ? compare_property.Name : categories;
+                            categori_finder = (string.IsNullOrEmpty(categories) && compare_property.Name != "algorithm" && compare_property.Name != "children") ? compare_property.Name : categories;
                             _ResultParameters(ResourceManager.GetResouceNameByKey(categori_finder, false), null, (JObject)compare_property.Value, parameters);
                             break;
                         case JTokenType.Array:
-                            categori_finder = (categories == null && compare_property.Name != "algorithm" && compare_property.Name != "children") ? compare_property.Name : categories;
+                            categori_finder = (string.IsNullOrEmpty(categories) && compare_property.Name != "algorithm" && compare_property.Name != "children") ? compare_property.Name : categories;
                             _ResultArray(ResourceManager.GetResouceNameByKey(categori_finder, false), compare_property.Name, null, (JArray)compare_property.Value, parameters);
                             break;
                         default:

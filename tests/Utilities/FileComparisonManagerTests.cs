@@ -33,6 +33,9 @@ namespace RalbeRex.Tests.Utilities
             var local = new RawJsonDeviceModel("{\"device\":[{\"type\":1,\"created\":\"2024-01-01\",\"modified\":\"2024-01-02\",\"body\":[{\"body_len_x\":20}]}]}");
             var compared = new RawJsonDeviceModel("{\"device\":[{\"type\":1,\"created\":\"2024-02-01\",\"modified\":\"2024-03-02\",\"body\":[{\"body_len_x\":20}]}]}");
             Assert.Equal(LibraryModificationMode.IDENTICAL, FileComparisonManager.CompareAlgorithm("R0402", local, compared).Categories);
+            var users = new RawJsonDeviceModel("{\"device\":[{\"type\":1,\"user\":[{\"id\":\"PN1\",\"type\":0}],\"modified\":{\"user\":\"a\",\"date\":\"01-Jan-2024\"}}]}");
+            var otherUsers = new RawJsonDeviceModel("{\"device\":[{\"type\":1,\"user\":[{\"id\":\"PN1\",\"type\":1},{\"id\":\"PN2\",\"type\":0}],\"modified\":{\"user\":\"b\",\"date\":\"02-Jan-2024\"}}]}");
+            Assert.Equal(LibraryModificationMode.IDENTICAL, FileComparisonManager.CompareAlgorithm("R0402", users, otherUsers).Categories);
 
             var changed = new RawJsonDeviceModel("{\"device\":[{\"type\":1,\"created\":\"2024-02-01\",\"body\":[{\"body_len_x\":24}]}]}");
             var conflict = FileComparisonManager.CompareAlgorithm("R0402", local, changed);

@@ -53,6 +53,8 @@ namespace RalbeRex.Tests.Algorithm
             Assert.Equal(100, db.ValidateInputValue("250", 10, 100));
             Assert.Equal(10, db.ValidateInputValue("-3", 10, 100));
             Assert.Equal(42, db.ValidateInputValue("41.6", 10, 100));
+            Assert.Equal(12, db.ValidateInputValue("12.345", 10, 100));
+            Assert.Equal(10, db.ValidateInputValue("-0.123", 10, 100));
         }
 
         [Fact]

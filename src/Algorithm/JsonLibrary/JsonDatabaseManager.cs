@@ -1138,15 +1138,15 @@ namespace RalbeRex.Algorithm.JsonLibrary {
         }
 
         /// <summary>
-        /// Maps text to an int inside [min, max]. Null data throws on Length.
+        /// Maps text to an int inside [min, max]. Null data throws.
         /// </summary>
         public int ValidateInputValue(string data, int min, int max) {
             int val = 0;
-            // Input longer than 5 characters is never clamped normally. It goes straight to a
-            // bound: the min if the first 5 characters parse negative, otherwise the max. Example:
-            // "123456" becomes "12345", which goes to max; "-123456" becomes "-1234", which goes
-            // to min.
-            if (data.Length > 5) {
+            // Input whose part before any '.' is longer than 5 characters is never clamped
+            // normally. It goes straight to a bound: the min if the first 5 characters parse
+            // negative, otherwise the max. Example: "123456" becomes "12345", which goes to max;
+            // "-123456" becomes "-1234", which goes to min. "12.345" is read as usual.
+            if (data.Split('.')[0].Length > 5) {
                 //Trim it to 5 length. This is to prevent incase the user tries paste large digit and the program StackOverflows while converting it to double or int
                 data = data.Substring(0, 5);
                 val = Convert.ToInt32(Convert.ToDouble(data));

@@ -460,9 +460,15 @@ namespace RalbeRex.Algorithm.JsonLibrary {
                 device.Alternates.Clear();
                 foreach (var item in alternates) {
                     if (item.Count == 2) {
-                        // Unlike RefreshAlternateDevice, a bad percentage or a duplicate name
-                        // throws here and stops the loop. LoadCurrentDatabase then returns false.
-                        device.Alternates.Add(item[0], int.Parse(item[1]));
+                        // As in RefreshAlternateDevice, an unreadable percentage becomes 7 and the
+                        // first entry for a name wins.
+                        int percentage;
+                        if (!int.TryParse(item[1], out percentage)) {
+                            percentage = 7;
+                        }
+                        if (!device.Alternates.ContainsKey(item[0])) {
+                            device.Alternates.Add(item[0], percentage);
+                        }
                     }
                 }
             }

@@ -2787,46 +2787,44 @@ namespace RalbeRex.Plx
             //0 both file missing    //1 epl file missing     //2 epa file missing    //3 all file exist
             List<int> results = new List<int>();
             // Each result is a bit set: 1 for epad, 2 for epin and 4 for eplx. The method fails
-            // when any result is below 5 or equals 6, so only 5 and 7 pass. Every result is paired
-            // with every refdes, and all entries added share one RefdesFile object.
+            // when any result is below 5 or equals 6, so only 5 and 7 pass. The i-th result
+            // belongs to the i-th refdes, and each gets its own RefdesFile entry.
             if (GroupOfRefDes.Count != 0)
             {
                 V510Machine.Instance.GetV510ComWrapper().Database().VerifyComponentAT(GroupOfRefDes, out results);
             }
 
-            RefdesFile refdesfile = new RefdesFile();
             if (results.Count != 0 && GroupOfRefDes.Count != 0)
             {
-                foreach (int a in results)
+                for (int i = 0; i < results.Count && i < GroupOfRefDes.Count(); i++)
                 {
-                    for (int i = 0; i < GroupOfRefDes.Count(); i++)
+                    int a = results[i];
+                    RefdesFile refdesfile = new RefdesFile { refDesName = GroupOfRefDes[i] };
+                    if ((a & 0x1) == 1)
                     {
-                        if ((a & 0x1) == 1)
-                        {
-                            refdesfile.refDesName = GroupOfRefDes[i];
-                            refdesfile.checkEPad = true;
-                        }
-
-                        if ((a & 0x2) == 2)
-                        {
-                            refdesfile.refDesName = GroupOfRefDes[i];
-                            refdesfile.checkEPin = true;
-                        }
-
-                        if ((a & 0x4) == 4)
-                        {
-                            refdesfile.refDesName = GroupOfRefDes[i];
-                            refdesfile.checkEPlx = true;
-                        }
-                        if ((a & 0x7) == 7)
-                        {
-                            refdesfile.refDesName = GroupOfRefDes[i];
-                            refdesfile.checkAllFileExist = true;
-                        }
-
-
-                        checkGroupOfRefdes.Add(refdesfile);
+                        refdesfile.refDesName = GroupOfRefDes[i];
+                        refdesfile.checkEPad = true;
                     }
+
+                    if ((a & 0x2) == 2)
+                    {
+                        refdesfile.refDesName = GroupOfRefDes[i];
+                        refdesfile.checkEPin = true;
+                    }
+
+                    if ((a & 0x4) == 4)
+                    {
+                        refdesfile.refDesName = GroupOfRefDes[i];
+                        refdesfile.checkEPlx = true;
+                    }
+                    if ((a & 0x7) == 7)
+                    {
+                        refdesfile.refDesName = GroupOfRefDes[i];
+                        refdesfile.checkAllFileExist = true;
+                    }
+
+
+                    checkGroupOfRefdes.Add(refdesfile);
                 }
 
                 foreach (int a in results)

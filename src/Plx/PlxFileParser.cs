@@ -2802,24 +2802,20 @@ namespace RalbeRex.Plx
                     RefdesFile refdesfile = new RefdesFile { refDesName = GroupOfRefDes[i] };
                     if ((a & 0x1) == 1)
                     {
-                        refdesfile.refDesName = GroupOfRefDes[i];
                         refdesfile.checkEPad = true;
                     }
 
                     if ((a & 0x2) == 2)
                     {
-                        refdesfile.refDesName = GroupOfRefDes[i];
                         refdesfile.checkEPin = true;
                     }
 
                     if ((a & 0x4) == 4)
                     {
-                        refdesfile.refDesName = GroupOfRefDes[i];
                         refdesfile.checkEPlx = true;
                     }
                     if ((a & 0x7) == 7)
                     {
-                        refdesfile.refDesName = GroupOfRefDes[i];
                         refdesfile.checkAllFileExist = true;
                     }
 
